@@ -1,0 +1,448 @@
+using System;
+using System.Windows.Forms;
+using TelriVikApp;
+using TelriVikCom.EllerenExcept;
+using TelriVikCom.Localize;
+using TelriVikCom.Properties.Resource;
+using TelriVikCom.ComConst;
+using TelriVikCom.Code;
+using TelriVikCom.Network;
+using System.ComponentModel;
+using TelriVik.Profile;
+
+namespace App.Strings
+{
+    class ProfileDownloadController : WizardControlBase
+    {
+        string ee;
+        BackgroundWorker bgw;
+        BackgroundWorker progressBar;
+        bool download;
+        WebMethodInstance webMethodInstance;
+        int progressValue;
+        bool prevChk;
+        public ProfileDownloadController()
+        {
+            ee = (string)StringTable.GetStringAt42Length42();
+            download = true;
+            propExitButtonEventID = 7;
+            propBackButtonEventID = 5;
+            propExitButtonEnable = true;
+            propBackButtonEnable = false;
+            propNextButtonEnable = false;
+            propCancelButtonEnable = false;
+            propExitButtonVisible = true;
+            propBackButtonVisible = false;
+            propNextButtonVisible = false;
+            propCancelButtonVisible = false;
+            propExitButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
+            propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
+            propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
+            propValueChanged = false;
+        }
+        protected override bool TryCreateInitialPage()
+        {
+            bool ret = false;
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt3572Length34()));
+            try
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                propCtrlPanelPage = (WzdPanelPageProgress)new WzdPanelPageProgress();
+                ret = true;
+            }
+            catch (EllerenException eement)
+            {
+                eement.NtOutwithMode();
+            }
+            catch (Exception exception)
+            {
+                eex.SetParameter(exception.Message);
+                eex.NtErrOutWithDialog();
+            }
+            finally
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+            }
+            return ret;
+        }
+        protected override bool TrySetupProgressPanel()
+        {
+            bool ret = false;
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt2890Length30()));
+            WzdPanelPageProgress propCtrlPanelPageEX = null;
+            try
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                this.bgw = new System.ComponentModel.BackgroundWorker();
+                this.bgw.WorkerReportsProgress = true;
+                this.bgw.DoWork += new System.ComponentModel.DoWorkEventHandler((this.DownloadProc));
+                this.bgw.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler((this.on_bgw_RunWorkerCompleted));
+                this.bgw.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler((this.on_bgw_ProgressChanged));
+
+                this.progressBar = new System.ComponentModel.BackgroundWorker();
+                this.progressBar.WorkerReportsProgress = true;
+                this.progressBar.DoWork += new System.ComponentModel.DoWorkEventHandler((this.OnProgressBar_DoWork));
+                this.progressBar.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler((this.OnProgressBar_RunWorkerCompleted));
+                this.progressBar.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler((this.OnProgressBar_ProgressChanged));
+                this.progressBar.WorkerSupportsCancellation = true;
+
+                propCtrlPanelPageEX = (WzdPanelPageProgress)propCtrlPanelPage;
+                propCtrlPanelPageEX.localizeLbAction((PropLocalize.propLiteral.getString((string)StringTable.GetStringAt890Length34())));
+                propCtrlPanelPageEX.localizebtnCancel((PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18())));
+                propCtrlPanelPageEX.localizeLbDetail("");
+                propCtrlPanelPageEX.cancelbtnVisible(true);
+                propCtrlPanelPageEX.cancelbtnEnabled(false);
+                propCtrlPanelPageEX.setWzdCtrlInstance(this);
+                ret = true;
+            }
+            catch (EllerenException eement)
+            {
+                eement.NtOutwithMode();
+            }
+            catch (Exception exception)
+            {
+                eex.SetParameter(exception.Message);
+                eex.NtErrOutWithDialog();
+            }
+            finally
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+            }
+            return ret;
+        }
+        public override bool preProcessing()
+        {
+            bool ret = false;
+            string serialKey = null;
+            string pcID = null;
+            string localeID = null;
+            string productNo = null;
+            string ripVersion = null;
+            EllerenException eex = new EllerenException((this.ee + (string)StringTable.GetStringAt9024Length30()));
+            try
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                // 初期化
+                ActionInfoProfile.Instance.ClearDownloadData();
+                ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
+                webMethodInstance = new WebMethodInstance();
+
+                // 各定数の取得
+                CodeCtrl.EncryParam2NW(PropResource.propCopyCat.propSerialKey, AbComConst.INI_SERIALKEY, ref serialKey);
+                CodeCtrl.EncryParam2NW(PropResource.propCopyCat.propPcID, AbComConst.INI_PCID, ref pcID);
+                CodeCtrl.EncryParam2NW(PropResource.propCopyCat.propLocaleID, AbComConst.INI_LOCALID, ref localeID);
+                CodeCtrl.EncryParam2NW(PropResource.propCopyCat.propProductNo, AbComConst.INI_PRODUCTNO, ref productNo);
+                CodeCtrl.EncryParam2NW(PropResource.propCopyCat.propRipVersion, AbComConst.INI_RIPVERSION, ref ripVersion);
+                if (serialKey == null || pcID == null || localeID == null || productNo == null || ripVersion == null)
+                {
+                    eex.SetParameter(EllerenException.OUT_MODE_ERROUT, (string)StringTable.GetStringAt6036Length44());
+                    throw eex;
+                }
+
+                this.webMethodInstance.propSerialKey = serialKey;
+                this.webMethodInstance.propPcID = pcID;
+                this.webMethodInstance.propLocaleID = localeID;
+                this.webMethodInstance.propProductNo = productNo;
+                this.webMethodInstance.propRipVersion = ripVersion;
+                this.webMethodInstance.propAuthFlg = "";
+                this.webMethodInstance.propErrorID = "";
+                this.webMethodInstance.propErrorMessage = "";
+
+                // バックグラウンドスレッドの開始指示
+                bgw.RunWorkerAsync();
+                ret = true;
+            }
+            catch (TelriVikCom.EllerenExcept.EllerenException eemx)
+            {
+                eemx.NtOutwithMode();
+                ret = false;
+            }
+            catch (Exception ex)
+            {
+                eex.SetParameter(ex.Message);
+                eex.NtErrOutWithDialog();
+                ret = false;
+            }
+            finally
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+            }
+            return ret;
+        }
+        public override bool postProcessing()
+        {
+            bool ret;
+            EllerenException eex = new EllerenException((this.ee + (string)StringTable.kx()));
+            try
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                ret = true;
+            }
+            catch (EllerenException eemx)
+            {
+                eemx.NtOutwithMode();
+                ret = false;
+            }
+            catch (Exception exception)
+            {
+                eex.SetParameter(exception.Message);
+                eex.NtErrOutWithDialog();
+                ret = false;
+            }
+            finally
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+                download = false;
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// データをダウンロードを行う（bgw.RunWorkerAsyncのイベント内処理）
+        /// </summary>
+        /// <param name="a">イベント発生元</param>
+        /// <param name="e">イベント発生情報</param>
+        /// <remarks>
+        /// 第３スレッドのイベント内処理
+        /// </remarks>
+        private void DownloadProc(Object a, System.ComponentModel.DoWorkEventArgs e)
+        {
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt4030Length40()));
+            try
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                if (!WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable())
+                {
+                    eex.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString((string)StringTable.GetStringAt3474Length16()));
+                    throw eex;
+                }
+                // 初期化
+                this.download = true;
+                this.progressValue = 0;
+                this.prevChk = false;
+                // 実処理
+                this.progressBar.RunWorkerAsync();
+                while (this.download == true)
+                {
+                    this.bgw.ReportProgress(this.progressValue);
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+
+                this.progressBar.Dispose();
+            }
+            catch (EllerenException eemx)
+            {
+                eemx.NtOutwithMode();
+            }
+            catch (Exception ex)
+            {
+                eex.SetParameter(ex.Message);
+                eex.NtErrOutWithDialog();
+            }
+            finally
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+            }
+        }
+
+        /// <summary>
+        /// データダウンロードのプログレスバー更新を行う（bgw.RunWorkerAsyncのイベント内処理）
+        /// </summary>
+        /// <param name="a">イベント発生元</param>
+        /// <param name="e">イベント発生情報</param>
+        /// <remarks>
+        /// 第３スレッドのイベント内処理
+        /// </remarks>
+        private void on_bgw_ProgressChanged(Object a, ProgressChangedEventArgs e)
+        {
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt3066Length58()));
+            try
+            {
+                if (this.prevChk == true)
+                {
+                    WzdPanelPageProgressSetCancelFlg(true);
+                    this.prevChk = false;
+                }
+                // 進捗バーの更新
+                WzdPanelPageProgressSetProgressValue(e.ProgressPercentage);
+            }
+            catch (EllerenException eemx)
+            {
+                eemx.NtOutwithMode();
+            }
+            catch (Exception ex)
+            {
+                eex.SetParameter(ex.Message);
+                eex.NtErrOutWithDialog();
+            }
+        }
+
+        /// <summary>
+        /// データダウンロードを行う（bgw.RunWorkerAsyncのイベント完了後処理）
+        /// </summary>
+        /// <param name="a">イベント発生元</param>
+        /// <param name="e">イベント発生情報</param>
+        /// <remarks>
+        /// 第３スレッドのイベント完了後処理
+        /// </remarks>
+        private void on_bgw_RunWorkerCompleted(Object a, RunWorkerCompletedEventArgs e)
+        {
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt2082Length64()));
+            try
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                // 作業完了後、メインスレッドへ制御を返す。
+                TelriVikApp.InstanceMainForm.WzdMainFormInterrupt.doNextEvent();
+            }
+            catch (EllerenException eemx)
+            {
+                eemx.NtOutwithMode();
+            }
+            catch (Exception ex)
+            {
+                eex.SetParameter(ex.Message);
+                eex.NtErrOutWithDialog();
+            }
+            finally
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+            }
+        }
+
+        private void OnProgressBar_DoWork(Object a, System.ComponentModel.DoWorkEventArgs e)
+        {
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt712Length40()));
+            try
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                // 初期化
+                this.progressValue = 0;
+                this.prevChk = true;
+                webMethodInstance.initProgressValue();
+
+                if (webMethodInstance.chkCancelKey() == false)
+                {
+                    eex.SetParameter(EllerenException.OUT_MODE_ERROUT,(string)StringTable.GetStringAt576Length66());
+                    throw eex;
+                }
+                this.progressValue = this.webMethodInstance.getProgressValue();
+                if (webMethodInstance.getProfile(progressBar, ref this.progressValue) == false)
+                {
+                    eex.SetParameter(EllerenException.OUT_MODE_ERROUT,(string)StringTable.GetStringAt8100Length78());
+                    throw eex;
+                }
+
+            }
+            catch (EllerenException eemx)
+            {
+                if (ActionInfoProfile.Instance.DownloadInforStatus == ActionInfoProfile.DW_DATA_STATUS_CANCEL)
+                {
+                    e.Cancel = true;
+                }
+                eemx.NtOutwithMode();
+            }
+            catch (Exception ex)
+            {
+                eex.SetParameter(ex.Message);
+                eex.NtErrOutWithDialog();
+            }
+            finally
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+            }
+        }
+
+        private void OnProgressBar_ProgressChanged(Object a, System.ComponentModel.ProgressChangedEventArgs e)
+        {
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt6470Length58()));
+        }
+
+        private void OnProgressBar_RunWorkerCompleted(Object a, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt6744Length64()));
+            try
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                this.progressValue = 100;
+                System.Threading.Thread.Sleep(1000);
+            }
+            catch (EllerenException eemx)
+            {
+                eemx.NtOutwithMode();
+            }
+            catch (Exception ex)
+            {
+                eex.SetParameter(ex.Message);
+                eex.NtErrOutWithDialog();
+            }
+            finally
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+                download = false;
+            }
+        }
+
+        /// <summary>
+        /// プログレスバーを更新する
+        /// </summary>
+        /// <param name="value">プログレスバーの更新値（0～100）</param>
+        private void WzdPanelPageProgressSetProgressValue(int value)
+        {
+            WzdPanelPageProgress tmpPropCtrlPanelPage = null;
+            // 進捗バーの更新
+            tmpPropCtrlPanelPage = (WzdPanelPageProgress)propCtrlPanelPage;
+
+            // バー移動幅の設定
+            if (value > 100)
+            {
+                value = 100;
+            }
+
+            // プログレスバーの設定
+            tmpPropCtrlPanelPage.setProgressValue(value);
+        }
+
+        /// <summary>
+        /// ボタンのDefaultを設定する
+        /// </summary>
+        private void WzdPanelPageProgressSetCancelFlg(bool flg)
+        {
+            WzdPanelPageProgress tmpPropCtrlPanelPage = null;
+
+            tmpPropCtrlPanelPage = (WzdPanelPageProgress)propCtrlPanelPage;
+
+            tmpPropCtrlPanelPage.cancelbtnEnabled(flg);
+            tmpPropCtrlPanelPage.SetdefaultActive();
+        }
+
+        public override void GenerateEvent(int eventID, object sender, EventArgs e)
+        {
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt4372Length30()));
+            try
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                if (eventID == (int)WzdPanelPageProgress.EVENTID_CANCEL_CLICK)
+                {
+                    this.WzdPanelPageProgressSetCancelFlg(false);
+                    this.progressBar.CancelAsync();
+                }
+            }
+            catch (EllerenException eemx)
+            {
+                eemx.NtOutwithMode();
+            }
+            catch (Exception exception)
+            {
+                eex.SetParameter(exception.Message);
+                eex.NtErrOutWithDialog();
+            }
+            finally
+            {
+                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+            }
+
+            return;
+        }
+    }
+}

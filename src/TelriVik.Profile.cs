@@ -1,0 +1,11 @@
+using TelriVikApp;
+
+namespace App.Strings
+{
+    internal class WzdMainFormCtrl : AbWzdMainFormCtrl
+    {
+        public WzdMainFormCtrl()
+        {
+        }
+    }
+}

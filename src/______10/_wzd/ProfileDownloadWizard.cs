@@ -1,0 +1,630 @@
+namespace App.Strings
+{
+    using TelriVik.Profile;
+    using TelriVikApp;
+    using TelriVikCom.Archive;
+    using TelriVikCom.Code;
+    using TelriVikCom.ComConst;
+    using TelriVikCom.Initialize;
+    using TelriVikCom.Localize;
+    using TelriVikCom.MiwsExcept;
+    using TelriVikCom.Network.WinNetworkCtrl;
+    using TelriVikCom.NtComDll;
+    using TelriVikCom.XmlParam.MiwsProxy;
+    using System;
+    using System.ComponentModel;
+    using System.IO;
+    using System.Net;
+    using System.Text;
+    using System.Threading;
+    using System.Windows.Forms;
+
+    internal partial class ProfileDownloadWizard : WizardControlBase
+    {
+        private string className;
+        private WebClient webClient;
+        private BackgroundWorker downloadWorker;
+        private BackgroundWorker extractWorker;
+        private bool waiting;
+        private bool extracting;
+        private string tempFolder;
+        private string localFilePath;
+        private string profileFolder;
+        private string fileName;
+        private int downloadCount;
+        private int progress;
+        private int downloadIndex;
+        private bool downloadStarted;
+
+        public ProfileDownloadWizard()
+        {
+            this.className = (string)StringTable.GetStringAt3846Length46();
+            this.waiting = true;
+            this.__n3fa3454d96333fde8d620741 = 9;
+            this.__nc5383d74e734367e19be43f8 = 8;
+            this.__n616640bdbdbc96da3e7e3c80 = true;
+            this.__n3d3349087c730588af439d31 = false;
+            this.__n533d2978eadb09ee0026ac71 = false;
+            this.__n401df8852b47f7aaf76f2d73 = false;
+            this.__ndbc95e79fb9bd86347b16794 = true;
+            this.__nb5da8e88f67daa8c2746bbdd = false;
+            this.__ndfd7d29c05086126e73ea61d = false;
+            this.__n9649ab416e87a58af2d1df7b = false;
+            this.__n3804750dd9dabb8f909b2f7a = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt5932Length14());
+            this.__nbb0cd9a692cca395308cff9a = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt6456Length14());
+            this.__nbd8140fadb68551617b361fe = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt5194Length18());
+            this.__nbfe45deaec55893893ba27fa = false;
+        }
+
+        private void DownloadWorker_DoWork(object sender, DoWorkEventArgs e)
+        {
+            long fileLength;
+            string url;
+            string message;
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt4030Length40());
+            try
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                if (!WinNetworkCtrl.IsNetworkAvailable())
+                {
+                    exception.SetParameter(MiwsException.OUT_MODE_WARNDIALG, ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.GetStringAt3474Length16()));
+                    throw exception;
+                }
+                this.downloadStarted = true;
+                this.downloadCount = ActionInfoProfile.Instance.SelectDownloadInfoRowCout;
+                this.downloadIndex = 1;
+                while (this.downloadIndex <= this.downloadCount)
+                {
+                    if (this.downloadWorker.CancellationPending)
+                    {
+                        ActionInfoProfile.Instance.InitDownloadInfo(ActionInfoProfile.DW_DATA_STATUS_CANCEL);
+                        message = string.Format((string)StringTable.GetStringAt1282Length66(), new object[0]);
+                        exception.SetParameter(MiwsException.OUT_MODE_ERROUT, message);
+                        throw exception;
+                    }
+                    this.progress = 0;
+                    this.extracting = false;
+                    this.waiting = true;
+                    url = ActionInfoProfile.Instance.GetSelectDownloadInfo(this.downloadIndex - 1, out fileLength);
+                    this.fileName = Path.GetFileName(url);
+                    this.localFilePath = this.tempFolder + (string)StringTable.GetStringAt1770Length2() + this.fileName;
+                    this.downloadWorker.ReportProgress(this.progress);
+                    if (!this.StartDownload(url, this.localFilePath))
+                    {
+                        ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_NOGET;
+                        exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetStringAt9054Length78());
+                        throw exception;
+                    }
+                    while (this.waiting)
+                    {
+                        this.downloadWorker.ReportProgress(this.progress);
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                    if (!this.VerifyDownloadedFile(this.localFilePath, fileLength))
+                    {
+                        ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_NOGET;
+                        exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetStringAt7598Length78());
+                        throw exception;
+                    }
+                    this.progress = 0;
+                    this.extracting = true;
+                    this.waiting = true;
+                    this.extractWorker.RunWorkerAsync();
+                    while (this.waiting)
+                    {
+                        if (this.progress < 90)
+                        {
+                            this.progress++;
+                            this.downloadWorker.ReportProgress(this.progress);
+                        }
+                        else if (this.progress == 100)
+                        {
+                            this.downloadWorker.ReportProgress(this.progress);
+                        }
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                    this.downloadIndex++;
+                }
+                if (ActionInfoProfile.Instance.CompleteCount != ActionInfoProfile.Instance.SelectDownloadInfoRowCout)
+                {
+                    ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_NOGET;
+                }
+                else
+                {
+                    ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_GETOK;
+                }
+            }
+            catch (MiwsException exception2)
+            {
+                if (ActionInfoProfile.Instance.DownloadInforStatus == ActionInfoProfile.DW_DATA_STATUS_CANCEL)
+                {
+                    e.Cancel = true;
+                }
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                this.webClient = null;
+                if (this.downloadWorker.CancellationPending)
+                {
+                    ActionInfoProfile.Instance.InitDownloadInfo(ActionInfoProfile.DW_DATA_STATUS_CANCEL);
+                    message = string.Format((string)StringTable.GetStringAt1282Length66(), new object[0]);
+                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, message);
+                }
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+            }
+        }
+
+        private void DownloadWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt2082Length64());
+            try
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                ((IfWzdMainFormInterrupt)InstanceMainForm.WzdMainFormInterrupt).doNextEvent();
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+            }
+        }
+
+        private bool StartDownload(string gurl, string ggood_name)
+        {
+            bool flag = false;
+            string text1 = null;
+            string text2 = null;
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt5326Length28());
+            try
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                Uri uri = new Uri(gurl);
+                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_USER1 + AbComConst.BASE_AUTH_USER2, ref text1);
+                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_PASSWD1 + AbComConst.BASE_AUTH_PASSWD2, ref text2);
+                if (this.webClient == null)
+                {
+                    this.webClient = new WebClient();
+                    this.webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.WebClient_DownloadProgressChanged);
+                    this.webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(this.WebClient_DownloadFileCompleted);
+                    this.webClient.Credentials = new NetworkCredential(text1, text2);
+                    XmlParamProxy paramProxyInstance = InitData.Instance.ParamProxyInstance;
+                    if (paramProxyInstance.propUse)
+                    {
+                        WebProxy proxy2 = (WebProxy)paramProxyInstance.GetProxyInfo();
+                        if (proxy2 == null)
+                        {
+                            exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetStringAt4916Length60());
+                            throw exception;
+                        }
+                        this.webClient.Proxy = proxy2;
+                    }
+                }
+                if (!WinNetworkCtrl.IsNetworkAvailable())
+                {
+                    exception.SetParameter(MiwsException.OUT_MODE_WARNDIALG, ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.GetStringAt3474Length16()));
+                    throw exception;
+                }
+                this.webClient.DownloadFileAsync(uri, ggood_name);
+                flag = true;
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+            }
+            return flag;
+        }
+
+        private bool VerifyDownloadedFile(string localPath, long downLength)
+        {
+            bool flag = false;
+            string text1 = null;
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt3660Length38());
+            try
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                if (!File.Exists(localPath))
+                {
+                    text1 = string.Format((string)StringTable.GetStringAt3124Length64(), localPath);
+                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
+                    throw exception;
+                }
+                FileInfo info = new FileInfo(localPath);
+                if (info.Length != downLength)
+                {
+                    File.Delete(localPath);
+                    text1 = string.Format((string)StringTable.GetStringAt2008Length74(), localPath);
+                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
+                    throw exception;
+                }
+                flag = true;
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+            }
+            return flag;
+        }
+
+        private void WebClient_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
+        {
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt310Length80());
+            try
+            {
+                this.progress = e.ProgressPercentage;
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+        }
+
+        private void WebClient_DownloadFileCompleted(object a, AsyncCompletedEventArgs e)
+        {
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt8276Length76());
+            try
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                this.progress = 100;
+                Thread.Sleep(1000);
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                this.waiting = false;
+            }
+        }
+
+        private void ExtractWorker_DoWork(object sender, DoWorkEventArgs e)
+        {
+            string text1 = null;
+            string text2 = null;
+            bool flag = false;
+            string text3 = null;
+            string text4 = null;
+            StreamWriter writer = null;
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt712Length40());
+            try
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                if (!RLArchive.UnCompress_rlarp(this.localFilePath, this.tempFolder, ref text4))
+                {
+                    text1 = string.Format((string)StringTable.GetStringAt6690Length54(), this.localFilePath, this.tempFolder);
+                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
+                    throw exception;
+                }
+                text2 = this.profileFolder + (string)StringTable.GetStringAt1770Length2() + AbComConst.PROFILE_INSTALL_LIST;
+                if (File.Exists(text2))
+                {
+                    flag = true;
+                }
+                else
+                {
+                    flag = false;
+                }
+                writer = new StreamWriter(text2, flag, Encoding.ASCII);
+                text3 = string.Format((string)StringTable.GetStringAt5782Length14(), AbComConst.TEMP_FOLDER.Substring(1, 3), text4);
+                writer.WriteLine(text3);
+                writer.Close();
+                File.Delete(this.localFilePath);
+                ActionInfoProfile.Instance.CompleteCount++;
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+            }
+        }
+
+        private void ExtractWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt6470Length58());
+            try
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+            }
+        }
+
+        private void ExtractWorker_RunWorkerCompleted(object a, RunWorkerCompletedEventArgs e)
+        {
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt6744Length64());
+            try
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                this.progress = 100;
+                Thread.Sleep(1000);
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                this.waiting = false;
+            }
+        }
+
+        private bool PrepareParameters()
+        {
+            bool flag = false;
+            string text1 = null;
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt5630Length52());
+            try
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                StringBuilder builder = new StringBuilder(AbComConst.REG_MAX_KEY_SIZE);
+                if (NtComDllCtrl.GetSzEntry(AbComConst.REG_LOCAL_MACHINE, InitData.Instance.RegWeb, AbComConst.REG_KEY_INSTALLDIR, builder) != AbComConst.NT_SUCCESS)
+                {
+                    text1 = (string)StringTable.GetStringAt2480Length48() + AbComConst.REG_KEY_INSTALLDIR + (string)StringTable.GetStringAt90Length2() + AbComConst.REG_KEY_INSTALLDIR + (string)StringTable.GetStringAt388Length2();
+                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
+                    throw exception;
+                }
+                this.tempFolder = builder + AbComConst.DOWNLOAD_FOLDER_PROFILE + AbComConst.TEMP_FOLDER;
+                this.profileFolder = builder + AbComConst.DOWNLOAD_FOLDER_PROFILE;
+                if (Directory.Exists(this.profileFolder))
+                {
+                    Directory.Delete(this.profileFolder, true);
+                }
+                Directory.CreateDirectory(this.tempFolder);
+                flag = true;
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+            }
+            return flag;
+        }
+
+        protected void SetCancelEnabled(bool flg)
+        {
+            WzdPanelPageProgress @this = (WzdPanelPageProgress)this.__n63c094373a4b57e1d7c51a7a;
+            @this.cancelbtnEnabled(flg);
+            @this.SetdefaultActive();
+        }
+
+        protected override bool CreateProgressPanel()
+        {
+            bool flag = false;
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt3572Length34());
+            try
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                this.__n63c094373a4b57e1d7c51a7a = new WzdPanelPageProgress();
+                this.downloadStarted = false;
+                flag = true;
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+            }
+            return flag;
+        }
+
+        protected override bool InitializeProgressPanel()
+        {
+            bool flag = false;
+            WzdPanelPageProgress progress = null;
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt2890Length30());
+            try
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                this.downloadWorker = new BackgroundWorker();
+                this.downloadWorker.WorkerReportsProgress = true;
+                this.downloadWorker.DoWork += new DoWorkEventHandler(this.DownloadWorker_DoWork);
+                this.downloadWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.DownloadWorker_RunWorkerCompleted);
+                this.downloadWorker.ProgressChanged += new ProgressChangedEventHandler(this.DownloadWorker_ProgressChanged);
+                this.downloadWorker.WorkerSupportsCancellation = true;
+                this.extractWorker = new BackgroundWorker();
+                this.extractWorker.WorkerReportsProgress = true;
+                this.extractWorker.DoWork += new DoWorkEventHandler(this.ExtractWorker_DoWork);
+                this.extractWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.ExtractWorker_RunWorkerCompleted);
+                this.extractWorker.ProgressChanged += new ProgressChangedEventHandler(this.ExtractWorker_ProgressChanged);
+                progress = (WzdPanelPageProgress)this.__n63c094373a4b57e1d7c51a7a;
+                progress.localizeLbAction(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt3188Length30()));
+                progress.localizebtnCancel(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt5194Length18()));
+                progress.localizeLbDetail("");
+                progress.cancelbtnVisible(true);
+                progress.cancelbtnEnabled(false);
+                progress.setWzdCtrlInstance(this);
+                flag = true;
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+            }
+            return flag;
+        }
+
+        public override void GenerateEvent(int eventID, object sender, EventArgs e)
+        {
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt4372Length30());
+            try
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                if (eventID == WzdPanelPageProgress.EVENTID_CANCEL_CLICK)
+                {
+                    this.SetCancelEnabled(false);
+                    if (this.webClient != null && this.webClient.IsBusy)
+                    {
+                        this.webClient.CancelAsync();
+                    }
+                    this.downloadWorker.CancelAsync();
+                    Thread.Sleep(1000);
+                }
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                this.waiting = false;
+            }
+        }
+
+        public override bool postProcessing()
+        {
+            bool flag = false;
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetPostProcessingName());
+            try
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                base.propNextPanelPageNo = 9;
+                flag = true;
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+            }
+            return flag;
+        }
+
+        public override bool preProcessing()
+        {
+            bool flag = false;
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt9024Length30());
+            try
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                if (!this.PrepareParameters())
+                {
+                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetStringAt2610Length70());
+                    throw exception;
+                }
+                ActionInfoProfile.Instance.CompleteCount = 0;
+                this.downloadWorker.RunWorkerAsync();
+                flag = true;
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+            finally
+            {
+                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+            }
+            return flag;
+        }
+    }
+}
