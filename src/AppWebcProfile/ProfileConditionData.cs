@@ -12,7 +12,6 @@ using TelriVikCom.NtComDll;
 using TelriVikCom.Initialize;
 using TelriVikCom.EllerenExcept;
 using TelriVikCom.ProfileMDB;
-using TelriVikCom.EnumConverter;
 
 namespace TelriVik.Profile
 {

@@ -154,18 +154,36 @@ namespace TelriVik.Profile
 
         public void GetOptionInfo()
         {
-            ActionInfoProfile.Instance.pdbConData.AlwaysShowingHistory = this.cbxFilterHistory.Checked;
-            ActionInfoProfile.Instance.pdbConData.DeltaLastTimeDate = this.rbtnLastTime.Checked;
-            ActionInfoProfile.Instance.pdbConData.SpecifidDate = (this.lbPageMsg3.Text == "yyyy/MM/dd HH:mm:ss" ?
+            ActionInfoProfile.Instance.useDateCondition = this.cbxFilterHistory.Checked;
+            ActionInfoProfile.Instance.SelectDateCondition = (this.lbPageMsg3.Text == "yyyy/MM/dd HH:mm:ss" ?
                 DateTime.Now : DateTime.Parse(this.lbPageMsg3.Text)).ToString("yyyy/MM/dd HH:mm:ss");
-            ActionInfoProfile.Instance.pdbConData.OnlyToShowTheseAreas = this.cbxActionDateFilter.Checked;
-            ActionInfoProfile.Instance.pdbConData.NotShowArea = this.cbxArea.SelectedIndex;
+            ActionInfoProfile.Instance.useAreaCondition = this.cbxActionDateFilter.Checked;
+            ActionInfoProfile.Instance.SelectAreaCondition = this.cbxArea.SelectedIndex;
         }
 
         private void rbtnSpecifiedDate_CheckedChanged(object sender, System.EventArgs e)
         {
             bool blCheckState = this.rbtnSpecifiedDate.Checked;
             this.btnDate.Enabled = blCheckState;
+        }
+
+        //指定異動日期：日付指定画面で選んだ日付を表示する
+        private void btnDate_Click(object sender, System.EventArgs e)
+        {
+            DateTime dtCurrent = DateTime.Parse(this.lbPageMsg3.Text);
+            using (frmConditionDate frmDate = new frmConditionDate())
+            {
+                frmDate.localizefrmDate(strConditioDateTitle);
+                frmDate.localizelbMsg1(strConditioDateMsg1);
+                frmDate.localizebtnOK(strConditioOK);
+                frmDate.localizebtnCancel(strConditioCancel);
+                frmDate.prpSpecifiedDate = dtCurrent;
+                frmDate.ShowDialog(this);
+                if (frmDate.prpSpecifiedDate != dtCurrent)
+                {
+                    this.lbPageMsg3.Text = frmDate.prpSpecifiedDate.ToString("yyyy/MM/dd HH:mm:ss");
+                }
+            }
         }
         #region "Override的部分"
         protected override void Dispose(bool disposing)

@@ -104,7 +104,7 @@ namespace App.Strings {
         
         public override bool postProcessing() {
 	    	Boolean rt = false;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.ε());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetPostProcessingName());
 	    	
 	    	try {
 	    		wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3642Length18() );

@@ -155,6 +155,28 @@ namespace TelriVik.Profile
             LoadGridViewData();
         }
 
+        // 検索結果をグリッドに読み込む（配置済みは「配置済みも表示」がチェックされた時のみ）
+        private void LoadGridViewData()
+        {
+            int count = ActionInfoProfile.Instance.GetDownloadDataCount();
+            int shown = 0;
+            for (int i = 0; i < count; i++)
+            {
+                bool isInstalled = false;
+                string[] info = ActionInfoProfile.Instance.GetDownloadInfo(i, ref isInstalled);
+                if (isInstalled && !cbxInstalled.Checked)
+                {
+                    continue;
+                }
+                object[] row = new object[info.Length + 1];
+                row[0] = false;
+                info.CopyTo(row, 1);
+                ellerenDataGridView.Rows.Add(row);
+                shown++;
+            }
+            lbInfo.Text = profileResult + shown + profileUnit;
+        }
+
         // On-Off欄を追加する
         public void AddOnOffField()
         {

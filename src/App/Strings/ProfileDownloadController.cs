@@ -6,7 +6,7 @@ using TelriVikCom.Localize;
 using TelriVikCom.Properties.Resource;
 using TelriVikCom.ComConst;
 using TelriVikCom.Code;
-using TelriVikCom.Network;
+using WinNetworkCtrl = TelriVikCom.Network.WinNetworkCtrl;
 using System.ComponentModel;
 using TelriVik.Profile;
 
@@ -25,29 +25,29 @@ namespace App.Strings
         {
             ee = (string)StringTable.GetStringAt42Length42();
             download = true;
-            propExitButtonEventID = 7;
-            propBackButtonEventID = 5;
-            propExitButtonEnable = true;
-            propBackButtonEnable = false;
-            propNextButtonEnable = false;
-            propCancelButtonEnable = false;
-            propExitButtonVisible = true;
-            propBackButtonVisible = false;
-            propNextButtonVisible = false;
-            propCancelButtonVisible = false;
-            propExitButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
-            propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
-            propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
-            propValueChanged = false;
+            __n3fa3454d96333fde8d620741 = 7;
+            __nc5383d74e734367e19be43f8 = 5;
+            __n616640bdbdbc96da3e7e3c80 = true;
+            __n3d3349087c730588af439d31 = false;
+            __n533d2978eadb09ee0026ac71 = false;
+            __n401df8852b47f7aaf76f2d73 = false;
+            __ndbc95e79fb9bd86347b16794 = true;
+            __nb5da8e88f67daa8c2746bbdd = false;
+            __ndfd7d29c05086126e73ea61d = false;
+            __n9649ab416e87a58af2d1df7b = false;
+            __n3804750dd9dabb8f909b2f7a = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
+            __nbb0cd9a692cca395308cff9a = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
+            __nbd8140fadb68551617b361fe = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
+            __nbfe45deaec55893893ba27fa = false;
         }
-        protected override bool TryCreateInitialPage()
+        protected override bool __n354f1a6f3a95332079c1475b()
         {
             bool ret = false;
             EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt3572Length34()));
             try
             {
                 eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
-                propCtrlPanelPage = (WzdPanelPageProgress)new WzdPanelPageProgress();
+                __n63c094373a4b57e1d7c51a7a = (WzdPanelPageProgress)new WzdPanelPageProgress();
                 ret = true;
             }
             catch (EllerenException eement)
@@ -65,7 +65,7 @@ namespace App.Strings
             }
             return ret;
         }
-        protected override bool TrySetupProgressPanel()
+        protected override bool __n6cf96a82e80af72d8d6e0d86()
         {
             bool ret = false;
             EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt2890Length30()));
@@ -86,7 +86,7 @@ namespace App.Strings
                 this.progressBar.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler((this.OnProgressBar_ProgressChanged));
                 this.progressBar.WorkerSupportsCancellation = true;
 
-                propCtrlPanelPageEX = (WzdPanelPageProgress)propCtrlPanelPage;
+                propCtrlPanelPageEX = (WzdPanelPageProgress)__n63c094373a4b57e1d7c51a7a;
                 propCtrlPanelPageEX.localizeLbAction((PropLocalize.propLiteral.getString((string)StringTable.GetStringAt890Length34())));
                 propCtrlPanelPageEX.localizebtnCancel((PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18())));
                 propCtrlPanelPageEX.localizeLbDetail("");
@@ -172,10 +172,12 @@ namespace App.Strings
         public override bool postProcessing()
         {
             bool ret;
-            EllerenException eex = new EllerenException((this.ee + (string)StringTable.kx()));
+            EllerenException eex = new EllerenException((this.ee + (string)StringTable.GetPostProcessingName()));
             try
             {
                 eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                // 検索結果が有る場合のみプロファイル選択へ、それ以外は終了ページへ
+                propNextPanelPageNo = (ActionInfoProfile.Instance.DownloadInforStatus == ActionInfoProfile.DW_DATA_STATUS_EXIST) ? 7 : 9;
                 ret = true;
             }
             catch (EllerenException eemx)
@@ -391,7 +393,7 @@ namespace App.Strings
         {
             WzdPanelPageProgress tmpPropCtrlPanelPage = null;
             // 進捗バーの更新
-            tmpPropCtrlPanelPage = (WzdPanelPageProgress)propCtrlPanelPage;
+            tmpPropCtrlPanelPage = (WzdPanelPageProgress)__n63c094373a4b57e1d7c51a7a;
 
             // バー移動幅の設定
             if (value > 100)
@@ -410,7 +412,7 @@ namespace App.Strings
         {
             WzdPanelPageProgress tmpPropCtrlPanelPage = null;
 
-            tmpPropCtrlPanelPage = (WzdPanelPageProgress)propCtrlPanelPage;
+            tmpPropCtrlPanelPage = (WzdPanelPageProgress)__n63c094373a4b57e1d7c51a7a;
 
             tmpPropCtrlPanelPage.cancelbtnEnabled(flg);
             tmpPropCtrlPanelPage.SetdefaultActive();

@@ -34,7 +34,7 @@ namespace App.Strings {
             this.__nbfe45deaec55893893ba27fa = true;
         }
 
-        protected override bool GoToEndPage() {
+        protected override bool __n354f1a6f3a95332079c1475b() {
             bool bRet = false;
 
             EllerenException moException = new EllerenException(this.moduleName + StringTable.GetStringAt3572Length34());
@@ -56,7 +56,7 @@ namespace App.Strings {
             return bRet;
         }
 
-        protected override bool ShowEndPageMessages() {
+        protected override bool __n6cf96a82e80af72d8d6e0d86() {
             bool bRet = false;
             WzdPanelPageEnd moWzdPanelPageEnd = null;
             string msLbText1 = null;
@@ -146,7 +146,7 @@ namespace App.Strings {
         public override bool postProcessing() {
             bool bRet = false;
 
-            EllerenException moException = new EllerenException(this.moduleName + StringTable.ε());
+            EllerenException moException = new EllerenException(this.moduleName + StringTable.GetPostProcessingName());
             try {
                 moException.NtLogOut(1, StringTable.GetStringAt3642Length18());
                 this.propNextPanelPageNo = module_name_CS.PNO_ZZWZD_PANEL_MAIN;

@@ -1,4 +1,4 @@
-namespace TelriVik.Profile.elleren
+namespace TelriVik.Profile.miws
 {
     using System.ComponentModel;
     using System.Diagnostics;

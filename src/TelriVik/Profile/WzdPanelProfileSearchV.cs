@@ -47,11 +47,11 @@ namespace App.Strings
         /// <b>***********CreateOptionPage protected method***********</b>
         /// <p>Description:Creates the option selection wizard page.</p>
         /// <code>
-        /// protected override CreateOptionPage();
+        /// protected override __n354f1a6f3a95332079c1475b();
         /// </code>
         /// </summary>
         /// <returns>true on success</returns>
-        protected override bool CreateOptionPage()
+        protected override bool __n354f1a6f3a95332079c1475b()
         {
 
             bool blnRet = false;
@@ -93,11 +93,11 @@ namespace App.Strings
         /// <b>***********LocalizePage protected method***********</b>
         /// <p>Description:Sets the localized texts of the option selection wizard page and its area information.</p>
         /// <code>
-        /// protected override LocalizePage();
+        /// protected override __n6cf96a82e80af72d8d6e0d86();
         /// </code>
         /// </summary>
         /// <returns>true on success</returns>
-        protected override bool LocalizePage()
+        protected override bool __n6cf96a82e80af72d8d6e0d86()
         {
 
 

@@ -124,6 +124,19 @@ namespace TelriVik.Profile
 			return;
 		}
 		///********************************************************
+		// <Function Id="Event.frmConditionDate_Load">
+		//		<Overrides>Shows the specified date in the calendar</Overrides>
+		// </Function>
+		//********************************************************
+		private void frmConditionDate_Load(object sender, System.EventArgs e)
+		{
+			if(this._DATE != DateTime.MinValue)
+			{
+				this.MonthCalendar.SetDate(this._DATE);
+			}
+			return;
+		}
+		///********************************************************
 		// <Function Id="Overrides.Dispose">
 		//		<Overrides>Dispose of the component</Overrides>
 		//		<Argument>

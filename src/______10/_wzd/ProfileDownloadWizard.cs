@@ -162,6 +162,32 @@ namespace App.Strings
             }
         }
 
+        private void DownloadWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            MiwsException exception = new MiwsException(this.className + ".DownloadWorker_ProgressChanged");
+            try
+            {
+                WzdPanelPageProgress panel = (WzdPanelPageProgress)this.__n63c094373a4b57e1d7c51a7a;
+                if (this.downloadStarted)
+                {
+                    this.SetCancelEnabled(true);
+                    this.downloadStarted = false;
+                }
+                panel.setProgressValue(Math.Min(e.ProgressPercentage, 100));
+                panel.localizeLbDetail(string.Format(((AbStrLocalizer)PropLocalize.propLiteral).getString(this.extracting ? "EXTRACTDETAIL" : "DOWNLOADDETAIL"),
+                                                     this.fileName, this.downloadIndex, this.downloadCount));
+            }
+            catch (MiwsException exception2)
+            {
+                exception2.NtOutwithMode();
+            }
+            catch (Exception exception3)
+            {
+                exception.SetParameter(exception3.Message);
+                exception.NtErrOutWithDialog();
+            }
+        }
+
         private void DownloadWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt2082Length64());
@@ -195,8 +221,8 @@ namespace App.Strings
             {
                 exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
                 Uri uri = new Uri(gurl);
-                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_USER1 + AbComConst.BASE_AUTH_USER2, ref text1);
-                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_PASSWD1 + AbComConst.BASE_AUTH_PASSWD2, ref text2);
+                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_USER1 + AbComConst.BASE_AUTH_USER2, out text1);
+                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_PASSWD1 + AbComConst.BASE_AUTH_PASSWD2, out text2);
                 if (this.webClient == null)
                 {
                     this.webClient = new WebClient();
@@ -465,7 +491,7 @@ namespace App.Strings
             @this.SetdefaultActive();
         }
 
-        protected override bool CreateProgressPanel()
+        protected override bool __n354f1a6f3a95332079c1475b()
         {
             bool flag = false;
             MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt3572Length34());
@@ -492,7 +518,7 @@ namespace App.Strings
             return flag;
         }
 
-        protected override bool InitializeProgressPanel()
+        protected override bool __n6cf96a82e80af72d8d6e0d86()
         {
             bool flag = false;
             WzdPanelPageProgress progress = null;

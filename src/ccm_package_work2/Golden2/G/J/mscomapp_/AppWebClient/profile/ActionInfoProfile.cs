@@ -108,6 +108,14 @@ namespace TelriVik.Profile
             return this.GetDownloadInfoCore(idx, ref isInstalled);
         }
 
+        private string[] GetDownloadInfoCore(int idx, ref bool isInstalled)
+        {
+            DownloadFileData data = this.downloadFiles[idx];
+            isInstalled = data.prpInstalled;
+            return new string[] { data.prpModelName, data.prpInksetName, data.prpOutputSettingName, data.prpMediaName,
+                                  data.prpMediaMaterialName, data.prpMediaMakerName, data.prpOpenDate, data.prpFileSize, idx.ToString() };
+        }
+
         public void SetSelectDownloadInfo(int index)
         {
             this.selectedDownloadIndexes.Add(index);

@@ -27,7 +27,7 @@ namespace App.Strings
             base.__nbfe45deaec55893893ba27fa = false;
         }
 
-        protected override bool TryNavigate()
+        protected override bool __n354f1a6f3a95332079c1475b()
         {
             bool flag = false;
             EllerenException exception = new EllerenException(this.logPrefix + StringTable.GetStringAt3572Length34());
@@ -56,7 +56,7 @@ namespace App.Strings
         public override bool postProcessing()
         {
             bool flag = false;
-            EllerenException exception = new EllerenException(this.logPrefix + StringTable.ε());
+            EllerenException exception = new EllerenException(this.logPrefix + StringTable.GetPostProcessingName());
             try
             {
                 exception.NtLogOut(1, StringTable.GetStringAt3642Length18());

@@ -1,0 +1,133 @@
+// Stand-in for the maker's wizard framework TelriVikApp (not available): the generic wizard navigation.
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace TelriVikApp
+{
+    public abstract class AbWzdMainFormCtrl : IfWzdMainFormInterrupt
+    {
+        private Form form;
+        private Control pageArea;
+        private Button btnBack, btnNext, btnCancel;
+        private WizardControlBase[] pages;
+        private bool[] createdPages;
+        private readonly List<int> history = new List<int>();
+        private int current = -1;
+        private bool closingByFrame;
+
+        public int propCurrentPageNo { get { return current; } }
+
+        public WizardControlBase GetPageCtrl(int no)
+        {
+            return (pages != null && no >= 0 && no < pages.Length) ? pages[no] : null;
+        }
+
+        public void InitWizard(Form form, Control pageArea, Button btnBack, Button btnNext, Button btnCancel,
+                               WizardControlBase[] pages)
+        {
+            this.form = form;
+            this.pageArea = pageArea;
+            this.btnBack = btnBack;
+            this.btnNext = btnNext;
+            this.btnCancel = btnCancel;
+            this.pages = pages;
+            this.createdPages = new bool[pages.Length];
+            btnNext.Click += delegate { NextPage(); };
+            btnBack.Click += delegate { BackPage(); };
+            btnCancel.Click += delegate { CloseByFrame(); };
+            form.FormClosing += OnFormClosing;
+            InstanceMainForm.WzdMainFormInterrupt = this;
+        }
+
+        /// <summary>Forward arrival on page no.</summary>
+        public bool ShowPage(int no)
+        {
+            WizardControlBase page = GetPageCtrl(no);
+            if (page == null) return false;
+            if (!createdPages[no])
+            {
+                if (!page.__n354f1a6f3a95332079c1475b() || !page.__n6cf96a82e80af72d8d6e0d86()) return false;
+                createdPages[no] = true;
+            }
+            if (current >= 0) history.Add(current);
+            PutPanel(no, page);
+            bool rt = page.preProcessing();
+            ApplyButtons(GetPageCtrl(current)); // preProcessing may already have moved on
+            return rt;
+        }
+
+        /// <summary>Next button and doNextEvent.</summary>
+        public void NextPage()
+        {
+            WizardControlBase page = GetPageCtrl(current);
+            if (page == null || !page.postProcessing()) return;
+            if (page.__n3d3349087c730588af439d31) CloseByFrame();
+            else ShowPage(page.propNextPanelPageNo);
+        }
+
+        /// <summary>Back button: the last page in the history that is not a processing page.</summary>
+        public void BackPage()
+        {
+            for (int i = history.Count - 1; i >= 0; i--)
+            {
+                WizardControlBase page = GetPageCtrl(history[i]);
+                if (page == null || page.__n616640bdbdbc96da3e7e3c80) continue;
+                int no = history[i];
+                history.RemoveRange(i, history.Count - i);
+                PutPanel(no, page);
+                page.RestorationPanelPage();
+                ApplyButtons(GetPageCtrl(current));
+                return;
+            }
+        }
+
+        public void doNextEvent()
+        {
+            if (form != null && form.InvokeRequired) form.BeginInvoke(new MethodInvoker(NextPage));
+            else NextPage();
+        }
+
+        private void PutPanel(int no, WizardControlBase page)
+        {
+            current = no;
+            Control panel = page.__n63c094373a4b57e1d7c51a7a;
+            pageArea.SuspendLayout();
+            pageArea.Controls.Clear();
+            if (panel != null)
+            {
+                panel.Dock = DockStyle.Fill;
+                pageArea.Controls.Add(panel);
+            }
+            pageArea.ResumeLayout();
+            ApplyButtons(page);
+        }
+
+        private void ApplyButtons(WizardControlBase p)
+        {
+            btnNext.Visible = p.__n533d2978eadb09ee0026ac71;
+            btnNext.Enabled = p.__nb5da8e88f67daa8c2746bbdd;
+            btnNext.Text = p.__n3804750dd9dabb8f909b2f7a;
+            btnBack.Visible = p.__n401df8852b47f7aaf76f2d73;
+            btnBack.Enabled = p.__ndfd7d29c05086126e73ea61d;
+            btnBack.Text = p.__nbb0cd9a692cca395308cff9a;
+            btnCancel.Visible = p.__ndbc95e79fb9bd86347b16794;
+            btnCancel.Enabled = p.__n9649ab416e87a58af2d1df7b;
+            btnCancel.Text = p.__nbd8140fadb68551617b361fe;
+        }
+
+        private void CloseByFrame()
+        {
+            closingByFrame = true;
+            form.Close();
+            closingByFrame = false;
+        }
+
+        private void OnFormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (closingByFrame || e.CloseReason != CloseReason.UserClosing) return;
+            WizardControlBase page = GetPageCtrl(current);
+            if (page != null && !page.__nbfe45deaec55893893ba27fa) e.Cancel = true;
+        }
+    }
+}

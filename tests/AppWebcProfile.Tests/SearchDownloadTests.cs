@@ -1,0 +1,161 @@
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using App.Strings;
+using TelriVik.Profile;
+using TelriVikApp;
+using TelriVikCom.Localize;
+using Xunit;
+
+namespace AppWebcProfile.Tests
+{
+    /// <summary>J6-J9: search on the miws stand-in, profile choice, download, end page.</summary>
+    public class SearchDownloadTests
+    {
+        /// <summary>Ticks ink sets on page 3 and runs the search as page 5 does, behind the licence check.</summary>
+        static bool Search(AbWzdMainFormCtrl wizard, params string[] inkNames)
+        {
+            wizard.ShowPage(3);
+            Control panel = wizard.GetPageCtrl(3).__n63c094373a4b57e1d7c51a7a;
+            TestHost.Find<CheckBox>(panel, "cbxFilterModel").Checked = false;
+            TestHost.TickInkSets(panel, inkNames);
+            Assert.True(wizard.GetPageCtrl(3).postProcessing());
+            WebMethodInstance web = new WebMethodInstance();
+            web.initProgressValue();
+            int progress = 0;
+            return web.getProfile(new BackgroundWorker(), ref progress);
+        }
+
+        [Fact]
+        public void J6_SearchPage_LicenceRefusedEndsNotAuthorised()
+        {
+            TestHost.Init();
+            using (new MiwsServer())
+            {
+                WzdMainForm form;
+                AbWzdMainFormCtrl wizard = TestHost.OpenWizard(out form);
+                wizard.ShowPage(3);
+                TestHost.TickInkSets(wizard.GetPageCtrl(3).__n63c094373a4b57e1d7c51a7a, "SS21 Solvent");
+                TestHost.Find<Button>(form, "btnNext").PerformClick();
+                TestHost.Find<Button>(form, "btnNext").PerformClick();
+                Assert.Equal(5, wizard.propCurrentPageNo);
+                TestHost.PumpUntil(() => wizard.propCurrentPageNo == 9);
+                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_NOAUTH, ActionInfoProfile.Instance.DownloadInforStatus);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void J6_GetProfile_MatchesCatalogue_NoneFound_Maintenance()
+        {
+            TestHost.Init();
+            WzdMainForm form;
+            AbWzdMainFormCtrl wizard = TestHost.OpenWizard(out form);
+            using (new MiwsServer())
+            {
+                Assert.True(Search(wizard, "SS21 Solvent", "ES3 Eco-solvent"));
+                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_EXIST, ActionInfoProfile.Instance.DownloadInforStatus);
+                Assert.Equal(3, ActionInfoProfile.Instance.GetDownloadDataCount());
+                bool installed = false;
+                string[] row = ActionInfoProfile.Instance.GetDownloadInfo(0, ref installed);
+                Assert.True(installed);
+                Assert.Equal(new[] { "JV33-160", "SS21 Solvent/4 colours", "Standard", "PVC Glossy" }, new[] { row[0], row[1], row[2], row[3] });
+                ActionInfoProfile.Instance.GetDownloadInfo(2, ref installed);
+                Assert.False(installed);
+
+                Assert.True(Search(wizard, "LH-100 UV"));
+                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_NONE, ActionInfoProfile.Instance.DownloadInforStatus);
+            }
+            using (new MiwsServer(true))
+            {
+                Assert.False(Search(wizard, "SS21 Solvent"));
+                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_MAINTENANCE, ActionInfoProfile.Instance.DownloadInforStatus);
+            }
+            form.Dispose();
+        }
+
+        [Fact]
+        public void J7_J8_ChooseProfiles_Download_Unpack_InstallList()
+        {
+            string folder = TestHost.Init();
+            WzdMainForm form;
+            AbWzdMainFormCtrl wizard = TestHost.OpenWizard(out form);
+            using (new MiwsServer())
+            {
+                Assert.True(Search(wizard, "SS21 Solvent", "ES3 Eco-solvent"));
+                Assert.True(wizard.ShowPage(7));
+                Control panel = wizard.GetPageCtrl(7).__n63c094373a4b57e1d7c51a7a;
+                DataGridView grid = panel.Controls.OfType<DataGridView>().First();
+                Assert.Equal(2, grid.RowCount);
+                TestHost.Find<CheckBox>(panel, "cbxInstalled").Checked = true;
+                Assert.Equal(3, grid.RowCount);
+
+                TestHost.Find<Button>(form, "btnNext").PerformClick();
+                Assert.Equal(7, wizard.propCurrentPageNo);
+                Assert.Single(TestHost.Boxes);
+
+                grid.Rows[1].Cells[0].Value = true;
+                grid.Rows[2].Cells[0].Value = true;
+                TestHost.Find<Button>(form, "btnNext").PerformClick();
+                Assert.Equal(8, wizard.propCurrentPageNo);
+                TestHost.PumpUntil(() => wizard.propCurrentPageNo == 9);
+                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_GETOK, ActionInfoProfile.Instance.DownloadInforStatus);
+            }
+            string profile = Path.Combine(folder, "web", "Profile");
+            Assert.Equal(new[] { "Tmp\\JV33_SS21_Banner.icm", "Tmp\\CJV3_ES31_Tarpaulin.icm" },
+                         File.ReadAllLines(Path.Combine(profile, "InstallList.txt")));
+            Assert.True(File.Exists(Path.Combine(profile, "Tmp", "CJV3_ES31_Tarpaulin.icm")));
+            Assert.False(File.Exists(Path.Combine(profile, "Tmp", "CJV3_ES31_Tarpaulin.rlarp")));
+            form.Dispose();
+        }
+
+        [Fact]
+        public void J8_SizeMismatch_NotGot()
+        {
+            TestHost.Init();
+            WzdMainForm form;
+            AbWzdMainFormCtrl wizard = TestHost.OpenWizard(out form);
+            using (new MiwsServer())
+            {
+                Assert.True(Search(wizard, "ES3 Eco-solvent"));
+                long size;
+                ActionInfoProfile.Instance.SetSelectDownloadInfo(0);
+                DownloadFileData wrong = new DownloadFileData();
+                wrong.prpInfoUrl = ActionInfoProfile.Instance.GetSelectDownloadInfo(0, out size);
+                wrong.prpFileSize = (size + 1).ToString();
+                ActionInfoProfile.Instance.ClearDownloadData();
+                ActionInfoProfile.Instance.AddDownloadData(wrong);
+                Assert.True(wizard.ShowPage(8));
+                TestHost.PumpUntil(() => wizard.propCurrentPageNo == 9);
+                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_NOGET, ActionInfoProfile.Instance.DownloadInforStatus);
+            }
+            form.Dispose();
+        }
+
+        [Fact]
+        public void J9_EndPageMessageForEachOutcome()
+        {
+            TestHost.Init();
+            WzdMainForm form;
+            AbWzdMainFormCtrl wizard = TestHost.OpenWizard(out form);
+            int[] statuses = { ActionInfoProfile.DW_DATA_STATUS_GETOK, ActionInfoProfile.DW_DATA_STATUS_NONE, ActionInfoProfile.DW_DATA_STATUS_NOAUTH,
+                               ActionInfoProfile.DW_DATA_STATUS_NOGET, ActionInfoProfile.DW_DATA_STATUS_MAINTENANCE, ActionInfoProfile.DW_DATA_STATUS_CANCEL,
+                               ActionInfoProfile.DW_DATA_STATUS_ERROR };
+            string[] keys = { StringTable.GetStringAt172Length34(), StringTable.GetStringAt7120Length32(), StringTable.GetStringAt4758Length36(),
+                              StringTable.GetStringAt4556Length34(), StringTable.GetStringAt3428Length46(), StringTable.GetStringAt230Length36(),
+                              StringTable.GetStringAt1912Length42() };
+            System.Collections.Generic.HashSet<string> seen = new System.Collections.Generic.HashSet<string>();
+            for (int i = 0; i < statuses.Length; i++)
+            {
+                ActionInfoProfile.Instance.DownloadInforStatus = statuses[i];
+                Assert.True(wizard.ShowPage(9));
+                Label msg1 = TestHost.Find<Label>(form, "lbPageMsg1");
+                Assert.Equal(PropLocalize.propLiteral.getString(keys[i]), msg1.Text);
+                Assert.True(seen.Add(msg1.Text + "|" + TestHost.Find<Label>(form, "lbPageMsg2").Text));
+            }
+            Assert.DoesNotContain("{", TestHost.Find<Label>(form, "lbPageMsg2").Text);
+            form.Dispose();
+        }
+    }
+}
