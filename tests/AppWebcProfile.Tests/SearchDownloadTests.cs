@@ -5,6 +5,9 @@ using System.Windows.Forms;
 using App.Strings;
 using TelriVik.Profile;
 using TelriVikApp;
+using TelriVikCom.Code;
+using TelriVikCom.ComConst;
+using TelriVikCom.Properties.Resource;
 using TelriVikCom.Localize;
 using Xunit;
 
@@ -17,11 +20,19 @@ namespace AppWebcProfile.Tests
         static bool Search(AbWzdMainFormCtrl wizard, params string[] inkNames)
         {
             wizard.ShowPage(3);
-            Control panel = wizard.GetPageCtrl(3).__n63c094373a4b57e1d7c51a7a;
+            Control panel = TestHost.Panel();
             TestHost.Find<CheckBox>(panel, "cbxFilterModel").Checked = false;
             TestHost.TickInkSets(panel, inkNames);
             Assert.True(wizard.GetPageCtrl(3).postProcessing());
+            // the product parameters as ProfileDownloadController.preProcessing hands them on
             WebMethodInstance web = new WebMethodInstance();
+            string productNo = null, ripVersion = null, localeID = null;
+            CodeCtrl.EncryParam2NW(PropResource.propCopyCat.propProductNo, AbComConst.INI_PRODUCTNO, ref productNo);
+            CodeCtrl.EncryParam2NW(PropResource.propCopyCat.propRipVersion, AbComConst.INI_RIPVERSION, ref ripVersion);
+            CodeCtrl.EncryParam2NW(PropResource.propCopyCat.propLocaleID, AbComConst.INI_LOCALID, ref localeID);
+            web.propProductNo = productNo;
+            web.propRipVersion = ripVersion;
+            web.propLocaleID = localeID;
             web.initProgressValue();
             int progress = 0;
             return web.getProfile(new BackgroundWorker(), ref progress);
@@ -36,7 +47,7 @@ namespace AppWebcProfile.Tests
                 WzdMainForm form;
                 AbWzdMainFormCtrl wizard = TestHost.OpenWizard(out form);
                 wizard.ShowPage(3);
-                TestHost.TickInkSets(wizard.GetPageCtrl(3).__n63c094373a4b57e1d7c51a7a, "SS21 Solvent");
+                TestHost.TickInkSets(TestHost.Panel(), "SS21 Solvent");
                 TestHost.Find<Button>(form, "btnNext").PerformClick();
                 TestHost.Find<Button>(form, "btnNext").PerformClick();
                 Assert.Equal(5, wizard.propCurrentPageNo);
@@ -85,7 +96,7 @@ namespace AppWebcProfile.Tests
             {
                 Assert.True(Search(wizard, "SS21 Solvent", "ES3 Eco-solvent"));
                 Assert.True(wizard.ShowPage(7));
-                Control panel = wizard.GetPageCtrl(7).__n63c094373a4b57e1d7c51a7a;
+                Control panel = TestHost.Panel();
                 DataGridView grid = panel.Controls.OfType<DataGridView>().First();
                 Assert.Equal(2, grid.RowCount);
                 TestHost.Find<CheckBox>(panel, "cbxInstalled").Checked = true;

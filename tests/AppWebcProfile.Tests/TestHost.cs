@@ -51,6 +51,7 @@ namespace AppWebcProfile.Tests
         {
             form = new WzdMainForm();
             form.Show();
+            lastForm = form;
             return (AbWzdMainFormCtrl)InstanceMainForm.WzdMainFormInterrupt;
         }
 
@@ -64,6 +65,14 @@ namespace AppWebcProfile.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+        }
+
+        static Form lastForm;
+
+        /// <summary>The panel of the page shown in the last opened wizard.</summary>
+        public static Control Panel()
+        {
+            return Find<Panel>(lastForm, "pnlPage").Controls[0];
         }
 
         public static T Find<T>(Control parent, string name) where T : Control

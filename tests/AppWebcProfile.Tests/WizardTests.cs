@@ -78,7 +78,7 @@ namespace AppWebcProfile.Tests
             WzdMainForm form;
             AbWzdMainFormCtrl wizard = TestHost.OpenWizard(out form);
             Assert.True(wizard.ShowPage(3));
-            Control panel = wizard.GetPageCtrl(3).__n63c094373a4b57e1d7c51a7a;
+            Control panel = TestHost.Panel();
             TreeView tree = TestHost.Find<TreeView>(panel, "tvSelectCondition");
             Assert.Equal(2, tree.Nodes[0].Nodes.Count);
             TestHost.Find<CheckBox>(panel, "cbxFilterModel").Checked = false;
@@ -105,7 +105,7 @@ namespace AppWebcProfile.Tests
             WzdMainForm form;
             AbWzdMainFormCtrl wizard = TestHost.OpenWizard(out form);
             Assert.True(wizard.ShowPage(4));
-            Control panel = wizard.GetPageCtrl(4).__n63c094373a4b57e1d7c51a7a;
+            Control panel = TestHost.Panel();
             Assert.Equal("2026/11/01 09:30:00", TestHost.Find<Label>(panel, "lbPageMsg3").Text);
             TestHost.Find<CheckBox>(panel, "cbxFilterHistory").Checked = true;
             TestHost.Find<RadioButton>(panel, "rbtnSpecifiedDate").Checked = true;
@@ -125,7 +125,7 @@ namespace AppWebcProfile.Tests
             WzdMainForm form;
             AbWzdMainFormCtrl wizard = TestHost.OpenWizard(out form);
             wizard.ShowPage(3);
-            TestHost.TickInkSets(wizard.GetPageCtrl(3).__n63c094373a4b57e1d7c51a7a, "SS21 Solvent");
+            TestHost.TickInkSets(TestHost.Panel(), "SS21 Solvent");
             TestHost.Find<Button>(form, "btnNext").PerformClick();
             Assert.Equal(4, wizard.propCurrentPageNo);
             Button back = TestHost.Find<Button>(form, "btnBack");
