@@ -74,6 +74,8 @@ namespace App.Strings {
 			// 
 			// WzdMainForm
 			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(926, 476);
 			this.Controls.Add(this.pnlPage);
 			this.Controls.Add(this.btnBack);

@@ -1,9 +1,9 @@
 // Stand-in for the maker's "miws" SOAP web service and its profile download server (not available).
-// Usage: MiwsServer <port> [--maintenance]; serves http://127.0.0.1:<port>/ until killed, stdin closes or "q" is
-// read (in the background keep stdin open: `sleep infinity | mono MiwsServer.exe 8731 &`).
+// Usage: MiwsServer <port> [--maintenance]; serves http://127.0.0.1:<port>/ until killed or "q" is read.
 //   POST (any path): SOAP 1.1 document/literal wrapped, namespace http://ws.example/miws/: chkCancelKey (the
 //     licence check: always refuses) and getDeviceProfile (Catalogue.cs). Values are NW-encoded (TelriVikCom CodeCtrl).
-//   GET /profiles/<name>.rlarp: the profile archives, HTTP Basic authentication user "rlweb", password "dl-2026".
+//   GET /profiles/<name>.rlarp: the profile archives, HTTP Basic authentication with the credentials that
+//     AbComConst.BASE_AUTH_* decode to.
 //   --maintenance: every operation answers errorID = NW("9999"), an errorMsg, no results.
 using System;
 using System.Collections.Generic;
@@ -21,8 +21,16 @@ namespace MiwsServer
     {
         private const string Ns = "http://ws.example/miws/";
         private const string SoapNs = "http://schemas.xmlsoap.org/soap/envelope/";
-        private static readonly string DownloadAuthorization =
-            "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("rlweb:dl-2026"));
+        private static readonly string DownloadAuthorization = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(
+            Decoded(AbComConst.BASE_AUTH_USER1 + AbComConst.BASE_AUTH_USER2) + ":" + Decoded(AbComConst.BASE_AUTH_PASSWD1 + AbComConst.BASE_AUTH_PASSWD2)));
+
+        // the download credentials are the ones the program's AbComConst.BASE_AUTH_* decode to
+        private static string Decoded(string stored)
+        {
+            string plain;
+            CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, stored, out plain);
+            return plain;
+        }
 
         private static bool maintenance;
         private static Catalogue catalogue;
@@ -50,8 +58,9 @@ namespace MiwsServer
             Console.WriteLine("listening on " + baseUrl);
 
             string line;
-            while ((line = Console.ReadLine()) != null && line.Trim() != "q")
+            while ((line = Console.ReadLine()) == null || line.Trim() != "q")
             {
+                if (line == null) Thread.Sleep(Timeout.Infinite); // no console: run until killed
             }
             listener.Close();
             return 0;
