@@ -15,9 +15,6 @@ namespace TelriVikCom.MiwsExcept
         /// <summary>Every message box goes through here (text, caption, ...); tests replace it.</summary>
         public static Func<string, string, MessageBoxButtons, MessageBoxIcon, MessageBoxDefaultButton, DialogResult> ShowBox = MessageBox.Show;
 
-        /// <summary>The last message put out by NtOutwithMode / NtErrOutWithDialog.</summary>
-        public static string LastOutput;
-
         private readonly string place;
         private string msg;
         private int mode = OUT_MODE_ERROUT;
@@ -72,7 +69,6 @@ namespace TelriVikCom.MiwsExcept
 
         private void Output(MessageBoxIcon icon)
         {
-            LastOutput = Message;
             NtLogOut(0, Message);
             if (icon == MessageBoxIcon.None) return;
             Initialize.AbAppInitialize app = Initialize.InitData.Instance.LogOutInstance;

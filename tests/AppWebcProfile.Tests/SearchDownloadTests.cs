@@ -145,6 +145,27 @@ namespace AppWebcProfile.Tests
         }
 
         [Fact]
+        public void J8_CancelDuringDownload_EndsCancelled()
+        {
+            TestHost.Init();
+            WzdMainForm form;
+            AbWzdMainFormCtrl wizard = TestHost.OpenWizard(out form);
+            using (new MiwsServer())
+            {
+                Assert.True(Search(wizard, "SS21 Solvent", "ES3 Eco-solvent"));
+                ActionInfoProfile.Instance.SetSelectDownloadInfo(1);
+                ActionInfoProfile.Instance.SetSelectDownloadInfo(2);
+                Assert.True(wizard.ShowPage(8));
+                Button cancel = TestHost.Find<Button>(TestHost.Panel(), "btnCancel");
+                TestHost.PumpUntil(() => cancel.Enabled);
+                cancel.PerformClick();
+                TestHost.PumpUntil(() => wizard.propCurrentPageNo == 9);
+                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_CANCEL, ActionInfoProfile.Instance.DownloadInforStatus);
+            }
+            form.Dispose();
+        }
+
+        [Fact]
         public void J9_EndPageMessageForEachOutcome()
         {
             TestHost.Init();

@@ -10,6 +10,8 @@ using App.Strings;
 using TelriVik.Profile;
 using TelriVikApp;
 using TelriVikCom;
+using TelriVikCom.Initialize;
+using TelriVikCom.XmlParam.MiwsProxy;
 using TelriVikCom.MiwsExcept;
 using Xunit;
 
@@ -28,6 +30,7 @@ namespace AppWebcProfile.Tests
             string folder = Path.Combine(Path.GetTempPath(), "hostdata-" + Guid.NewGuid().ToString("N"));
             CopyDir(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "hostdata"), folder);
             HostData.Folder = folder;
+            InitData.Instance.ParamProxyInstance = new XmlParamProxy();
             Boxes.Clear();
             MiwsException.ShowBox = (text, caption, buttons, icon, def) => { Boxes.Add(text); return DialogResult.OK; };
             if (initialise)
