@@ -164,7 +164,7 @@ namespace App.Strings
 
         private void DownloadWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + ".DownloadWorker_ProgressChanged");
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt3066Length58());
             try
             {
                 WzdPanelPageProgress panel = (WzdPanelPageProgress)this.__n63c094373a4b57e1d7c51a7a;
