@@ -4,6 +4,7 @@ namespace TelriVik.Profile
     using System;
     using System.ComponentModel;
     using System.Drawing;
+    using System.Globalization;
     using System.Windows.Forms;
     #endregion
 
@@ -148,15 +149,15 @@ namespace TelriVik.Profile
         public void SetDateData(string LastTimeDate)
         {
             this.lbPageMsg2.Text = strConditioDateTitle;
-            this.lbPageMsg3.Text = (LastTimeDate == "yyyy/MM/dd HH:mm:ss" ?
-                DateTime.Now : DateTime.ParseExact(LastTimeDate, "yyyy/MM/dd HH:mm:ss", null)).ToString("yyyy/MM/dd HH:mm:ss");
+            this.lbPageMsg3.Text = (LastTimeDate == null ?
+                DateTime.Now : DateTime.ParseExact(LastTimeDate, "yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)).ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
         }
 
         public void GetOptionInfo()
         {
             ActionInfoProfile.Instance.useDateCondition = this.cbxFilterHistory.Checked;
             ActionInfoProfile.Instance.SelectDateCondition = (this.lbPageMsg3.Text == "yyyy/MM/dd HH:mm:ss" ?
-                DateTime.Now : DateTime.Parse(this.lbPageMsg3.Text)).ToString("yyyy/MM/dd HH:mm:ss");
+                DateTime.Now : DateTime.Parse(this.lbPageMsg3.Text, CultureInfo.InvariantCulture)).ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
             ActionInfoProfile.Instance.useAreaCondition = this.cbxActionDateFilter.Checked;
             ActionInfoProfile.Instance.SelectAreaCondition = this.cbxArea.SelectedIndex;
         }
@@ -170,7 +171,7 @@ namespace TelriVik.Profile
         //指定異動日期：日付指定画面で選んだ日付を表示する
         private void btnDate_Click(object sender, System.EventArgs e)
         {
-            DateTime dtCurrent = DateTime.Parse(this.lbPageMsg3.Text);
+            DateTime dtCurrent = DateTime.Parse(this.lbPageMsg3.Text, CultureInfo.InvariantCulture);
             using (frmConditionDate frmDate = new frmConditionDate())
             {
                 frmDate.localizefrmDate(strConditioDateTitle);
@@ -181,7 +182,7 @@ namespace TelriVik.Profile
                 frmDate.ShowDialog(this);
                 if (frmDate.prpSpecifiedDate != dtCurrent)
                 {
-                    this.lbPageMsg3.Text = frmDate.prpSpecifiedDate.ToString("yyyy/MM/dd HH:mm:ss");
+                    this.lbPageMsg3.Text = frmDate.prpSpecifiedDate.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
                 }
             }
         }

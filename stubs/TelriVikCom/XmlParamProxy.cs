@@ -13,17 +13,18 @@ namespace TelriVikCom.XmlParam.MiwsProxy
         public string propAddress { get; set; }
         public int propPort { get; set; }
 
-        /// <summary>Reads hostdata/proxy.xml (no proxy when the file is missing).</summary>
+        /// <summary>Reads hostdata/proxy.xml (no proxy, port 8080, when the file is missing).</summary>
         public XmlParamProxy()
         {
             propAddress = "";
+            propPort = 8080;
             string path = HostData.File("proxy.xml");
             if (!File.Exists(path)) return;
             XElement root = XDocument.Load(path).Root;
             propUse = string.Equals((string)root.Element("Use"), "true", StringComparison.OrdinalIgnoreCase);
             propAddress = ((string)root.Element("Address") ?? "").Trim();
             int port;
-            propPort = int.TryParse((string)root.Element("Port"), out port) ? port : 0;
+            propPort = int.TryParse((string)root.Element("Port"), out port) ? port : 8080;
         }
 
         /// <summary>A WebProxy for address:port, or null if the address is empty or invalid.</summary>

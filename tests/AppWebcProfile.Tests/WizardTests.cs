@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
@@ -52,12 +53,15 @@ namespace AppWebcProfile.Tests
         public void J3_ProxyLinkOpensPage1_NextSavesSettingsUsedForRequests()
         {
             string folder = TestHost.Init();
+            File.Delete(Path.Combine(folder, "proxy.xml"));     // a host with no proxy settings yet
+            InitData.Instance.ParamProxyInstance = new TelriVikCom.XmlParam.MiwsProxy.XmlParamProxy();
             WzdMainForm form;
             AbWzdMainFormCtrl wizard = TestHost.OpenWizard(out form);
             LinkLabel link = TestHost.Find<LinkLabel>(form, "lkbOptProxy");
             typeof(WzdPanelPageStart).GetMethod("lkbOptProxy_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(link.Parent, new object[] { link, null });
             Assert.Equal(1, wizard.propCurrentPageNo);
+            Assert.Empty(TestHost.Boxes);
 
             TestHost.Find<CheckBox>(form, "cbxUseProxy").Checked = true;
             TestHost.Find<TextBox>(form, "txtAddress").Text = "proxy.local";
@@ -115,6 +119,28 @@ namespace AppWebcProfile.Tests
             Assert.True(ActionInfoProfile.Instance.useDateCondition);
             Assert.Equal("2026/11/01 09:30:00", ActionInfoProfile.Instance.SelectDateCondition);
             Assert.False(ActionInfoProfile.Instance.useAreaCondition);
+
+            // the date goes to the service in its fixed form whatever the user's locale
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.True(wizard.GetPageCtrl(4).preProcessing());
+                Assert.True(wizard.GetPageCtrl(4).postProcessing());
+                Assert.Equal("2026/11/01 09:30:00", ActionInfoProfile.Instance.SelectDateCondition);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+
+            // no search date stored yet: the page still shows a date and goes on
+            string folder = TestHost.Init();
+            File.WriteAllLines(Path.Combine(folder, "registry.txt"),
+                File.ReadAllLines(Path.Combine(folder, "registry.txt")).Where(l => !l.StartsWith("ProfileSearchDate")));
+            Assert.True(wizard.GetPageCtrl(4).preProcessing());
+            Assert.True(wizard.GetPageCtrl(4).postProcessing());
+            Assert.Empty(TestHost.Boxes);
             form.Dispose();
         }
 

@@ -293,6 +293,7 @@ namespace TelriVik.Profile
                     //　プロファイル情報を取得
                     if (SetMiwsParameter(j, ref encMachineCD, ref encInkVariationCD, ref encColorSetCD, ref encOutputSettingCD, ref modelName, ref inkVariationName) == false)
                     {
+                        ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
                         annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT,
                                             (String)StringTable.GetStringAt3928Length58());
                         throw annewOs;
@@ -313,6 +314,7 @@ namespace TelriVik.Profile
 
                     if (this._errorId != null)
                     {
+                        ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
                         //復号化
                         if (CodeCtrl.DecryNW2Param(this._errorId, ref decryptParam) == false)
                         {
