@@ -91,6 +91,7 @@ namespace TelriVikApp
         private void PutPanel(int no, WizardControlBase page)
         {
             current = no;
+            form.AcceptButton = null; // a default button the last page's panel set leaves with it
             Control panel = page.__n63c094373a4b57e1d7c51a7a;
             pageArea.SuspendLayout();
             pageArea.Controls.Clear();

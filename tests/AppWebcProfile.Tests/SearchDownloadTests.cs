@@ -112,6 +112,10 @@ namespace AppWebcProfile.Tests
                 Assert.Equal(8, wizard.propCurrentPageNo);
                 TestHost.PumpUntil(() => wizard.propCurrentPageNo == 9);
                 Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_GETOK, ActionInfoProfile.Instance.DownloadInforStatus);
+                // Enter on the end page does not reach the Cancel button of page 8, which is gone
+                typeof(Form).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(form, new object[] { Keys.Enter });
+                Assert.Equal(9, wizard.propCurrentPageNo);
             }
             string profile = Path.Combine(folder, "web", "Profile");
             Assert.Equal(new[] { "Tmp\\JV33_SS21_Banner.icm", "Tmp\\CJV3_ES31_Tarpaulin.icm" },
