@@ -1,6 +1,5 @@
-// Part of the generated web reference of the maker's "miws" SOAP service (the generator's event
-// delegates and completed-event argument classes that the first commit lacks). The getDeviceProfile and
-// getSoftware argument classes are in src/AppWebcProfile_0/AppWebcProfile_Art9/Reference.Designer.cs.
+// Part of the generated web reference of the maker's "miws" SOAP service: the event delegates and the
+// completed-event argument classes. The getDeviceProfile and getSoftware argument classes are in ReferenceResults.cs.
 #pragma warning disable 1591
 
 namespace TelriVik.Profile.miws {
