@@ -47,7 +47,7 @@ namespace TelriVikApp
             if (page == null) return false;
             if (!createdPages[no])
             {
-                if (!page.__n354f1a6f3a95332079c1475b() || !page.__n6cf96a82e80af72d8d6e0d86()) return false;
+                if (!page.CreatePanelPage() || !page.LocalizePanel()) return false;
                 createdPages[no] = true;
             }
             if (current >= 0) history.Add(current);
@@ -62,7 +62,7 @@ namespace TelriVikApp
         {
             WizardControlBase page = GetPageCtrl(current);
             if (page == null || !page.postProcessing()) return;
-            if (page.__n3d3349087c730588af439d31) CloseByFrame();
+            if (page.propLastPage) CloseByFrame();
             else ShowPage(page.propNextPanelPageNo);
         }
 
@@ -72,7 +72,7 @@ namespace TelriVikApp
             for (int i = history.Count - 1; i >= 0; i--)
             {
                 WizardControlBase page = GetPageCtrl(history[i]);
-                if (page == null || page.__n616640bdbdbc96da3e7e3c80) continue;
+                if (page == null || page.propProcessingPage) continue;
                 int no = history[i];
                 history.RemoveRange(i, history.Count - i);
                 PutPanel(no, page);
@@ -92,7 +92,7 @@ namespace TelriVikApp
         {
             current = no;
             form.AcceptButton = null; // a default button the last page's panel set leaves with it
-            Control panel = page.__n63c094373a4b57e1d7c51a7a;
+            Control panel = page.propCtrlPanelPage;
             pageArea.SuspendLayout();
             pageArea.Controls.Clear();
             if (panel != null)
@@ -106,15 +106,15 @@ namespace TelriVikApp
 
         private void ApplyButtons(WizardControlBase p)
         {
-            btnNext.Visible = p.__n533d2978eadb09ee0026ac71;
-            btnNext.Enabled = p.__nb5da8e88f67daa8c2746bbdd;
-            btnNext.Text = p.__n3804750dd9dabb8f909b2f7a;
-            btnBack.Visible = p.__n401df8852b47f7aaf76f2d73;
-            btnBack.Enabled = p.__ndfd7d29c05086126e73ea61d;
-            btnBack.Text = p.__nbb0cd9a692cca395308cff9a;
-            btnCancel.Visible = p.__ndbc95e79fb9bd86347b16794;
-            btnCancel.Enabled = p.__n9649ab416e87a58af2d1df7b;
-            btnCancel.Text = p.__nbd8140fadb68551617b361fe;
+            btnNext.Visible = p.propNextButtonVisible;
+            btnNext.Enabled = p.propNextButtonEnable;
+            btnNext.Text = p.propNextButtonText;
+            btnBack.Visible = p.propBackButtonVisible;
+            btnBack.Enabled = p.propBackButtonEnable;
+            btnBack.Text = p.propBackButtonText;
+            btnCancel.Visible = p.propCancelButtonVisible;
+            btnCancel.Enabled = p.propCancelButtonEnable;
+            btnCancel.Text = p.propCancelButtonText;
         }
 
         private void CloseByFrame()
@@ -128,7 +128,7 @@ namespace TelriVikApp
         {
             if (closingByFrame || e.CloseReason != CloseReason.UserClosing) return;
             WizardControlBase page = GetPageCtrl(current);
-            if (page != null && !page.__nbfe45deaec55893893ba27fa) e.Cancel = true;
+            if (page != null && !page.propCloseEnable) e.Cancel = true;
         }
     }
 }

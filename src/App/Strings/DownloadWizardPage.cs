@@ -18,30 +18,30 @@ namespace App.Strings {
         /// </summary>
         public DownloadWizardPage() {
             this.moduleName = StringTable.GetStringAt2680Length20();
-            this.__n3fa3454d96333fde8d620741 = 9;
-            this.__nc5383d74e734367e19be43f8 = 9;
-            this.__n616640bdbdbc96da3e7e3c80 = false;
-            this.__n3d3349087c730588af439d31 = true;
-            this.__n533d2978eadb09ee0026ac71 = true;
-            this.__n401df8852b47f7aaf76f2d73 = false;
-            this.__ndbc95e79fb9bd86347b16794 = false;
-            this.__nb5da8e88f67daa8c2746bbdd = true;
-            this.__ndfd7d29c05086126e73ea61d = false;
-            this.__n9649ab416e87a58af2d1df7b = false;
-            this.__n3804750dd9dabb8f909b2f7a = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetStringAt2230Length18());
-            this.__nbb0cd9a692cca395308cff9a = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetStringAt6456Length14());
-            this.__nbd8140fadb68551617b361fe = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetStringAt5194Length18());
-            this.__nbfe45deaec55893893ba27fa = true;
+            this.propNextPanelPageNo = 9;
+            this.propPanelPageNo = 9;
+            this.propProcessingPage = false;
+            this.propLastPage = true;
+            this.propNextButtonVisible = true;
+            this.propBackButtonVisible = false;
+            this.propCancelButtonVisible = false;
+            this.propNextButtonEnable = true;
+            this.propBackButtonEnable = false;
+            this.propCancelButtonEnable = false;
+            this.propNextButtonText = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetStringAt2230Length18());
+            this.propBackButtonText = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetStringAt6456Length14());
+            this.propCancelButtonText = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetStringAt5194Length18());
+            this.propCloseEnable = true;
         }
 
-        protected override bool __n354f1a6f3a95332079c1475b() {
+        protected override bool CreatePanelPage() {
             bool bRet = false;
 
             EllerenException moException = new EllerenException(this.moduleName + StringTable.GetStringAt3572Length34());
             try {
                 moException.NtLogOut(1, StringTable.GetStringAt3642Length18());
 
-                this.__n63c094373a4b57e1d7c51a7a = new WzdPanelPageEnd();
+                this.propCtrlPanelPage = new WzdPanelPageEnd();
 
                 bRet = true;
             } catch (EllerenException moEx) {
@@ -56,7 +56,7 @@ namespace App.Strings {
             return bRet;
         }
 
-        protected override bool __n6cf96a82e80af72d8d6e0d86() {
+        protected override bool LocalizePanel() {
             bool bRet = false;
             WzdPanelPageEnd moWzdPanelPageEnd = null;
             string msLbText1 = null;
@@ -69,7 +69,7 @@ namespace App.Strings {
                 msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetStringAt1912Length42());
                 msLbText2 = PropLocalize.propLiteral.getString(StringTable.GetStringAt848Length42());
 
-                moWzdPanelPageEnd = (WzdPanelPageEnd)this.__n63c094373a4b57e1d7c51a7a;
+                moWzdPanelPageEnd = (WzdPanelPageEnd)this.propCtrlPanelPage;
                 moWzdPanelPageEnd.localizeLbPageMsg1(msLbText1);
                 moWzdPanelPageEnd.localizeLbPageMsg2(msLbText2);
 
@@ -126,7 +126,7 @@ namespace App.Strings {
                     msLbText2 = PropLocalize.propLiteral.getString(StringTable.GetStringAt848Length42());
                 }
 
-                moWzdPanelPageEnd = (WzdPanelPageEnd)this.__n63c094373a4b57e1d7c51a7a;
+                moWzdPanelPageEnd = (WzdPanelPageEnd)this.propCtrlPanelPage;
                 moWzdPanelPageEnd.localizeLbPageMsg1(msLbText1);
                 moWzdPanelPageEnd.localizeLbPageMsg2(msLbText2);
 

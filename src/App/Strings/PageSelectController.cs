@@ -27,31 +27,31 @@ namespace App.Strings
         public PageSelectController()
         {
 
-            __n3fa3454d96333fde8d620741 = 5;
-            __nc5383d74e734367e19be43f8 = 4;
-            __n616640bdbdbc96da3e7e3c80 = false;
-            __n3d3349087c730588af439d31 = false;
-            __n533d2978eadb09ee0026ac71 = true;
-            __n401df8852b47f7aaf76f2d73 = true;
-            __ndbc95e79fb9bd86347b16794 = true;
-            __nb5da8e88f67daa8c2746bbdd = true;
-            __ndfd7d29c05086126e73ea61d = true;
-            __n9649ab416e87a58af2d1df7b = true;
-            __n3804750dd9dabb8f909b2f7a = PropLocalize.propLiteral.getString("LBAREA1");//label1
-            __nbb0cd9a692cca395308cff9a = PropLocalize.propLiteral.getString("LBAREA2");//label2
-            __nbd8140fadb68551617b361fe = PropLocalize.propLiteral.getString("LBAREA3");//label3
-            __nbfe45deaec55893893ba27fa = true;
+            propNextPanelPageNo = 5;
+            propPanelPageNo = 4;
+            propProcessingPage = false;
+            propLastPage = false;
+            propNextButtonVisible = true;
+            propBackButtonVisible = true;
+            propCancelButtonVisible = true;
+            propNextButtonEnable = true;
+            propBackButtonEnable = true;
+            propCancelButtonEnable = true;
+            propNextButtonText = PropLocalize.propLiteral.getString("LBAREA1");//label1
+            propBackButtonText = PropLocalize.propLiteral.getString("LBAREA2");//label2
+            propCancelButtonText = PropLocalize.propLiteral.getString("LBAREA3");//label3
+            propCloseEnable = true;
         }
 
         /// <summary>
-        /// <b>***********CreateOptionPage protected method***********</b>
+        /// <b>***********CreatePanelPage protected method***********</b>
         /// <p>Description:Creates the option selection wizard page.</p>
         /// <code>
-        /// protected override __n354f1a6f3a95332079c1475b();
+        /// protected override CreatePanelPage();
         /// </code>
         /// </summary>
         /// <returns>true on success</returns>
-        protected override bool __n354f1a6f3a95332079c1475b()
+        protected override bool CreatePanelPage()
         {
 
             bool blnRet = false;
@@ -61,7 +61,7 @@ namespace App.Strings
             {
                 lMiwsException.NtLogOut(1, "Enter");
 
-                this.__n63c094373a4b57e1d7c51a7a = new TelriVik.Profile.WzdPanelPageSelectOption();
+                this.propCtrlPanelPage = new TelriVik.Profile.WzdPanelPageSelectOption();
                 blnRet = true;
 
                 // end of TRY
@@ -90,14 +90,14 @@ namespace App.Strings
 
 
         /// <summary>
-        /// <b>***********LocalizePage protected method***********</b>
+        /// <b>***********LocalizePanel protected method***********</b>
         /// <p>Description:Sets the localized texts of the option selection wizard page and its area information.</p>
         /// <code>
-        /// protected override __n6cf96a82e80af72d8d6e0d86();
+        /// protected override LocalizePanel();
         /// </code>
         /// </summary>
         /// <returns>true on success</returns>
-        protected override bool __n6cf96a82e80af72d8d6e0d86()
+        protected override bool LocalizePanel()
         {
 
 
@@ -109,7 +109,7 @@ namespace App.Strings
             {
                 lMiwsException.NtLogOut(1, "Enter");
 
-                lWzdPage = (TelriVik.Profile.WzdPanelPageSelectOption)(this.__n63c094373a4b57e1d7c51a7a);
+                lWzdPage = (TelriVik.Profile.WzdPanelPageSelectOption)(this.propCtrlPanelPage);
                 //Localize
                 lWzdPage.localizeLbPageMsg1(PropLocalize.propLiteral.getString("LBPAGEMSG"));
                 lWzdPage.localizecbxFilterHistory(PropLocalize.propLiteral.getString("CBXROLLUP"));
@@ -184,7 +184,7 @@ namespace App.Strings
                     sRegProfileSearch = sRegValue;
                 }
 
-                lWzdPage = (TelriVik.Profile.WzdPanelPageSelectOption)(__n63c094373a4b57e1d7c51a7a);
+                lWzdPage = (TelriVik.Profile.WzdPanelPageSelectOption)(propCtrlPanelPage);
                 lWzdPage.SetDateData(sRegProfileSearch);
 
                 blnRet = true;
@@ -230,7 +230,7 @@ namespace App.Strings
             {
                 lMiwsException.NtLogOut(1, "Enter");
 
-                lWzdPage = (TelriVik.Profile.WzdPanelPageSelectOption)(__n63c094373a4b57e1d7c51a7a);
+                lWzdPage = (TelriVik.Profile.WzdPanelPageSelectOption)(propCtrlPanelPage);
                 lWzdPage.GetOptionInfo();
                 blnRet = true;
 

@@ -15,30 +15,30 @@ namespace App.Strings
         {
             this.dc = (string)StringTable.GetStringAt4268Length44();
 
-            this.__n3fa3454d96333fde8d620741                    = 4;
-            this.__nc5383d74e734367e19be43f8    = 3;
+            this.propNextPanelPageNo                    = 4;
+            this.propPanelPageNo    = 3;
 
-            this.__n616640bdbdbc96da3e7e3c80              = false;
-            this.__n3d3349087c730588af439d31              = false;
-            this.__n533d2978eadb09ee0026ac71            = true;
-            this.__n401df8852b47f7aaf76f2d73              = true;
-            this.__ndbc95e79fb9bd86347b16794             = true;
-            this.__nb5da8e88f67daa8c2746bbdd                = true;
-            this.__ndfd7d29c05086126e73ea61d             = true;
-            this.__n9649ab416e87a58af2d1df7b            = true;
+            this.propProcessingPage              = false;
+            this.propLastPage              = false;
+            this.propNextButtonVisible            = true;
+            this.propBackButtonVisible              = true;
+            this.propCancelButtonVisible             = true;
+            this.propNextButtonEnable                = true;
+            this.propBackButtonEnable             = true;
+            this.propCancelButtonEnable            = true;
 
-            this.__n3804750dd9dabb8f909b2f7a     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
-            this.__nbb0cd9a692cca395308cff9a     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
-            this.__nbd8140fadb68551617b361fe     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
+            this.propNextButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
+            this.propBackButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
+            this.propCancelButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
 
-            this.__nbfe45deaec55893893ba27fa               = true;
+            this.propCloseEnable               = true;
         }
 
 
         /// <summary>
         /// パネル生成処理。
         /// </summary>
-        protected override bool __n354f1a6f3a95332079c1475b()
+        protected override bool CreatePanelPage()
         {
             bool             flgRt = false;
             TelriVikCom.EllerenExcept.EllerenException inerr = new TelriVikCom.EllerenExcept.EllerenException(this.dc + (string)StringTable.GetStringAt3572Length34());
@@ -47,7 +47,7 @@ namespace App.Strings
                 inerr.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
 
                 //WizardNaviの各ステップのキャスト処理を呼ぶ。
-                this.__n63c094373a4b57e1d7c51a7a = new TelriVik.Profile.WzdPanelPageSelectCondition();
+                this.propCtrlPanelPage = new TelriVik.Profile.WzdPanelPageSelectCondition();
 
                 flgRt = true;
 
@@ -75,7 +75,7 @@ namespace App.Strings
         /// <summary>
         /// パネルのローカライズ処理。
         /// </summary>
-        protected override bool __n6cf96a82e80af72d8d6e0d86()
+        protected override bool LocalizePanel()
         {
             bool             flgRt = false;
             string           msg;
@@ -87,7 +87,7 @@ namespace App.Strings
             {
                 inerr.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
 
-                stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.__n63c094373a4b57e1d7c51a7a;
+                stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.propCtrlPanelPage;
 
                 msg = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetStringAt2326Length54());
                 if (msg.Contains((string)StringTable.GetStringAt644Length6()))
@@ -137,7 +137,7 @@ namespace App.Strings
             {
                 inerr.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
 
-                stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.__n63c094373a4b57e1d7c51a7a;
+                stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.propCtrlPanelPage;
                 stepObj.RefreshTreeView();
 
                 flgRt = true;
@@ -179,7 +179,7 @@ namespace App.Strings
             {
                 inerr.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
 
-                stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.__n63c094373a4b57e1d7c51a7a;
+                stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.propCtrlPanelPage;
 
                 //選択された条件を保存
                 TelriVik.Profile.ActionInfoProfile.Instance.ClearSelectInkCondition();

@@ -25,29 +25,29 @@ namespace App.Strings
         {
             ee = (string)StringTable.GetStringAt42Length42();
             download = true;
-            __n3fa3454d96333fde8d620741 = 7;
-            __nc5383d74e734367e19be43f8 = 5;
-            __n616640bdbdbc96da3e7e3c80 = true;
-            __n3d3349087c730588af439d31 = false;
-            __n533d2978eadb09ee0026ac71 = false;
-            __n401df8852b47f7aaf76f2d73 = false;
-            __ndbc95e79fb9bd86347b16794 = true;
-            __nb5da8e88f67daa8c2746bbdd = false;
-            __ndfd7d29c05086126e73ea61d = false;
-            __n9649ab416e87a58af2d1df7b = false;
-            __n3804750dd9dabb8f909b2f7a = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
-            __nbb0cd9a692cca395308cff9a = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
-            __nbd8140fadb68551617b361fe = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
-            __nbfe45deaec55893893ba27fa = false;
+            propNextPanelPageNo = 7;
+            propPanelPageNo = 5;
+            propProcessingPage = true;
+            propLastPage = false;
+            propNextButtonVisible = false;
+            propBackButtonVisible = false;
+            propCancelButtonVisible = true;
+            propNextButtonEnable = false;
+            propBackButtonEnable = false;
+            propCancelButtonEnable = false;
+            propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
+            propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
+            propCancelButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
+            propCloseEnable = false;
         }
-        protected override bool __n354f1a6f3a95332079c1475b()
+        protected override bool CreatePanelPage()
         {
             bool ret = false;
             EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt3572Length34()));
             try
             {
                 eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
-                __n63c094373a4b57e1d7c51a7a = (WzdPanelPageProgress)new WzdPanelPageProgress();
+                propCtrlPanelPage = (WzdPanelPageProgress)new WzdPanelPageProgress();
                 ret = true;
             }
             catch (EllerenException eement)
@@ -65,7 +65,7 @@ namespace App.Strings
             }
             return ret;
         }
-        protected override bool __n6cf96a82e80af72d8d6e0d86()
+        protected override bool LocalizePanel()
         {
             bool ret = false;
             EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt2890Length30()));
@@ -86,7 +86,7 @@ namespace App.Strings
                 this.progressBar.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler((this.OnProgressBar_ProgressChanged));
                 this.progressBar.WorkerSupportsCancellation = true;
 
-                propCtrlPanelPageEX = (WzdPanelPageProgress)__n63c094373a4b57e1d7c51a7a;
+                propCtrlPanelPageEX = (WzdPanelPageProgress)propCtrlPanelPage;
                 propCtrlPanelPageEX.localizeLbAction((PropLocalize.propLiteral.getString((string)StringTable.GetStringAt890Length34())));
                 propCtrlPanelPageEX.localizebtnCancel((PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18())));
                 propCtrlPanelPageEX.localizeLbDetail("");
@@ -393,7 +393,7 @@ namespace App.Strings
         {
             WzdPanelPageProgress tmpPropCtrlPanelPage = null;
             // 進捗バーの更新
-            tmpPropCtrlPanelPage = (WzdPanelPageProgress)__n63c094373a4b57e1d7c51a7a;
+            tmpPropCtrlPanelPage = (WzdPanelPageProgress)propCtrlPanelPage;
 
             // バー移動幅の設定
             if (value > 100)
@@ -412,7 +412,7 @@ namespace App.Strings
         {
             WzdPanelPageProgress tmpPropCtrlPanelPage = null;
 
-            tmpPropCtrlPanelPage = (WzdPanelPageProgress)__n63c094373a4b57e1d7c51a7a;
+            tmpPropCtrlPanelPage = (WzdPanelPageProgress)propCtrlPanelPage;
 
             tmpPropCtrlPanelPage.cancelbtnEnabled(flg);
             tmpPropCtrlPanelPage.SetdefaultActive();

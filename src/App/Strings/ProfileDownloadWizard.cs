@@ -40,20 +40,20 @@ namespace App.Strings
         {
             this.className = (string)StringTable.GetStringAt3846Length46();
             this.waiting = true;
-            this.__n3fa3454d96333fde8d620741 = 9;
-            this.__nc5383d74e734367e19be43f8 = 8;
-            this.__n616640bdbdbc96da3e7e3c80 = true;
-            this.__n3d3349087c730588af439d31 = false;
-            this.__n533d2978eadb09ee0026ac71 = false;
-            this.__n401df8852b47f7aaf76f2d73 = false;
-            this.__ndbc95e79fb9bd86347b16794 = true;
-            this.__nb5da8e88f67daa8c2746bbdd = false;
-            this.__ndfd7d29c05086126e73ea61d = false;
-            this.__n9649ab416e87a58af2d1df7b = false;
-            this.__n3804750dd9dabb8f909b2f7a = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt5932Length14());
-            this.__nbb0cd9a692cca395308cff9a = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt6456Length14());
-            this.__nbd8140fadb68551617b361fe = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt5194Length18());
-            this.__nbfe45deaec55893893ba27fa = false;
+            this.propNextPanelPageNo = 9;
+            this.propPanelPageNo = 8;
+            this.propProcessingPage = true;
+            this.propLastPage = false;
+            this.propNextButtonVisible = false;
+            this.propBackButtonVisible = false;
+            this.propCancelButtonVisible = true;
+            this.propNextButtonEnable = false;
+            this.propBackButtonEnable = false;
+            this.propCancelButtonEnable = false;
+            this.propNextButtonText = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt5932Length14());
+            this.propBackButtonText = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt6456Length14());
+            this.propCancelButtonText = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt5194Length18());
+            this.propCloseEnable = false;
         }
 
         private void DownloadWorker_DoWork(object sender, DoWorkEventArgs e)
@@ -167,7 +167,7 @@ namespace App.Strings
             MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt3066Length58());
             try
             {
-                WzdPanelPageProgress panel = (WzdPanelPageProgress)this.__n63c094373a4b57e1d7c51a7a;
+                WzdPanelPageProgress panel = (WzdPanelPageProgress)this.propCtrlPanelPage;
                 if (this.downloadStarted)
                 {
                     this.SetCancelEnabled(true);
@@ -486,19 +486,19 @@ namespace App.Strings
 
         protected void SetCancelEnabled(bool flg)
         {
-            WzdPanelPageProgress @this = (WzdPanelPageProgress)this.__n63c094373a4b57e1d7c51a7a;
+            WzdPanelPageProgress @this = (WzdPanelPageProgress)this.propCtrlPanelPage;
             @this.cancelbtnEnabled(flg);
             @this.SetdefaultActive();
         }
 
-        protected override bool __n354f1a6f3a95332079c1475b()
+        protected override bool CreatePanelPage()
         {
             bool flag = false;
             MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt3572Length34());
             try
             {
                 exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
-                this.__n63c094373a4b57e1d7c51a7a = new WzdPanelPageProgress();
+                this.propCtrlPanelPage = new WzdPanelPageProgress();
                 this.downloadStarted = false;
                 flag = true;
             }
@@ -518,7 +518,7 @@ namespace App.Strings
             return flag;
         }
 
-        protected override bool __n6cf96a82e80af72d8d6e0d86()
+        protected override bool LocalizePanel()
         {
             bool flag = false;
             WzdPanelPageProgress progress = null;
@@ -537,7 +537,7 @@ namespace App.Strings
                 this.extractWorker.DoWork += new DoWorkEventHandler(this.ExtractWorker_DoWork);
                 this.extractWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.ExtractWorker_RunWorkerCompleted);
                 this.extractWorker.ProgressChanged += new ProgressChangedEventHandler(this.ExtractWorker_ProgressChanged);
-                progress = (WzdPanelPageProgress)this.__n63c094373a4b57e1d7c51a7a;
+                progress = (WzdPanelPageProgress)this.propCtrlPanelPage;
                 progress.localizeLbAction(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt3188Length30()));
                 progress.localizebtnCancel(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt5194Length18()));
                 progress.localizeLbDetail("");

@@ -13,23 +13,23 @@ namespace App.Strings {
     	
     	public StartPageCtrl() {
     		this._baseClassName = (string)StringTable.GetStringAt4794Length24();
-    		__n3fa3454d96333fde8d620741 = 3;
-    		__nc5383d74e734367e19be43f8 = 0;
-    		__n616640bdbdbc96da3e7e3c80 = false;
-    		__n3d3349087c730588af439d31 = false;
-    		__n533d2978eadb09ee0026ac71 = true;
-    		__n401df8852b47f7aaf76f2d73 = false;
-    		__ndbc95e79fb9bd86347b16794 = true;
-    		__nb5da8e88f67daa8c2746bbdd = true;
-    		__ndfd7d29c05086126e73ea61d = false;
-    		__n9649ab416e87a58af2d1df7b = true;
-    		__n3804750dd9dabb8f909b2f7a = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
-    		__nbb0cd9a692cca395308cff9a = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
-    		__nbd8140fadb68551617b361fe = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
-    		__nbfe45deaec55893893ba27fa = true;
+    		propNextPanelPageNo = 3;
+    		propPanelPageNo = 0;
+    		propProcessingPage = false;
+    		propLastPage = false;
+    		propNextButtonVisible = true;
+    		propBackButtonVisible = false;
+    		propCancelButtonVisible = true;
+    		propNextButtonEnable = true;
+    		propBackButtonEnable = false;
+    		propCancelButtonEnable = true;
+    		propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
+    		propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
+    		propCancelButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
+    		propCloseEnable = true;
     	}
     	
-    	protected override bool __n354f1a6f3a95332079c1475b() {
+    	protected override bool CreatePanelPage() {
 	    	Boolean rt = false;
 	    	WzdPanelPageStart panelPage = null;
 	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetStringAt3572Length34());
@@ -37,8 +37,8 @@ namespace App.Strings {
 	    	try {
 	    		wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3642Length18() );
 	    		
-	    		__n63c094373a4b57e1d7c51a7a = new WzdPanelPageStart();
-	    		panelPage = (WzdPanelPageStart)__n63c094373a4b57e1d7c51a7a;
+	    		propCtrlPanelPage = new WzdPanelPageStart();
+	    		panelPage = (WzdPanelPageStart)propCtrlPanelPage;
 	    		panelPage.setWzdCtrlInstance(this);
 	    		
 	    		rt = true;
@@ -53,7 +53,7 @@ namespace App.Strings {
 			return rt;
     	}
     	
-    	protected override bool __n6cf96a82e80af72d8d6e0d86() {
+    	protected override bool LocalizePanel() {
 	    	Boolean rt = false;
 	    	WzdPanelPageStart panelPage = null;
 	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetStringAt2890Length30());
@@ -61,7 +61,7 @@ namespace App.Strings {
 	    	try {
 	    		wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3642Length18() );
 	    		
-	    		panelPage = (WzdPanelPageStart)__n63c094373a4b57e1d7c51a7a;
+	    		panelPage = (WzdPanelPageStart)propCtrlPanelPage;
 	    		panelPage.localizeLbPageMsg1( PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6840Length34()) );
 	    		panelPage.localizeLbOptProxy( PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5216Length16()) );
 	    		panelPage.localizeLbOptMethod( PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5822Length26()) );
@@ -88,7 +88,7 @@ namespace App.Strings {
 				//　ステップ１表示準備
 				//　　ラジオボタン  ネットワーク読込にする
 				ActionInfoProfile.Instance.ActionMode = ActionInfoProfile.ACTION_MODE_NW_GET;
-				__n3fa3454d96333fde8d620741 = 3;
+				propNextPanelPageNo = 3;
 				
 				rt = true;
 		    } catch (MiwsException mwe) {
