@@ -39,7 +39,7 @@ namespace TelriVik.Profile
 
         private ActionInfoProfile()
         {
-            this.logPrefix = StringTable.GetStringAt4474Length34();
+            this.logPrefix = StringTable.GetActionInfoProfileClassName();
             this.selectedNodes = new List<EllerenTreeNode>();
             this.areaConditionEnabled = false;
             this.selectedAreaCondition = 0;
@@ -249,10 +249,10 @@ namespace TelriVik.Profile
         {
             string str = null;
             dataSize = 0L;
-            EllerenException exception = new EllerenException(this.logPrefix + StringTable.GetStringAt2808Length46());
+            EllerenException exception = new EllerenException(this.logPrefix + StringTable.GetGetSelectDownloadInfoName());
             try
             {
-                exception.NtLogOut(1, StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 if (idx < this.SelectDownloadInfoRowCout)
                 {
                     str = this.downloadFiles[this.selectedDownloadIndexes[idx]].prpInfoUrl;
@@ -275,7 +275,7 @@ namespace TelriVik.Profile
             }
             finally
             {
-                exception.NtLogOut(1, StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
             }
             return str;
         }

@@ -60,7 +60,7 @@ namespace TelriVik.Profile
         public WebMethodInstance()
         {
             //定型文字列の設定
-            _extenAplName = (String)StringTable.GetStringAt3772Length34();
+            _extenAplName = (String)StringTable.GetWebMethodInstanceClassName();
 
             //固定ＩＤ２用送信ＩＤの初期化
             wsSendIdNo2 = 0;
@@ -101,12 +101,12 @@ namespace TelriVik.Profile
             String wsDeEncryptStr = null;
             String wsDeEncryptCode = null;
             String iErKeyString = null;
-            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetStringAt3342Length28());
+            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetChkCancelKeyName());
 
             try
             {
                 //ログ出力
-                annewOs.NtLogOut(1, (String)StringTable.GetStringAt3642Length18());
+                annewOs.NtLogOut(1, (String)StringTable.GetEnterText());
 
                 // 取消キーの復号化と識別子チェック
                 ActionInfoProfile.Instance.InitDownloadInfo(ActionInfoProfile.DW_DATA_STATUS_ERROR);
@@ -116,7 +116,7 @@ namespace TelriVik.Profile
                 miws.miws wsClient = GetMiwsInstance();
                 if (wsClient == null)
                 {
-                    iErKeyString = String.Format((String)StringTable.GetStringAt2750Length58());
+                    iErKeyString = String.Format((String)StringTable.GetClientCreateFailedMessage());
                     annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
                     throw annewOs;
                 }
@@ -125,7 +125,7 @@ namespace TelriVik.Profile
                 if (WinNetworkCtrl.IsNetworkAvailable() == false)
                 {
                     annewOs.SetParameter(MiwsException.OUT_MODE_WARNDIALG,
-                                        PropLocalize.propMessage.getString((String)StringTable.GetStringAt3474Length16()));
+                                        PropLocalize.propMessage.getString((String)StringTable.GetNoNetworkKey()));
                     throw annewOs;
                 }
 
@@ -136,13 +136,13 @@ namespace TelriVik.Profile
                 {
                     if (CodeCtrl.DecryNW2Param(this._authFlg, ref wsDeEncryptStr) == false)
                     {
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt1786Length50());
+                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetAuthFlagDecodeFailedMessage());
                         throw annewOs;
                     }
                     if (Convert.ToInt32(wsDeEncryptStr) != 1)
                     {
                         ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_NOAUTH;
-                        iErKeyString = String.Format((String)StringTable.GetStringAt576Length76(), wsDeEncryptCode);
+                        iErKeyString = String.Format((String)StringTable.GetCancelKeyNotAuthorisedFormat(), wsDeEncryptCode);
                         annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
                         throw annewOs;
                     }
@@ -151,18 +151,18 @@ namespace TelriVik.Profile
                 {
                     if (CodeCtrl.DecryNW2Param(this._errorId, ref wsDeEncryptCode) == false)
                     {
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt8498Length50());
+                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetErrorIdDecodeFailedMessage());
                         throw annewOs;
                     }
 
-                    if (wsDeEncryptCode.CompareTo((String)StringTable.GetStringAt7174Length8()) == 0)
+                    if (wsDeEncryptCode.CompareTo((String)StringTable.GetMaintenanceErrorID()) == 0)
                     {
                         ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_MAINTENANCE;
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt7220Length62());
+                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetMaintenanceMessage());
                     }
                     else
                     {
-                        iErKeyString = String.Format((String)StringTable.GetStringAt6088Length48(), wsDeEncryptCode);
+                        iErKeyString = String.Format((String)StringTable.GetCancelKeyCheckErrorFormat(), wsDeEncryptCode);
                         annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
                     }
                     throw annewOs;
@@ -185,7 +185,7 @@ namespace TelriVik.Profile
             finally
             {
                 //ログ出力
-                annewOs.NtLogOut(1, (String)StringTable.GetStringAt3490Length16());
+                annewOs.NtLogOut(1, (String)StringTable.GetLeaveText());
             }
 
             return blRetBool;
@@ -237,12 +237,12 @@ namespace TelriVik.Profile
             String[] mediaMakerNames = null;
 
             ProfilemdbCtrl profDB = new ProfilemdbCtrl();
-            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetStringAt5404Length24());
+            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetGetProfileName());
 
             try
             {
                 //ログ出力
-                annewOs.NtLogOut(1, (String)StringTable.GetStringAt3642Length18());
+                annewOs.NtLogOut(1, (String)StringTable.GetEnterText());
 
                 ActionInfoProfile.Instance.InitDownloadInfo(ActionInfoProfile.DW_DATA_STATUS_ERROR);
 
@@ -250,7 +250,7 @@ namespace TelriVik.Profile
                 miws.miws wsClient = GetMiwsInstance();
                 if (wsClient == null)
                 {
-                    iErKeyString = String.Format((String)StringTable.GetStringAt2750Length58());
+                    iErKeyString = String.Format((String)StringTable.GetClientCreateFailedMessage());
                     annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
                     throw annewOs;
                 }
@@ -259,14 +259,14 @@ namespace TelriVik.Profile
                 if (WinNetworkCtrl.IsNetworkAvailable() == false)
                 {
                     annewOs.SetParameter(MiwsException.OUT_MODE_WARNDIALG,
-                                        PropLocalize.propMessage.getString((String)StringTable.GetStringAt3474Length16()));
+                                        PropLocalize.propMessage.getString((String)StringTable.GetNoNetworkKey()));
                     throw annewOs;
                 }
 
                 //プロファイル情報を検索するための情報を確保
                 if (this.GetDownloadCondition(ref encAreaCD, ref encDateCondition) == false)
                 {
-                    iErKeyString = String.Format((String)StringTable.GetStringAt5048Length52());
+                    iErKeyString = String.Format((String)StringTable.GetSearchConditionsFailedMessage());
                     annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
                     throw annewOs;
                 }
@@ -283,7 +283,7 @@ namespace TelriVik.Profile
                     if (bkwkInstance.CancellationPending)
                     {
                         ActionInfoProfile.Instance.InitDownloadInfo(ActionInfoProfile.DW_DATA_STATUS_CANCEL);
-                        iErKeyString = String.Format((String)StringTable.GetStringAt1282Length66());
+                        iErKeyString = String.Format((String)StringTable.GetCancelledByUserMessage());
                         annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
                         throw annewOs;
                     }
@@ -295,7 +295,7 @@ namespace TelriVik.Profile
                     {
                         ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
                         annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT,
-                                            (String)StringTable.GetStringAt3928Length58());
+                                            (String)StringTable.GetSearchParameterSetFailedMessage());
                         throw annewOs;
                     }
 
@@ -318,17 +318,17 @@ namespace TelriVik.Profile
                         //復号化
                         if (CodeCtrl.DecryNW2Param(this._errorId, ref decryptParam) == false)
                         {
-                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt8498Length50());
+                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetErrorIdDecodeFailedMessage());
                             throw annewOs;
                         }
-                        if (decryptParam.CompareTo((String)StringTable.GetStringAt7174Length8()) == 0)
+                        if (decryptParam.CompareTo((String)StringTable.GetMaintenanceErrorID()) == 0)
                         {
                             ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_MAINTENANCE;
-                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt7220Length62());
+                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetMaintenanceMessage());
                         }
                         else
                         {
-                            iErKeyString = String.Format((String)StringTable.GetStringAt2986Length64(), decryptParam);
+                            iErKeyString = String.Format((String)StringTable.GetProfileSearchErrorFormat(), decryptParam);
                             annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
                         }
                         throw annewOs;
@@ -553,7 +553,7 @@ namespace TelriVik.Profile
                                 ActionInfoProfile.Instance.ClearDownloadData();
                                 ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
                                 annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT,
-                                                    (String)StringTable.GetStringAt1382Length58());
+                                                    (String)StringTable.GetInstalledCheckFailedMessage());
                                 throw annewOs;
                             }
                             else
@@ -566,7 +566,7 @@ namespace TelriVik.Profile
                         {
                             ActionInfoProfile.Instance.ClearDownloadData();
                             ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
-                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt652Length60());
+                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetProfileDataDecodeFailedMessage());
                             throw annewOs;
                         }
                         else
@@ -602,7 +602,7 @@ namespace TelriVik.Profile
                 profDB.DisConnectDB();
 
                 //ログ出力
-                annewOs.NtLogOut(1, (String)StringTable.GetStringAt3490Length16());
+                annewOs.NtLogOut(1, (String)StringTable.GetLeaveText());
             }
             return blRetBool;
         }
@@ -751,7 +751,7 @@ namespace TelriVik.Profile
             miws.miws retMiws = null;
 
             //エラー時の処理用
-            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetStringAt8240Length36());
+            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetGetMiwsInstanceName());
 
             try
             {
@@ -766,7 +766,7 @@ namespace TelriVik.Profile
                     if (tempProxy == null)
                     {
                         //Proxyの情報取得でエラー
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt4916Length60());
+                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetProxySettingsFailedMessage());
                         throw annewOs;
                     }
                     tempMiws.Proxy = tempProxy;
@@ -786,7 +786,7 @@ namespace TelriVik.Profile
             finally
             {
                 //ログ出力
-                annewOs.NtLogOut(1, (String)StringTable.GetStringAt3490Length16());
+                annewOs.NtLogOut(1, (String)StringTable.GetLeaveText());
             }
 
             return retMiws;
@@ -813,7 +813,7 @@ namespace TelriVik.Profile
             String s4 = null;
             String s5 = null;
 
-            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetStringAt8198Length42());
+            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetSetMiwsParameterName());
 
             try
             {
@@ -822,25 +822,25 @@ namespace TelriVik.Profile
                 if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, s2, out machineCD) == false)
                 {
                     //暗号化に失敗
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt1506Length44());
+                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetSearchParameterEncodeFailedMessage());
                     throw annewOs;
                 }
                 if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, s3, out inkVariationCD) == false)
                 {
                     //暗号化に失敗
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt1506Length44());
+                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetSearchParameterEncodeFailedMessage());
                     throw annewOs;
                 }
                 if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, s4, out colorSetCD) == false)
                 {
                     //暗号化に失敗
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt1506Length44());
+                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetSearchParameterEncodeFailedMessage());
                     throw annewOs;
                 }
                 if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, s5, out outputSettingCD) == false)
                 {
                     //暗号化に失敗
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt1506Length44());
+                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetSearchParameterEncodeFailedMessage());
                     throw annewOs;
                 }
                 retBool = true;
@@ -857,7 +857,7 @@ namespace TelriVik.Profile
             finally
             {
                 //ログ出力
-                annewOs.NtLogOut(1, (String)StringTable.GetStringAt3490Length16());
+                annewOs.NtLogOut(1, (String)StringTable.GetLeaveText());
             }
 
             return retBool;
@@ -873,7 +873,7 @@ namespace TelriVik.Profile
         {
             String wsAreaCD = null;
             String wsDateCondition = null;
-            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetStringAt3306Length36());
+            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetGetDownloadConditionName());
 
             Boolean retBool = false;
 
@@ -889,7 +889,7 @@ namespace TelriVik.Profile
                     if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, wsAreaCD, out oAreaCD) == false)
                     {
                         //エラー
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt1856Length56());
+                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetAreaConditionEncodeFailedMessage());
                         throw annewOs;
                     }
                 }
@@ -900,7 +900,7 @@ namespace TelriVik.Profile
                     if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, wsDateCondition, out oDateCondition) == false)
                     {
                         //エラー
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt1506Length56());
+                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetDateConditionEncodeFailedMessage());
                         throw annewOs;
                     }
                 }
@@ -918,7 +918,7 @@ namespace TelriVik.Profile
             finally
             {
                 //ログ出力
-                annewOs.NtLogOut(1, (String)StringTable.GetStringAt3490Length16());
+                annewOs.NtLogOut(1, (String)StringTable.GetLeaveText());
             }
 
             return retBool;
@@ -941,7 +941,7 @@ namespace TelriVik.Profile
             String wsColorSetName = null;
             String wsOutputSettingName = null;
             String wsFileName = null;
-            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetStringAt5300Length26());
+            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetIsInstalledName());
 
 
             try
@@ -949,13 +949,13 @@ namespace TelriVik.Profile
                 //リンクURLのパスを除き、ファイル名だけにしてチェック
                 wsFileName = Path.GetFileNameWithoutExtension(oStructData.prpInfoUrl);
 
-                if (oStructData.prpProfileVersion.CompareTo((String)StringTable.GetStringAt5900Length6()) == 0)
+                if (oStructData.prpProfileVersion.CompareTo((String)StringTable.GetIccProfileVersion()) == 0)
                 {
-                    wsFileName = wsFileName + (String)StringTable.GetStringAt5796Length8();
+                    wsFileName = wsFileName + (String)StringTable.GetIccExtension();
                 }
                 else
                 {
-                    wsFileName = wsFileName + (String)StringTable.GetStringAt5752Length8();
+                    wsFileName = wsFileName + (String)StringTable.GetIcmExtension();
                 }
 
                 //プロファイル配置済み判定
@@ -972,10 +972,10 @@ namespace TelriVik.Profile
                     wsColorSetName = ActionInfoProfile.Instance.GetColorSetName(oStructData.prpColorSetCD);
                     if (wsColorSetName == null)
                     {
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt5496Length62());
+                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetColourSetNameFailedMessage());
                         throw annewOs;
                     }
-                    wsInksetName = inkVariationName + (String)StringTable.GetStringAt90Length2() + wsColorSetName;
+                    wsInksetName = inkVariationName + (String)StringTable.GetSlash() + wsColorSetName;
                 }
                 oStructData.prpInksetName = wsInksetName;
 
@@ -984,7 +984,7 @@ namespace TelriVik.Profile
                                       oStructData.prpMachineSubCD, oStructData.prpOutputSettingCD);
                 if (wsOutputSettingName == null)
                 {
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetStringAt4402Length72());
+                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetOutputSettingNameFailedMessage());
                     throw annewOs;
                 }
                 oStructData.prpOutputSettingName = wsOutputSettingName;
@@ -1002,7 +1002,7 @@ namespace TelriVik.Profile
             finally
             {
                 //ログ出力
-                annewOs.NtLogOut(1, (String)StringTable.GetStringAt3490Length16());
+                annewOs.NtLogOut(1, (String)StringTable.GetLeaveText());
             }
 
             return blRetBool;

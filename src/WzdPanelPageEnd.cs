@@ -48,7 +48,7 @@ namespace TelriVik.Profile
             // lbPageMsg1
             // 
             this.lbPageMsg1.AutoSize = true;
-            this.lbPageMsg1.Font = new System.Drawing.Font(StringTable.GetStringAt5430Length24(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lbPageMsg1.Font = new System.Drawing.Font(StringTable.GetPanelFontName(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lbPageMsg1.Location = new System.Drawing.Point(78, 132);
             this.lbPageMsg1.Name = "lbPageMsg1";
             this.lbPageMsg1.TabIndex = 1;
@@ -56,7 +56,7 @@ namespace TelriVik.Profile
             // lbPageMsg2
             // 
             this.lbPageMsg2.AutoSize = true;
-            this.lbPageMsg2.Font = new System.Drawing.Font(StringTable.GetStringAt5430Length24(), 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lbPageMsg2.Font = new System.Drawing.Font(StringTable.GetPanelFontName(), 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lbPageMsg2.Location = new System.Drawing.Point(78, 180);
             this.lbPageMsg2.Name = "lbPageMsg2";
             this.lbPageMsg2.TabIndex = 2;

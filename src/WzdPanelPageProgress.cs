@@ -98,7 +98,7 @@ namespace TelriVik.Profile
             // lbAction
             // 
             this.lbAction.AutoSize = true;
-            this.lbAction.Font = new System.Drawing.Font(StringTable.GetStringAt5430Length24(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lbAction.Font = new System.Drawing.Font(StringTable.GetPanelFontName(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lbAction.Location = new System.Drawing.Point(78, 132);
             this.lbAction.Name = "lbAction";
             this.lbAction.TabIndex = 1;
@@ -106,7 +106,7 @@ namespace TelriVik.Profile
             // lbDetail
             // 
             this.lbDetail.AutoSize = true;
-            this.lbDetail.Font = new System.Drawing.Font(StringTable.GetStringAt5430Length24(), 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lbDetail.Font = new System.Drawing.Font(StringTable.GetPanelFontName(), 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lbDetail.Location = new System.Drawing.Point(78, 215);
             this.lbDetail.Name = "lbDetail";
             this.lbDetail.TabIndex = 2;

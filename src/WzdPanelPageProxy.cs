@@ -84,7 +84,7 @@ namespace TelriVik.Profile
             // lbPageMsg1
             // 
             this.lbPageMsg1.AutoSize = true;
-            this.lbPageMsg1.Font = new System.Drawing.Font(StringTable.GetStringAt5430Length24(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lbPageMsg1.Font = new System.Drawing.Font(StringTable.GetPanelFontName(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lbPageMsg1.Location = new System.Drawing.Point(78, 100);
             this.lbPageMsg1.Name = "lbPageMsg1";
             this.lbPageMsg1.TabIndex = 0;

@@ -53,18 +53,18 @@ namespace TelriVik.Profile
 			// lbPageMsg1
 			// 
 			this.lbPageMsg1.AutoSize = true;
-			this.lbPageMsg1.Font = new System.Drawing.Font(App.Strings.StringTable.GetStringAt5430Length24(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+			this.lbPageMsg1.Font = new System.Drawing.Font(App.Strings.StringTable.GetPanelFontName(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
 			this.lbPageMsg1.Location = new System.Drawing.Point(320, 31);
-			this.lbPageMsg1.Name = App.Strings.StringTable.GetStringAt7182Length20();
+			this.lbPageMsg1.Name = App.Strings.StringTable.GetLbPageMsg1Name();
 			this.lbPageMsg1.Size = new System.Drawing.Size(330, 16);
 			this.lbPageMsg1.TabIndex = 5;
-			this.lbPageMsg1.Text = App.Strings.StringTable.GetStringAt8598Length100();
+			this.lbPageMsg1.Text = App.Strings.StringTable.GetSelectConditionText();
 			// 
 			// tvSelectCondition
 			// 
-			this.tvSelectCondition.Font = new System.Drawing.Font(App.Strings.StringTable.GetStringAt5430Length24(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+			this.tvSelectCondition.Font = new System.Drawing.Font(App.Strings.StringTable.GetPanelFontName(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
 			this.tvSelectCondition.Location = new System.Drawing.Point(15, 14);
-			this.tvSelectCondition.Name = App.Strings.StringTable.GetStringAt9006Length18();
+			this.tvSelectCondition.Name = App.Strings.StringTable.GetTvSelectConditionName();
 			this.tvSelectCondition.Size = new System.Drawing.Size(299, 373);
 			this.tvSelectCondition.TabIndex = 4;
 			this.tvSelectCondition.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.DoAfterCheck);
@@ -75,12 +75,12 @@ namespace TelriVik.Profile
 			this.cbxFilterModel.AutoSize = true;
 			this.cbxFilterModel.Checked = true;
 			this.cbxFilterModel.CheckState = System.Windows.Forms.CheckState.Checked;
-			this.cbxFilterModel.Font = new System.Drawing.Font(App.Strings.StringTable.GetStringAt5430Length24(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+			this.cbxFilterModel.Font = new System.Drawing.Font(App.Strings.StringTable.GetPanelFontName(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
 			this.cbxFilterModel.Location = new System.Drawing.Point(15, 393);
-			this.cbxFilterModel.Name = App.Strings.StringTable.GetStringAt8768Length28();
+			this.cbxFilterModel.Name = App.Strings.StringTable.GetCbxFilterModelName();
 			this.cbxFilterModel.Size = new System.Drawing.Size(99, 20);
 			this.cbxFilterModel.TabIndex = 5;
-			this.cbxFilterModel.Text = App.Strings.StringTable.GetStringAt5804Length18();
+			this.cbxFilterModel.Text = App.Strings.StringTable.GetCbxFilterModelText();
 			this.cbxFilterModel.UseVisualStyleBackColor = true;
 			this.cbxFilterModel.CheckedChanged += new System.EventHandler(this.DoCheckedChanged);
 			// 
@@ -91,7 +91,7 @@ namespace TelriVik.Profile
 			this.Controls.Add(this.cbxFilterModel);
 			this.Controls.Add(this.tvSelectCondition);
 			this.Controls.Add(this.lbPageMsg1);
-			this.Name = App.Strings.StringTable.GetStringAt7676Length54();
+			this.Name = App.Strings.StringTable.GetWzdPanelPageSelectConditionName();
 			this.Size = new System.Drawing.Size(926, 424);
 			this.ResumeLayout(false);
 			this.PerformLayout();

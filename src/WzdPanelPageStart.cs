@@ -86,36 +86,36 @@ namespace TelriVik.Profile
             // lkbOptProxy
             // 
             this.lkbOptProxy.AutoSize = true;
-            this.lkbOptProxy.Font = new System.Drawing.Font(StringTable.GetStringAt5430Length24(), 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lkbOptProxy.Font = new System.Drawing.Font(StringTable.GetPanelFontName(), 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lkbOptProxy.Location = new System.Drawing.Point(553, 329);
-            this.lkbOptProxy.Name = StringTable.GetStringAt5212Length20();
+            this.lkbOptProxy.Name = StringTable.GetLkbOptProxyName();
             this.lkbOptProxy.Size = new System.Drawing.Size(190, 14);
             this.lkbOptProxy.TabIndex = 4;
             this.lkbOptProxy.TabStop = true;
-            this.lkbOptProxy.Text = StringTable.GetStringAt4976Length62();
+            this.lkbOptProxy.Text = StringTable.GetOptProxyText();
             this.lkbOptProxy.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lkbOptProxy_LinkClicked);
             // 
             // lkbOptMethod
             // 
             this.lkbOptMethod.AutoSize = true;
-            this.lkbOptMethod.Font = new System.Drawing.Font(StringTable.GetStringAt5430Length24(), 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lkbOptMethod.Font = new System.Drawing.Font(StringTable.GetPanelFontName(), 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lkbOptMethod.Location = new System.Drawing.Point(553, 292);
-            this.lkbOptMethod.Name = StringTable.GetStringAt6590Length22();
+            this.lkbOptMethod.Name = StringTable.GetLkbOptMethodName();
             this.lkbOptMethod.Size = new System.Drawing.Size(287, 14);
             this.lkbOptMethod.TabIndex = 4;
             this.lkbOptMethod.TabStop = true;
-            this.lkbOptMethod.Text = StringTable.GetStringAt6136Length98();
+            this.lkbOptMethod.Text = StringTable.GetOptMethodText();
             this.lkbOptMethod.Visible = false;
             // 
             // lbPageMsg
             // 
             this.lbPageMsg.AutoSize = true;
-            this.lbPageMsg.Font = new System.Drawing.Font(StringTable.GetStringAt5430Length24(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.lbPageMsg.Font = new System.Drawing.Font(StringTable.GetPanelFontName(), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.lbPageMsg.Location = new System.Drawing.Point(78, 132);
-            this.lbPageMsg.Name = StringTable.GetStringAt7182Length20();
+            this.lbPageMsg.Name = StringTable.GetLbPageMsg1Name();
             this.lbPageMsg.Size = new System.Drawing.Size(567, 16);
             this.lbPageMsg.TabIndex = 3;
-            this.lbPageMsg.Text = StringTable.GetStringAt1598Length172();
+            this.lbPageMsg.Text = StringTable.GetStartPageText();
             // 
             // WzdPanelPageStart
             // 
@@ -124,7 +124,7 @@ namespace TelriVik.Profile
             this.Controls.Add(this.lkbOptProxy);
             this.Controls.Add(this.lkbOptMethod);
             this.Controls.Add(this.lbPageMsg);
-            this.Name = StringTable.GetStringAt6950Length34();
+            this.Name = StringTable.GetWzdPanelPageStartName();
             this.Size = new System.Drawing.Size(926, 424);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -26,7 +26,7 @@ namespace TelriVik.Profile.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(global::App.Strings.StringTable.GetStringAt4590Length82(), typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager(global::App.Strings.StringTable.GetResourcesBaseName(), typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

@@ -178,9 +178,9 @@ namespace AppWebcProfile.Tests
             int[] statuses = { ActionInfoProfile.DW_DATA_STATUS_GETOK, ActionInfoProfile.DW_DATA_STATUS_NONE, ActionInfoProfile.DW_DATA_STATUS_NOAUTH,
                                ActionInfoProfile.DW_DATA_STATUS_NOGET, ActionInfoProfile.DW_DATA_STATUS_MAINTENANCE, ActionInfoProfile.DW_DATA_STATUS_CANCEL,
                                ActionInfoProfile.DW_DATA_STATUS_ERROR };
-            string[] keys = { StringTable.GetStringAt172Length34(), StringTable.GetStringAt7120Length32(), StringTable.GetStringAt4758Length36(),
-                              StringTable.GetStringAt4556Length34(), StringTable.GetStringAt3428Length46(), StringTable.GetStringAt230Length36(),
-                              StringTable.GetStringAt1912Length42() };
+            string[] keys = { StringTable.GetEndGetOkMsg1Key(), StringTable.GetEndNoneMsg1Key(), StringTable.GetEndNoAuthMsg1Key(),
+                              StringTable.GetEndNoGetMsg1Key(), StringTable.GetEndMaintMsg1Key(), StringTable.GetEndCancelMsg1Key(),
+                              StringTable.GetEndErrorMsg1Key() };
             System.Collections.Generic.HashSet<string> seen = new System.Collections.Generic.HashSet<string>();
             for (int i = 0; i < statuses.Length; i++)
             {

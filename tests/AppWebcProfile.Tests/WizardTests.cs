@@ -43,7 +43,7 @@ namespace AppWebcProfile.Tests
             TestHost.Find<Button>(form, "btnNext").PerformClick();
             Assert.Equal(9, wizard.propCurrentPageNo);
             Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_NOAUTH, ActionInfoProfile.Instance.DownloadInforStatus);
-            Assert.Equal(PropLocalize.propLiteral.getString(StringTable.GetStringAt4758Length36()),
+            Assert.Equal(PropLocalize.propLiteral.getString(StringTable.GetEndNoAuthMsg1Key()),
                          TestHost.Find<Label>(form, "lbPageMsg1").Text);
             TestHost.Find<Button>(form, "btnNext").PerformClick();
             Assert.True(form.IsDisposed || !form.Visible);

@@ -17,7 +17,7 @@ namespace App.Strings {
         /// The .ctor.
         /// </summary>
         public DownloadWizardPage() {
-            this.moduleName = StringTable.GetStringAt2680Length20();
+            this.moduleName = StringTable.GetDownloadWizardPageClassName();
             this.propNextPanelPageNo = 9;
             this.propPanelPageNo = 9;
             this.propProcessingPage = false;
@@ -28,18 +28,18 @@ namespace App.Strings {
             this.propNextButtonEnable = true;
             this.propBackButtonEnable = false;
             this.propCancelButtonEnable = false;
-            this.propNextButtonText = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetStringAt2230Length18());
-            this.propBackButtonText = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetStringAt6456Length14());
-            this.propCancelButtonText = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetStringAt5194Length18());
+            this.propNextButtonText = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetBtnFinishKey());
+            this.propBackButtonText = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetBtnBackKey());
+            this.propCancelButtonText = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey());
             this.propCloseEnable = true;
         }
 
         protected override bool CreatePanelPage() {
             bool bRet = false;
 
-            EllerenException moException = new EllerenException(this.moduleName + StringTable.GetStringAt3572Length34());
+            EllerenException moException = new EllerenException(this.moduleName + StringTable.GetCreatePanelPageName());
             try {
-                moException.NtLogOut(1, StringTable.GetStringAt3642Length18());
+                moException.NtLogOut(1, StringTable.GetEnterText());
 
                 this.propCtrlPanelPage = new WzdPanelPageEnd();
 
@@ -50,7 +50,7 @@ namespace App.Strings {
                 moException.SetParameter(ex.Message);
                 moException.NtErrOutWithDialog();
             } finally {
-                moException.NtLogOut(1, StringTable.GetStringAt3490Length16());
+                moException.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return bRet;
@@ -62,12 +62,12 @@ namespace App.Strings {
             string msLbText1 = null;
             string msLbText2 = null;
 
-            EllerenException moException = new EllerenException(this.moduleName + StringTable.GetStringAt2890Length30());
+            EllerenException moException = new EllerenException(this.moduleName + StringTable.GetLocalizePanelName());
             try {
-                moException.NtLogOut(1, StringTable.GetStringAt3642Length18());
+                moException.NtLogOut(1, StringTable.GetEnterText());
 
-                msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetStringAt1912Length42());
-                msLbText2 = PropLocalize.propLiteral.getString(StringTable.GetStringAt848Length42());
+                msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetEndErrorMsg1Key());
+                msLbText2 = PropLocalize.propLiteral.getString(StringTable.GetEndErrorMsg2Key());
 
                 moWzdPanelPageEnd = (WzdPanelPageEnd)this.propCtrlPanelPage;
                 moWzdPanelPageEnd.localizeLbPageMsg1(msLbText1);
@@ -80,7 +80,7 @@ namespace App.Strings {
                 moException.SetParameter(ex.Message);
                 moException.NtErrOutWithDialog();
             } finally {
-                moException.NtLogOut(1, StringTable.GetStringAt3490Length16());
+                moException.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return bRet;
@@ -95,35 +95,35 @@ namespace App.Strings {
             string msSecondArg = null;
             string msFormat = null;
 
-            EllerenException moException = new EllerenException(this.moduleName + StringTable.GetStringAt9024Length30());
+            EllerenException moException = new EllerenException(this.moduleName + StringTable.GetPreProcessingName());
             try {
-                moException.NtLogOut(1, StringTable.GetStringAt3642Length18());
+                moException.NtLogOut(1, StringTable.GetEnterText());
 
                 var status = ActionInfoProfile.Instance.DownloadInforStatus;
                 if (status == ActionInfoProfile.DW_DATA_STATUS_GETOK) {
-                    msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetStringAt172Length34());
-                    msLbText2 = PropLocalize.propLiteral.getString(StringTable.GetStringAt8796Length34());
+                    msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetEndGetOkMsg1Key());
+                    msLbText2 = PropLocalize.propLiteral.getString(StringTable.GetEndGetOkMsg2Key());
                 } else if (status == ActionInfoProfile.DW_DATA_STATUS_NONE) {
-                    msSecondArg = PropLocalize.propLiteral.getString(StringTable.GetStringAt6874Length30());
-                    msFirstArg = PropLocalize.propLiteral.getString(StringTable.GetStringAt7536Length24());
-                    msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetStringAt7120Length32());
-                    msFormat = PropLocalize.propLiteral.getString(StringTable.GetStringAt6380Length32());
+                    msSecondArg = PropLocalize.propLiteral.getString(StringTable.GetEndNoneArg2Key());
+                    msFirstArg = PropLocalize.propLiteral.getString(StringTable.GetEndNoneArg1Key());
+                    msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetEndNoneMsg1Key());
+                    msFormat = PropLocalize.propLiteral.getString(StringTable.GetEndNoneMsg2Key());
                     msLbText2 = string.Format(msFormat, msFirstArg, msSecondArg);
                 } else if (status == ActionInfoProfile.DW_DATA_STATUS_NOAUTH) {
-                    msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetStringAt4758Length36());
-                    msLbText2 = PropLocalize.propLiteral.getString(StringTable.GetStringAt5232Length36());
+                    msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetEndNoAuthMsg1Key());
+                    msLbText2 = PropLocalize.propLiteral.getString(StringTable.GetEndNoAuthMsg2Key());
                 } else if (status == ActionInfoProfile.DW_DATA_STATUS_NOGET) {
-                    msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetStringAt4556Length34());
-                    msLbText2 = PropLocalize.propLiteral.getString(StringTable.GetStringAt3894Length34());
+                    msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetEndNoGetMsg1Key());
+                    msLbText2 = PropLocalize.propLiteral.getString(StringTable.GetEndNoGetMsg2Key());
                 } else if (status == ActionInfoProfile.DW_DATA_STATUS_MAINTENANCE) {
-                    msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetStringAt3428Length46());
-                    msLbText2 = PropLocalize.propLiteral.getString(StringTable.GetStringAt2564Length46());
+                    msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetEndMaintMsg1Key());
+                    msLbText2 = PropLocalize.propLiteral.getString(StringTable.GetEndMaintMsg2Key());
                 } else if (status == ActionInfoProfile.DW_DATA_STATUS_CANCEL) {
-                    msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetStringAt230Length36());
+                    msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetEndCancelMsg1Key());
                     msLbText2 = "";
                 } else {
-                    msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetStringAt1912Length42());
-                    msLbText2 = PropLocalize.propLiteral.getString(StringTable.GetStringAt848Length42());
+                    msLbText1 = PropLocalize.propLiteral.getString(StringTable.GetEndErrorMsg1Key());
+                    msLbText2 = PropLocalize.propLiteral.getString(StringTable.GetEndErrorMsg2Key());
                 }
 
                 moWzdPanelPageEnd = (WzdPanelPageEnd)this.propCtrlPanelPage;
@@ -137,7 +137,7 @@ namespace App.Strings {
                 moException.SetParameter(ex.Message);
                 moException.NtErrOutWithDialog();
             } finally {
-                moException.NtLogOut(1, StringTable.GetStringAt3490Length16());
+                moException.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return bRet;
@@ -148,7 +148,7 @@ namespace App.Strings {
 
             EllerenException moException = new EllerenException(this.moduleName + StringTable.GetPostProcessingName());
             try {
-                moException.NtLogOut(1, StringTable.GetStringAt3642Length18());
+                moException.NtLogOut(1, StringTable.GetEnterText());
                 this.propNextPanelPageNo = module_name_CS.PNO_ZZWZD_PANEL_MAIN;
                 bRet = true;
             } catch (EllerenException moEx) {
@@ -157,7 +157,7 @@ namespace App.Strings {
                 moException.SetParameter(ex.Message);
                 moException.NtErrOutWithDialog();
             } finally {
-                moException.NtLogOut(1, StringTable.GetStringAt3490Length16());
+                moException.NtLogOut(1, StringTable.GetLeaveText());
             }
 
 

@@ -12,7 +12,7 @@ namespace App.Strings {
     	private string _baseClassName;
     	
         public OptionPageCtrl() {
-        	this._baseClassName = (string)StringTable.GetStringAt3370Length38();
+        	this._baseClassName = (string)StringTable.GetOptionPageCtrlClassName();
         	propNextPanelPageNo = 6;
         	propPanelPageNo = 2;
         	propProcessingPage = false;
@@ -23,18 +23,18 @@ namespace App.Strings {
         	propNextButtonEnable = true;
         	propBackButtonEnable = true;
         	propCancelButtonEnable = true;
-        	propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
-        	propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
-        	propCancelButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
+        	propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnNextKey());
+        	propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnBackKey());
+        	propCancelButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnCancelKey());
         	propCloseEnable = true;
         }
         
         protected override bool CreatePanelPage() {
 	    	Boolean rt = false;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetStringAt3572Length34());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetCreatePanelPageName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3642Length18() );
+	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
 	    		
 	    		propCtrlPanelPage = new WzdPanelPageOptMethod();
 	    		
@@ -45,7 +45,7 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3490Length16() );
+			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
 		    }
 			return rt;
         }
@@ -55,7 +55,7 @@ namespace App.Strings {
 	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetPostProcessingName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3642Length18() );
+	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
 				
 				propNextPanelPageNo = 6;
 				
@@ -66,7 +66,7 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3490Length16() );
+			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
 		    }
 			return rt;
         }

@@ -13,7 +13,7 @@ namespace App.Strings
 
         public PageProgressWizard()
         {
-            this.logPrefix = StringTable.GetStringAt4724Length34();
+            this.logPrefix = StringTable.GetPageProgressWizardClassName();
             base.propNextPanelPageNo = 9;
             base.propPanelPageNo = 6;
             base.propProcessingPage = true;
@@ -21,19 +21,19 @@ namespace App.Strings
             base.propNextButtonVisible = false;
             base.propBackButtonVisible = false;
             base.propCancelButtonVisible = true;
-            base.propNextButtonText = PropLocalize.propLiteral.getString(StringTable.GetStringAt5932Length14());
-            base.propBackButtonText = PropLocalize.propLiteral.getString(StringTable.GetStringAt6456Length14());
-            base.propCancelButtonText = PropLocalize.propLiteral.getString(StringTable.GetStringAt5194Length18());
+            base.propNextButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnNextKey());
+            base.propBackButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnBackKey());
+            base.propCancelButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey());
             base.propCloseEnable = false;
         }
 
         protected override bool CreatePanelPage()
         {
             bool flag = false;
-            EllerenException exception = new EllerenException(this.logPrefix + StringTable.GetStringAt3572Length34());
+            EllerenException exception = new EllerenException(this.logPrefix + StringTable.GetCreatePanelPageName());
             try
             {
-                exception.NtLogOut(1, StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 base.propCtrlPanelPage = new WzdPanelPageProgress();
                 flag = true;
             }
@@ -48,7 +48,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
             }
             return flag;
         }
@@ -59,7 +59,7 @@ namespace App.Strings
             EllerenException exception = new EllerenException(this.logPrefix + StringTable.GetPostProcessingName());
             try
             {
-                exception.NtLogOut(1, StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 base.propNextPanelPageNo = 9;
                 flag = true;
             }
@@ -74,7 +74,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
             }
             return flag;
         }

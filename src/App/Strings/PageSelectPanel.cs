@@ -13,7 +13,7 @@ namespace App.Strings
         /// </summary>
         public PageSelectPanel()
         {
-            this.dc = (string)StringTable.GetStringAt4268Length44();
+            this.dc = (string)StringTable.GetPageSelectPanelClassName();
 
             this.propNextPanelPageNo                    = 4;
             this.propPanelPageNo    = 3;
@@ -27,9 +27,9 @@ namespace App.Strings
             this.propBackButtonEnable             = true;
             this.propCancelButtonEnable            = true;
 
-            this.propNextButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
-            this.propBackButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
-            this.propCancelButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
+            this.propNextButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetBtnNextKey());
+            this.propBackButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetBtnBackKey());
+            this.propCancelButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetBtnCancelKey());
 
             this.propCloseEnable               = true;
         }
@@ -41,10 +41,10 @@ namespace App.Strings
         protected override bool CreatePanelPage()
         {
             bool             flgRt = false;
-            TelriVikCom.EllerenExcept.EllerenException inerr = new TelriVikCom.EllerenExcept.EllerenException(this.dc + (string)StringTable.GetStringAt3572Length34());
+            TelriVikCom.EllerenExcept.EllerenException inerr = new TelriVikCom.EllerenExcept.EllerenException(this.dc + (string)StringTable.GetCreatePanelPageName());
             try
             {
-                inerr.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                inerr.NtLogOut(1, (string)StringTable.GetEnterText());
 
                 //WizardNaviの各ステップのキャスト処理を呼ぶ。
                 this.propCtrlPanelPage = new TelriVik.Profile.WzdPanelPageSelectCondition();
@@ -64,7 +64,7 @@ namespace App.Strings
             }
             finally
             {
-                inerr.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                inerr.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
 
             return flgRt;
@@ -79,24 +79,24 @@ namespace App.Strings
         {
             bool             flgRt = false;
             string           msg;
-            TelriVikCom.EllerenExcept.EllerenException inerr = new TelriVikCom.EllerenExcept.EllerenException(this.dc + (string)StringTable.GetStringAt2890Length30());
+            TelriVikCom.EllerenExcept.EllerenException inerr = new TelriVikCom.EllerenExcept.EllerenException(this.dc + (string)StringTable.GetLocalizePanelName());
 
             TelriVik.Profile.WzdPanelPageSelectCondition stepObj;
 
             try
             {
-                inerr.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                inerr.NtLogOut(1, (string)StringTable.GetEnterText());
 
                 stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.propCtrlPanelPage;
 
-                msg = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetStringAt2326Length54());
-                if (msg.Contains((string)StringTable.GetStringAt644Length6()))
+                msg = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetSelectCondMsgKey());
+                if (msg.Contains((string)StringTable.GetFirstArgumentMark()))
                 {
-                    msg = string.Format(msg, StringTable.GetStringAt1142Length2());
+                    msg = string.Format(msg, StringTable.GetLineBreak());
                 }
                 stepObj.localizeLbPageMsg1(msg);
-                stepObj.localizecbxFilterModel(TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6308Length30()));
-                stepObj.localizeTreeRootMsg(TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetStringAt2380Length32()));
+                stepObj.localizecbxFilterModel(TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetCbxFilterModelKey()));
+                stepObj.localizeTreeRootMsg(TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetTreeRootKey()));
 
                 flgRt = true;
 
@@ -113,7 +113,7 @@ namespace App.Strings
             }
             finally
             {
-                inerr.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                inerr.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
 
             return flgRt;
@@ -129,13 +129,13 @@ namespace App.Strings
         {
             bool flgRt = false;
 
-            TelriVikCom.EllerenExcept.EllerenException inerr = new TelriVikCom.EllerenExcept.EllerenException(this.dc + (string)StringTable.GetStringAt9024Length30());
+            TelriVikCom.EllerenExcept.EllerenException inerr = new TelriVikCom.EllerenExcept.EllerenException(this.dc + (string)StringTable.GetPreProcessingName());
 
             TelriVik.Profile.WzdPanelPageSelectCondition stepObj;
 
             try
             {
-                inerr.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                inerr.NtLogOut(1, (string)StringTable.GetEnterText());
 
                 stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.propCtrlPanelPage;
                 stepObj.RefreshTreeView();
@@ -155,7 +155,7 @@ namespace App.Strings
             }
             finally
             {
-                inerr.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                inerr.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
 
             return flgRt;
@@ -177,7 +177,7 @@ namespace App.Strings
 
             try
             {
-                inerr.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                inerr.NtLogOut(1, (string)StringTable.GetEnterText());
 
                 stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.propCtrlPanelPage;
 
@@ -188,7 +188,7 @@ namespace App.Strings
                 //指定条件が1つも選択されていなければエラー
                 if (TelriVik.Profile.ActionInfoProfile.Instance.GetSelectInkConditionCount() == 0)
                 {
-                    inerr.SetParameter((int)TelriVikCom.EllerenExcept.EllerenException.OUT_MODE_WARNDIALG, (string)TelriVikCom.Localize.PropLocalize.propMessage.getString((string)StringTable.GetStringAt7936Length18()), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                    inerr.SetParameter((int)TelriVikCom.EllerenExcept.EllerenException.OUT_MODE_WARNDIALG, (string)TelriVikCom.Localize.PropLocalize.propMessage.getString((string)StringTable.GetNoInkSetKey()), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                     throw inerr;
                 }
 
@@ -207,7 +207,7 @@ namespace App.Strings
             }
             finally
             {
-                inerr.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                inerr.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
 
             return flgRt;

@@ -15,7 +15,7 @@ namespace App.Strings {
         /// コンストラクタ
         /// </summary>
         public PageSelectPanel2() {
-            className =(string)StringTable.GetStringAt7402Length40();
+            className =(string)StringTable.GetPageSelectPanel2ClassName();
 
 	        //遷移ページ定義
             this.propNextPanelPageNo		= 8;	//入力確認ページ
@@ -31,9 +31,9 @@ namespace App.Strings {
             this.propCancelButtonEnable				= true;
         
         	// メッセージ設定
-            this.propNextButtonText							= PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
-            this.propBackButtonText						= PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
-            this.propCancelButtonText							= PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
+            this.propNextButtonText							= PropLocalize.propLiteral.getString((string)StringTable.GetBtnNextKey());
+            this.propBackButtonText						= PropLocalize.propLiteral.getString((string)StringTable.GetBtnBackKey());
+            this.propCancelButtonText							= PropLocalize.propLiteral.getString((string)StringTable.GetBtnCancelKey());
 
             this.propCloseEnable			= true;
         }
@@ -45,9 +45,9 @@ namespace App.Strings {
         /// <returns></returns>
         protected override bool CreatePanelPage() {
             bool result = false;
-            MiwsException ex = new MiwsException(className + (string)StringTable.GetStringAt3572Length34());
+            MiwsException ex = new MiwsException(className + (string)StringTable.GetCreatePanelPageName());
             try {
-                ex.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                ex.NtLogOut(1, (string)StringTable.GetEnterText());
 
                 this.propCtrlPanelPage = new WzdPanelPageSelectProfile();
                 result = true;
@@ -57,7 +57,7 @@ namespace App.Strings {
                 ex.SetParameter(sysEx.Message);
                 ex.NtErrOutWithDialog();
             } finally {
-                ex.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                ex.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
             return result;
         }
@@ -70,16 +70,16 @@ namespace App.Strings {
             bool result = false;
 
             WzdPanelPageSelectProfile	pro				= null;
-            MiwsException ex = new MiwsException(className + (string)StringTable.GetStringAt2890Length30());
+            MiwsException ex = new MiwsException(className + (string)StringTable.GetLocalizePanelName());
             try {
                 // 外殻に設定されたパネルからキャスト変換する。
                 pro = (WzdPanelPageSelectProfile)(this.propCtrlPanelPage);
 				
 				// 画面表示
-                pro.localizeLbPageMsg1(PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6654Length36()));
-                pro.localizeCbxInstalled(PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5994Length42()));
-                pro.localizeProfileResult(PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5370Length34()));
-                pro.localizeProfileUnit(PropLocalize.propLiteral.getString((string)StringTable.GetStringAt4818Length30()));
+                pro.localizeLbPageMsg1(PropLocalize.propLiteral.getString((string)StringTable.GetSelectProfMsgKey()));
+                pro.localizeCbxInstalled(PropLocalize.propLiteral.getString((string)StringTable.GetCbxInstalledKey()));
+                pro.localizeProfileResult(PropLocalize.propLiteral.getString((string)StringTable.GetProfileResultKey()));
+                pro.localizeProfileUnit(PropLocalize.propLiteral.getString((string)StringTable.GetProfileUnitKey()));
                 result = true;
             } catch ( MiwsException iwsEx) {
                 iwsEx.NtOutwithMode();
@@ -87,7 +87,7 @@ namespace App.Strings {
                 ex.SetParameter(sysEx.Message);
                 ex.NtErrOutWithDialog();
             } finally {
-                ex.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                ex.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
             return result;
         }
@@ -99,10 +99,10 @@ namespace App.Strings {
         public override bool preProcessing() {
             bool result = false;
             WzdPanelPageSelectProfile	pro = null;
-            MiwsException ex = new MiwsException(className + (string)StringTable.GetStringAt9024Length30());
+            MiwsException ex = new MiwsException(className + (string)StringTable.GetPreProcessingName());
 
             try {
-                ex.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                ex.NtLogOut(1, (string)StringTable.GetEnterText());
 
                 // 外殻に設定されたパネルからキャスト変換する。
     	        pro = (WzdPanelPageSelectProfile)(this.propCtrlPanelPage);
@@ -120,7 +120,7 @@ namespace App.Strings {
                 ex.SetParameter(sysEx.Message);
                 ex.NtErrOutWithDialog();
             } finally {
-                ex.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                ex.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
             return result;
         }
@@ -136,7 +136,7 @@ namespace App.Strings {
             MiwsException ex = new MiwsException(className + (string)StringTable.GetPostProcessingName());
 
             try {
-                ex.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                ex.NtLogOut(1, (string)StringTable.GetEnterText());
 
                 // 外殻に設定されたパネルからキャスト変換する。
                 pro = (WzdPanelPageSelectProfile)(this.propCtrlPanelPage);
@@ -144,7 +144,7 @@ namespace App.Strings {
             	// 非表示フィールドからプロパティにセット
                 returnNum = pro.SetSelectData();
                 if (returnNum == 0) {
-                	ex.SetParameter(MiwsException.OUT_MODE_WARNDIALG,PropLocalize.propMessage.getString((string)StringTable.GetStringAt4160Length18()),  MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                	ex.SetParameter(MiwsException.OUT_MODE_WARNDIALG,PropLocalize.propMessage.getString((string)StringTable.GetNoProfileKey()),  MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                 	throw ex;
                 }
 	            this.propNextPanelPageNo = 8;
@@ -156,7 +156,7 @@ namespace App.Strings {
                 ex.SetParameter(sysEx.Message);
                 ex.NtErrOutWithDialog();
             } finally {
-                ex.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                ex.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
             return result;
         }

@@ -23,7 +23,7 @@ namespace App.Strings
         bool prevChk;
         public ProfileDownloadController()
         {
-            ee = (string)StringTable.GetStringAt42Length42();
+            ee = (string)StringTable.GetProfileDownloadControllerClassName();
             download = true;
             propNextPanelPageNo = 7;
             propPanelPageNo = 5;
@@ -35,18 +35,18 @@ namespace App.Strings
             propNextButtonEnable = false;
             propBackButtonEnable = false;
             propCancelButtonEnable = false;
-            propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
-            propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
-            propCancelButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
+            propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnNextKey());
+            propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnBackKey());
+            propCancelButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnCancelKey());
             propCloseEnable = false;
         }
         protected override bool CreatePanelPage()
         {
             bool ret = false;
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt3572Length34()));
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetCreatePanelPageName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
                 propCtrlPanelPage = (WzdPanelPageProgress)new WzdPanelPageProgress();
                 ret = true;
             }
@@ -61,18 +61,18 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
             }
             return ret;
         }
         protected override bool LocalizePanel()
         {
             bool ret = false;
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt2890Length30()));
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetLocalizePanelName()));
             WzdPanelPageProgress propCtrlPanelPageEX = null;
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
                 this.bgw = new System.ComponentModel.BackgroundWorker();
                 this.bgw.WorkerReportsProgress = true;
                 this.bgw.DoWork += new System.ComponentModel.DoWorkEventHandler((this.DownloadProc));
@@ -87,8 +87,8 @@ namespace App.Strings
                 this.progressBar.WorkerSupportsCancellation = true;
 
                 propCtrlPanelPageEX = (WzdPanelPageProgress)propCtrlPanelPage;
-                propCtrlPanelPageEX.localizeLbAction((PropLocalize.propLiteral.getString((string)StringTable.GetStringAt890Length34())));
-                propCtrlPanelPageEX.localizebtnCancel((PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18())));
+                propCtrlPanelPageEX.localizeLbAction((PropLocalize.propLiteral.getString((string)StringTable.GetSearchActionKey())));
+                propCtrlPanelPageEX.localizebtnCancel((PropLocalize.propLiteral.getString((string)StringTable.GetBtnCancelKey())));
                 propCtrlPanelPageEX.localizeLbDetail("");
                 propCtrlPanelPageEX.cancelbtnVisible(true);
                 propCtrlPanelPageEX.cancelbtnEnabled(false);
@@ -106,7 +106,7 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
             }
             return ret;
         }
@@ -118,10 +118,10 @@ namespace App.Strings
             string localeID = null;
             string productNo = null;
             string ripVersion = null;
-            EllerenException eex = new EllerenException((this.ee + (string)StringTable.GetStringAt9024Length30()));
+            EllerenException eex = new EllerenException((this.ee + (string)StringTable.GetPreProcessingName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
                 // 初期化
                 ActionInfoProfile.Instance.ClearDownloadData();
                 ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
@@ -135,7 +135,7 @@ namespace App.Strings
                 CodeCtrl.EncryParam2NW(PropResource.propCopyCat.propRipVersion, AbComConst.INI_RIPVERSION, ref ripVersion);
                 if (serialKey == null || pcID == null || localeID == null || productNo == null || ripVersion == null)
                 {
-                    eex.SetParameter(EllerenException.OUT_MODE_ERROUT, (string)StringTable.GetStringAt6036Length44());
+                    eex.SetParameter(EllerenException.OUT_MODE_ERROUT, (string)StringTable.GetProductInfoReadFailedMessage());
                     throw eex;
                 }
 
@@ -165,7 +165,7 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
             }
             return ret;
         }
@@ -175,7 +175,7 @@ namespace App.Strings
             EllerenException eex = new EllerenException((this.ee + (string)StringTable.GetPostProcessingName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
                 // 検索結果が有る場合のみプロファイル選択へ、それ以外は終了ページへ
                 propNextPanelPageNo = (ActionInfoProfile.Instance.DownloadInforStatus == ActionInfoProfile.DW_DATA_STATUS_EXIST) ? 7 : 9;
                 ret = true;
@@ -193,7 +193,7 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
                 download = false;
             }
             return ret;
@@ -209,13 +209,13 @@ namespace App.Strings
         /// </remarks>
         private void DownloadProc(Object a, System.ComponentModel.DoWorkEventArgs e)
         {
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt4030Length40()));
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetDownloadWorkerDoWorkName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
                 if (!WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable())
                 {
-                    eex.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString((string)StringTable.GetStringAt3474Length16()));
+                    eex.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString((string)StringTable.GetNoNetworkKey()));
                     throw eex;
                 }
                 // 初期化
@@ -244,7 +244,7 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
             }
         }
 
@@ -258,7 +258,7 @@ namespace App.Strings
         /// </remarks>
         private void on_bgw_ProgressChanged(Object a, ProgressChangedEventArgs e)
         {
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt3066Length58()));
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetDownloadWorkerProgressChangedName()));
             try
             {
                 if (this.prevChk == true)
@@ -290,10 +290,10 @@ namespace App.Strings
         /// </remarks>
         private void on_bgw_RunWorkerCompleted(Object a, RunWorkerCompletedEventArgs e)
         {
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt2082Length64()));
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetDownloadWorkerRunWorkerCompletedName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
                 // 作業完了後、メインスレッドへ制御を返す。
                 TelriVikApp.InstanceMainForm.WzdMainFormInterrupt.doNextEvent();
             }
@@ -308,16 +308,16 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
             }
         }
 
         private void OnProgressBar_DoWork(Object a, System.ComponentModel.DoWorkEventArgs e)
         {
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt712Length40()));
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetSubWorkerDoWorkName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
                 // 初期化
                 this.progressValue = 0;
                 this.prevChk = true;
@@ -325,13 +325,13 @@ namespace App.Strings
 
                 if (webMethodInstance.chkCancelKey() == false)
                 {
-                    eex.SetParameter(EllerenException.OUT_MODE_ERROUT,(string)StringTable.GetStringAt576Length66());
+                    eex.SetParameter(EllerenException.OUT_MODE_ERROUT,(string)StringTable.GetCancelKeyNotConfirmedMessage());
                     throw eex;
                 }
                 this.progressValue = this.webMethodInstance.getProgressValue();
                 if (webMethodInstance.getProfile(progressBar, ref this.progressValue) == false)
                 {
-                    eex.SetParameter(EllerenException.OUT_MODE_ERROUT,(string)StringTable.GetStringAt8100Length78());
+                    eex.SetParameter(EllerenException.OUT_MODE_ERROUT,(string)StringTable.GetProfileInfoFailedMessage());
                     throw eex;
                 }
 
@@ -351,21 +351,21 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
             }
         }
 
         private void OnProgressBar_ProgressChanged(Object a, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt6470Length58()));
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetSubWorkerProgressChangedName()));
         }
 
         private void OnProgressBar_RunWorkerCompleted(Object a, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt6744Length64()));
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetSubWorkerRunWorkerCompletedName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
                 this.progressValue = 100;
                 System.Threading.Thread.Sleep(1000);
             }
@@ -380,7 +380,7 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
                 download = false;
             }
         }
@@ -420,10 +420,10 @@ namespace App.Strings
 
         public override void GenerateEvent(int eventID, object sender, EventArgs e)
         {
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetStringAt4372Length30()));
+            EllerenException eex = new EllerenException((ee + (string)StringTable.GetGenerateEventName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3642Length18());
+                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
                 if (eventID == (int)WzdPanelPageProgress.EVENTID_CANCEL_CLICK)
                 {
                     this.WzdPanelPageProgressSetCancelFlg(false);
@@ -441,7 +441,7 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetStringAt3490Length16());
+                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
             }
 
             return;

@@ -38,7 +38,7 @@ namespace App.Strings
 
         public ProfileDownloadWizard()
         {
-            this.className = (string)StringTable.GetStringAt3846Length46();
+            this.className = (string)StringTable.GetProfileDownloadWizardClassName();
             this.waiting = true;
             this.propNextPanelPageNo = 9;
             this.propPanelPageNo = 8;
@@ -50,9 +50,9 @@ namespace App.Strings
             this.propNextButtonEnable = false;
             this.propBackButtonEnable = false;
             this.propCancelButtonEnable = false;
-            this.propNextButtonText = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt5932Length14());
-            this.propBackButtonText = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt6456Length14());
-            this.propCancelButtonText = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt5194Length18());
+            this.propNextButtonText = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetBtnNextKey());
+            this.propBackButtonText = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetBtnBackKey());
+            this.propCancelButtonText = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetBtnCancelKey());
             this.propCloseEnable = false;
         }
 
@@ -61,13 +61,13 @@ namespace App.Strings
             long fileLength;
             string url;
             string message;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt4030Length40());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetDownloadWorkerDoWorkName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, (string)StringTable.GetEnterText());
                 if (!WinNetworkCtrl.IsNetworkAvailable())
                 {
-                    exception.SetParameter(MiwsException.OUT_MODE_WARNDIALG, ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.GetStringAt3474Length16()));
+                    exception.SetParameter(MiwsException.OUT_MODE_WARNDIALG, ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.GetNoNetworkKey()));
                     throw exception;
                 }
                 this.downloadStarted = true;
@@ -78,7 +78,7 @@ namespace App.Strings
                     if (this.downloadWorker.CancellationPending)
                     {
                         ActionInfoProfile.Instance.InitDownloadInfo(ActionInfoProfile.DW_DATA_STATUS_CANCEL);
-                        message = string.Format((string)StringTable.GetStringAt1282Length66(), new object[0]);
+                        message = string.Format((string)StringTable.GetCancelledByUserMessage(), new object[0]);
                         exception.SetParameter(MiwsException.OUT_MODE_ERROUT, message);
                         throw exception;
                     }
@@ -87,12 +87,12 @@ namespace App.Strings
                     this.waiting = true;
                     url = ActionInfoProfile.Instance.GetSelectDownloadInfo(this.downloadIndex - 1, out fileLength);
                     this.fileName = Path.GetFileName(url);
-                    this.localFilePath = this.tempFolder + (string)StringTable.GetStringAt1770Length2() + this.fileName;
+                    this.localFilePath = this.tempFolder + (string)StringTable.GetDirectorySeparator() + this.fileName;
                     this.downloadWorker.ReportProgress(this.progress);
                     if (!this.StartDownload(url, this.localFilePath))
                     {
                         ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_NOGET;
-                        exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetStringAt9054Length78());
+                        exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetDownloadStartFailedMessage());
                         throw exception;
                     }
                     while (this.waiting)
@@ -104,7 +104,7 @@ namespace App.Strings
                     if (!this.VerifyDownloadedFile(this.localFilePath, fileLength))
                     {
                         ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_NOGET;
-                        exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetStringAt7598Length78());
+                        exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetIncompleteDownloadMessage());
                         throw exception;
                     }
                     this.progress = 0;
@@ -155,16 +155,16 @@ namespace App.Strings
                 if (this.downloadWorker.CancellationPending)
                 {
                     ActionInfoProfile.Instance.InitDownloadInfo(ActionInfoProfile.DW_DATA_STATUS_CANCEL);
-                    message = string.Format((string)StringTable.GetStringAt1282Length66(), new object[0]);
+                    message = string.Format((string)StringTable.GetCancelledByUserMessage(), new object[0]);
                     exception.SetParameter(MiwsException.OUT_MODE_ERROUT, message);
                 }
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
         }
 
         private void DownloadWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt3066Length58());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetDownloadWorkerProgressChangedName());
             try
             {
                 WzdPanelPageProgress panel = (WzdPanelPageProgress)this.propCtrlPanelPage;
@@ -190,10 +190,10 @@ namespace App.Strings
 
         private void DownloadWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt2082Length64());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetDownloadWorkerRunWorkerCompletedName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, (string)StringTable.GetEnterText());
                 ((IfWzdMainFormInterrupt)InstanceMainForm.WzdMainFormInterrupt).doNextEvent();
             }
             catch (MiwsException exception2)
@@ -207,7 +207,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
         }
 
@@ -216,10 +216,10 @@ namespace App.Strings
             bool flag = false;
             string text1 = null;
             string text2 = null;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt5326Length28());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStartDownloadName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, (string)StringTable.GetEnterText());
                 Uri uri = new Uri(gurl);
                 CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_USER1 + AbComConst.BASE_AUTH_USER2, out text1);
                 CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_PASSWD1 + AbComConst.BASE_AUTH_PASSWD2, out text2);
@@ -235,7 +235,7 @@ namespace App.Strings
                         WebProxy proxy2 = (WebProxy)paramProxyInstance.GetProxyInfo();
                         if (proxy2 == null)
                         {
-                            exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetStringAt4916Length60());
+                            exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetProxySettingsFailedMessage());
                             throw exception;
                         }
                         this.webClient.Proxy = proxy2;
@@ -243,7 +243,7 @@ namespace App.Strings
                 }
                 if (!WinNetworkCtrl.IsNetworkAvailable())
                 {
-                    exception.SetParameter(MiwsException.OUT_MODE_WARNDIALG, ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.GetStringAt3474Length16()));
+                    exception.SetParameter(MiwsException.OUT_MODE_WARNDIALG, ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.GetNoNetworkKey()));
                     throw exception;
                 }
                 this.webClient.DownloadFileAsync(uri, ggood_name);
@@ -260,7 +260,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
             return flag;
         }
@@ -269,13 +269,13 @@ namespace App.Strings
         {
             bool flag = false;
             string text1 = null;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt3660Length38());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetVerifyDownloadedFileName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, (string)StringTable.GetEnterText());
                 if (!File.Exists(localPath))
                 {
-                    text1 = string.Format((string)StringTable.GetStringAt3124Length64(), localPath);
+                    text1 = string.Format((string)StringTable.GetDownloadedFileNotFoundFormat(), localPath);
                     exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
                     throw exception;
                 }
@@ -283,7 +283,7 @@ namespace App.Strings
                 if (info.Length != downLength)
                 {
                     File.Delete(localPath);
-                    text1 = string.Format((string)StringTable.GetStringAt2008Length74(), localPath);
+                    text1 = string.Format((string)StringTable.GetWrongFileSizeFormat(), localPath);
                     exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
                     throw exception;
                 }
@@ -300,14 +300,14 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
             return flag;
         }
 
         private void WebClient_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt310Length80());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetWebClientDownloadProgressChangedName());
             try
             {
                 this.progress = e.ProgressPercentage;
@@ -325,10 +325,10 @@ namespace App.Strings
 
         private void WebClient_DownloadFileCompleted(object a, AsyncCompletedEventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt8276Length76());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetWebClientDownloadFileCompletedName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, (string)StringTable.GetEnterText());
                 this.progress = 100;
                 Thread.Sleep(1000);
             }
@@ -343,7 +343,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
                 this.waiting = false;
             }
         }
@@ -356,17 +356,17 @@ namespace App.Strings
             string text3 = null;
             string text4 = null;
             StreamWriter writer = null;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt712Length40());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetSubWorkerDoWorkName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, (string)StringTable.GetEnterText());
                 if (!RLArchive.UnCompress_rlarp(this.localFilePath, this.tempFolder, ref text4))
                 {
-                    text1 = string.Format((string)StringTable.GetStringAt6690Length54(), this.localFilePath, this.tempFolder);
+                    text1 = string.Format((string)StringTable.GetExtractFailedFormat(), this.localFilePath, this.tempFolder);
                     exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
                     throw exception;
                 }
-                text2 = this.profileFolder + (string)StringTable.GetStringAt1770Length2() + AbComConst.PROFILE_INSTALL_LIST;
+                text2 = this.profileFolder + (string)StringTable.GetDirectorySeparator() + AbComConst.PROFILE_INSTALL_LIST;
                 if (File.Exists(text2))
                 {
                     flag = true;
@@ -376,7 +376,7 @@ namespace App.Strings
                     flag = false;
                 }
                 writer = new StreamWriter(text2, flag, Encoding.ASCII);
-                text3 = string.Format((string)StringTable.GetStringAt5782Length14(), AbComConst.TEMP_FOLDER.Substring(1, 3), text4);
+                text3 = string.Format((string)StringTable.GetInstallListLineFormat(), AbComConst.TEMP_FOLDER.Substring(1, 3), text4);
                 writer.WriteLine(text3);
                 writer.Close();
                 File.Delete(this.localFilePath);
@@ -393,16 +393,16 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
         }
 
         private void ExtractWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt6470Length58());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetSubWorkerProgressChangedName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, (string)StringTable.GetEnterText());
             }
             catch (MiwsException exception2)
             {
@@ -415,16 +415,16 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
         }
 
         private void ExtractWorker_RunWorkerCompleted(object a, RunWorkerCompletedEventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt6744Length64());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetSubWorkerRunWorkerCompletedName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, (string)StringTable.GetEnterText());
                 this.progress = 100;
                 Thread.Sleep(1000);
             }
@@ -439,7 +439,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
                 this.waiting = false;
             }
         }
@@ -448,14 +448,14 @@ namespace App.Strings
         {
             bool flag = false;
             string text1 = null;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt5630Length52());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetPrepareParametersName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, (string)StringTable.GetEnterText());
                 StringBuilder builder = new StringBuilder(AbComConst.REG_MAX_KEY_SIZE);
                 if (NtComDllCtrl.GetSzEntry(AbComConst.REG_LOCAL_MACHINE, InitData.Instance.RegWeb, AbComConst.REG_KEY_INSTALLDIR, builder) != AbComConst.NT_SUCCESS)
                 {
-                    text1 = (string)StringTable.GetStringAt2480Length48() + AbComConst.REG_KEY_INSTALLDIR + (string)StringTable.GetStringAt90Length2() + AbComConst.REG_KEY_INSTALLDIR + (string)StringTable.GetStringAt388Length2();
+                    text1 = (string)StringTable.GetRegistryReadFailedMessage() + AbComConst.REG_KEY_INSTALLDIR + (string)StringTable.GetSlash() + AbComConst.REG_KEY_INSTALLDIR + (string)StringTable.GetClosingParenthesis();
                     exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
                     throw exception;
                 }
@@ -479,7 +479,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
             return flag;
         }
@@ -494,10 +494,10 @@ namespace App.Strings
         protected override bool CreatePanelPage()
         {
             bool flag = false;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt3572Length34());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetCreatePanelPageName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, (string)StringTable.GetEnterText());
                 this.propCtrlPanelPage = new WzdPanelPageProgress();
                 this.downloadStarted = false;
                 flag = true;
@@ -513,7 +513,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
             return flag;
         }
@@ -522,10 +522,10 @@ namespace App.Strings
         {
             bool flag = false;
             WzdPanelPageProgress progress = null;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt2890Length30());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetLocalizePanelName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, (string)StringTable.GetEnterText());
                 this.downloadWorker = new BackgroundWorker();
                 this.downloadWorker.WorkerReportsProgress = true;
                 this.downloadWorker.DoWork += new DoWorkEventHandler(this.DownloadWorker_DoWork);
@@ -538,8 +538,8 @@ namespace App.Strings
                 this.extractWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.ExtractWorker_RunWorkerCompleted);
                 this.extractWorker.ProgressChanged += new ProgressChangedEventHandler(this.ExtractWorker_ProgressChanged);
                 progress = (WzdPanelPageProgress)this.propCtrlPanelPage;
-                progress.localizeLbAction(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt3188Length30()));
-                progress.localizebtnCancel(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetStringAt5194Length18()));
+                progress.localizeLbAction(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetDownloadActionKey()));
+                progress.localizebtnCancel(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetBtnCancelKey()));
                 progress.localizeLbDetail("");
                 progress.cancelbtnVisible(true);
                 progress.cancelbtnEnabled(false);
@@ -557,17 +557,17 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
             return flag;
         }
 
         public override void GenerateEvent(int eventID, object sender, EventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt4372Length30());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetGenerateEventName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, (string)StringTable.GetEnterText());
                 if (eventID == WzdPanelPageProgress.EVENTID_CANCEL_CLICK)
                 {
                     this.SetCancelEnabled(false);
@@ -590,7 +590,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
                 this.waiting = false;
             }
         }
@@ -601,7 +601,7 @@ namespace App.Strings
             MiwsException exception = new MiwsException(this.className + (string)StringTable.GetPostProcessingName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, (string)StringTable.GetEnterText());
                 base.propNextPanelPageNo = 9;
                 flag = true;
             }
@@ -616,7 +616,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
             return flag;
         }
@@ -624,13 +624,13 @@ namespace App.Strings
         public override bool preProcessing()
         {
             bool flag = false;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStringAt9024Length30());
+            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetPreProcessingName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3642Length18());
+                exception.NtLogOut(1, (string)StringTable.GetEnterText());
                 if (!this.PrepareParameters())
                 {
-                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetStringAt2610Length70());
+                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetDownloadFolderPrepareFailedMessage());
                     throw exception;
                 }
                 ActionInfoProfile.Instance.CompleteCount = 0;
@@ -648,7 +648,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetStringAt3490Length16());
+                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
             }
             return flag;
         }

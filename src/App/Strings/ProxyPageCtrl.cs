@@ -25,9 +25,9 @@ namespace App.Strings {
     		propNextButtonEnable = true;
     		propBackButtonEnable = true;
     		propCancelButtonEnable = true;
-    		propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
-    		propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
-    		propCancelButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
+    		propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnNextKey());
+    		propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnBackKey());
+    		propCancelButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnCancelKey());
     		propCloseEnable = true;
     	}
     	
@@ -69,7 +69,7 @@ namespace App.Strings {
     	
     	public override bool preProcessing() {
 	    	Boolean rt = false;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetStringAt9024Length30());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetPreProcessingName());
 	    	
 	    	try {
 	    		wsExcept.NtLogOut( 1, "Enter" );

@@ -12,7 +12,7 @@ namespace App.Strings {
     	private string _baseClassName;
     	
     	public StartPageCtrl() {
-    		this._baseClassName = (string)StringTable.GetStringAt4794Length24();
+    		this._baseClassName = (string)StringTable.GetStartPageCtrlClassName();
     		propNextPanelPageNo = 3;
     		propPanelPageNo = 0;
     		propProcessingPage = false;
@@ -23,19 +23,19 @@ namespace App.Strings {
     		propNextButtonEnable = true;
     		propBackButtonEnable = false;
     		propCancelButtonEnable = true;
-    		propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5932Length14());
-    		propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6456Length14());
-    		propCancelButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5194Length18());
+    		propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnNextKey());
+    		propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnBackKey());
+    		propCancelButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnCancelKey());
     		propCloseEnable = true;
     	}
     	
     	protected override bool CreatePanelPage() {
 	    	Boolean rt = false;
 	    	WzdPanelPageStart panelPage = null;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetStringAt3572Length34());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetCreatePanelPageName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3642Length18() );
+	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
 	    		
 	    		propCtrlPanelPage = new WzdPanelPageStart();
 	    		panelPage = (WzdPanelPageStart)propCtrlPanelPage;
@@ -48,7 +48,7 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3490Length16() );
+			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
 		    }
 			return rt;
     	}
@@ -56,15 +56,15 @@ namespace App.Strings {
     	protected override bool LocalizePanel() {
 	    	Boolean rt = false;
 	    	WzdPanelPageStart panelPage = null;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetStringAt2890Length30());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetLocalizePanelName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3642Length18() );
+	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
 	    		
 	    		panelPage = (WzdPanelPageStart)propCtrlPanelPage;
-	    		panelPage.localizeLbPageMsg1( PropLocalize.propLiteral.getString((string)StringTable.GetStringAt6840Length34()) );
-	    		panelPage.localizeLbOptProxy( PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5216Length16()) );
-	    		panelPage.localizeLbOptMethod( PropLocalize.propLiteral.getString((string)StringTable.GetStringAt5822Length26()) );
+	    		panelPage.localizeLbPageMsg1( PropLocalize.propLiteral.getString((string)StringTable.GetStartPageMsgKey()) );
+	    		panelPage.localizeLbOptProxy( PropLocalize.propLiteral.getString((string)StringTable.GetOptProxyKey()) );
+	    		panelPage.localizeLbOptMethod( PropLocalize.propLiteral.getString((string)StringTable.GetOptMethodKey()) );
 	    		
 	    		rt = true;
 		    } catch (MiwsException mwe) {
@@ -73,17 +73,17 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3490Length16() );
+			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
 		    }
 			return rt;
     	}
     	
     	public override bool preProcessing() {
 	    	Boolean rt = false;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetStringAt9024Length30());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetPreProcessingName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3642Length18() );
+	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
 	    		
 				//　ステップ１表示準備
 				//　　ラジオボタン  ネットワーク読込にする
@@ -97,7 +97,7 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3490Length16() );
+			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
 		    }
 			return rt;
         }
@@ -107,7 +107,7 @@ namespace App.Strings {
 	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetPostProcessingName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3642Length18() );
+	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
 	    		
 	    		if( ActionInfoProfile.Instance.ActionMode == ActionInfoProfile.ACTION_MODE_NW_GET ) {
 	    			if( !CheckNetworkAndLicense() ) {
@@ -128,29 +128,29 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3490Length16() );
+			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
 		    }
 			return rt;
         }
         
         private bool CheckNetworkAndLicense() {
 	    	Boolean rt = false;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetStringAt5456Length40());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetCheckNetworkAndLicenseName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3642Length18() );
+	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
 	    		
 	    		if( !TelriVikCom.Network.WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable() ) {
 	    			ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
 	    			wsExcept.SetParameter( MiwsException.OUT_MODE_WARNDIALG,
-	    			                       PropLocalize.propMessage.getString((string)StringTable.GetStringAt3474Length16()) );
+	    			                       PropLocalize.propMessage.getString((string)StringTable.GetNoNetworkKey()) );
 	    			throw wsExcept;
 	    		}
 	    		
 	    		ConfirmLicense confirmLicense = new ConfirmLicense();
 	    		if( !confirmLicense.IsLicense() ) {
 	    			ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_NOAUTH;
-	    			wsExcept.SetParameter( MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetStringAt4848Length40() );
+	    			wsExcept.SetParameter( MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetLicenceNotConfirmedMessage() );
 	    			throw wsExcept;
 	    		}
 	    		
@@ -161,17 +161,17 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3490Length16() );
+			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
 		    }
 			return rt;
         }
 
         public override bool RestorationPanelPage() {
 	    	Boolean rt = false;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetStringAt3986Length44());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetRestorationPanelPageName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3642Length18() );
+	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
 	    		
 				//　ステップ１表示準備
 				//　　ラジオボタン  ネットワーク読込にする
@@ -185,16 +185,16 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3490Length16() );
+			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
 		    }
 			return rt;
         }
         
         public override void GenerateEvent( int eventID, Object sender, EventArgs e) {
-        	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetStringAt4372Length30());
+        	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetGenerateEventName());
 			
 			try {
-				wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3642Length18() );
+				wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
 				
 				if( eventID == WzdPanelPageStart.EVENTID_CLICK_OPT_PROXY ) {
 					propNextPanelPageNo = 1;
@@ -211,7 +211,7 @@ namespace App.Strings {
 				wsExcept.SetParameter( sse.Message );
 				wsExcept.NtErrOutWithDialog();
 			} finally {
-				wsExcept.NtLogOut( 1, (string)StringTable.GetStringAt3490Length16() );
+				wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
 			}
 			return;
         }
