@@ -2,7 +2,7 @@ namespace TelriVik.Profile
 {
     using App.Strings;
     using TelriVikCom.ActionInfo;
-    using TelriVikCom.EllerenExcept;
+    using TelriVikCom.MiwsExcept;
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
@@ -249,7 +249,7 @@ namespace TelriVik.Profile
         {
             string str = null;
             dataSize = 0L;
-            EllerenException exception = new EllerenException(this.logPrefix + StringTable.GetGetSelectDownloadInfoName());
+            MiwsException exception = new MiwsException(this.logPrefix + StringTable.GetGetSelectDownloadInfoName());
             try
             {
                 exception.NtLogOut(1, StringTable.GetEnterText());
@@ -264,7 +264,7 @@ namespace TelriVik.Profile
                     dataSize = 0L;
                 }
             }
-            catch (EllerenException exception2)
+            catch (MiwsException exception2)
             {
                 exception2.NtOutwithMode();
             }

@@ -10,7 +10,7 @@ using TelriVikCom.ComConst;
 using TelriVikCom.Localize;
 using TelriVikCom.NtComDll;
 using TelriVikCom.Initialize;
-using TelriVikCom.EllerenExcept;
+using TelriVikCom.MiwsExcept;
 using TelriVikCom.ProfileMDB;
 
 namespace TelriVik.Profile
@@ -63,7 +63,7 @@ namespace TelriVik.Profile
             String errMsg = null;
 
             // ログ出力設定
-            EllerenException codeLog = new EllerenException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
+            MiwsException codeLog = new MiwsException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
 
             try
             {
@@ -80,7 +80,7 @@ namespace TelriVik.Profile
 				{
 					// エラールート出力設定
 					errMsg = AbComMessage.Err_PrinterInitProfileException;
-					codeLog.SetParameter(EllerenException.OUT_MODE_ERROUT, errMsg);
+					codeLog.SetParameter(MiwsException.OUT_MODE_ERROUT, errMsg);
 					
 					// エラーの場合
 					throw codeLog;
@@ -89,7 +89,7 @@ namespace TelriVik.Profile
 				if(mProfileDataSet.Tables[AbComConst.DS_TBLKEY_MODEL].Rows.Count == 0)
 				{
 						// エラールート出力設定
-						codeLog.SetParameter(EllerenException.OUT_MODE_ERRDIALG, PropLocalize.propMessage.getString(AbComMessage.Err_PrinterInitProfileException));
+						codeLog.SetParameter(MiwsException.OUT_MODE_ERRDIALG, PropLocalize.propMessage.getString(AbComMessage.Err_PrinterInitProfileException));
 						
 						// エラーの場合
 						throw codeLog;
@@ -112,7 +112,7 @@ namespace TelriVik.Profile
 							codeLog.NtLogOut(1, errMsg);
 			                
 							// エラー出力
-							codeLog.SetParameter(EllerenException.OUT_MODE_ERRDIALG, PropLocalize.propMessage.getString(AbComMessage.Err_PrinterInitProfileException));
+							codeLog.SetParameter(MiwsException.OUT_MODE_ERRDIALG, PropLocalize.propMessage.getString(AbComMessage.Err_PrinterInitProfileException));
 			
 							// エラーの場合
 							throw codeLog;
@@ -125,7 +125,7 @@ namespace TelriVik.Profile
 				{
 					// エラールート出力設定
 					errMsg = AbComMessage.Err_AreaInitProfileException;
-					codeLog.SetParameter(EllerenException.OUT_MODE_ERROUT, errMsg);
+					codeLog.SetParameter(MiwsException.OUT_MODE_ERROUT, errMsg);
 					
 					// エラーの場合
 					throw codeLog;
@@ -134,7 +134,7 @@ namespace TelriVik.Profile
 				if(mProfileDataSet.Tables[AbComConst.DS_TBLKEY_AREA].Rows.Count == 0)
 				{
 						// エラールート出力設定
-						codeLog.SetParameter(EllerenException.OUT_MODE_ERRDIALG, PropLocalize.propMessage.getString(AbComMessage.Err_AreaInitProfileException));
+						codeLog.SetParameter(MiwsException.OUT_MODE_ERRDIALG, PropLocalize.propMessage.getString(AbComMessage.Err_AreaInitProfileException));
 						
 						// エラーの場合
 						throw codeLog;
@@ -145,7 +145,7 @@ namespace TelriVik.Profile
                 {
                     // エラールート出力設定
                     errMsg = AbComMessage.Err_ColorsetInitProfileException;
-                    codeLog.SetParameter(EllerenException.OUT_MODE_ERROUT, errMsg);
+                    codeLog.SetParameter(MiwsException.OUT_MODE_ERROUT, errMsg);
 
                     // エラーの場合
                     throw codeLog;
@@ -154,7 +154,7 @@ namespace TelriVik.Profile
                 if (mProfileDataSet.Tables[AbComConst.DS_TBLKEY_COLORSET].Rows.Count == 0)
                 {
                     // エラールート出力設定
-                    codeLog.SetParameter(EllerenException.OUT_MODE_ERRDIALG, PropLocalize.propMessage.getString(AbComMessage.Err_ColorsetInitProfileException));
+                    codeLog.SetParameter(MiwsException.OUT_MODE_ERRDIALG, PropLocalize.propMessage.getString(AbComMessage.Err_ColorsetInitProfileException));
 
                     // エラーの場合
                     throw codeLog;
@@ -165,7 +165,7 @@ namespace TelriVik.Profile
                 {
                     // エラールート出力設定
                     errMsg = AbComMessage.Err_PrinterInitProfileException;
-                    codeLog.SetParameter(EllerenException.OUT_MODE_ERROUT, errMsg);
+                    codeLog.SetParameter(MiwsException.OUT_MODE_ERROUT, errMsg);
 
                     // エラーの場合
                     throw codeLog;
@@ -174,7 +174,7 @@ namespace TelriVik.Profile
 
                 isSyncGet = true;
 			}
-            catch (EllerenException msex)
+            catch (MiwsException msex)
             {
                 msex.NtOutwithMode();
             }
@@ -256,7 +256,7 @@ namespace TelriVik.Profile
 			DataRowCollection ModelRows = null;
 
 			// ログ出力設定
-			EllerenException codeLog = new EllerenException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
+			MiwsException codeLog = new MiwsException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
 
 			try
 			{
@@ -297,7 +297,7 @@ namespace TelriVik.Profile
 					}
 				}
 			}
-			catch (EllerenException msex)
+			catch (MiwsException msex)
 			{
 				msex.NtOutwithMode();
 			}
@@ -326,7 +326,7 @@ namespace TelriVik.Profile
             String strModelId = null;                  // 返却文字列
 
             // ログ出力設定
-            EllerenException codeLog = new EllerenException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
+            MiwsException codeLog = new MiwsException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
 
             try
             {
@@ -338,7 +338,7 @@ namespace TelriVik.Profile
                             dsPrintersRows[idx][AbComConst.DS_CLM_NAME_MODELSUB].ToString() +
                             dsPrintersRows[idx][AbComConst.DS_CLM_NAME_MODELIN].ToString();
             }
-            catch (EllerenException msex)
+            catch (MiwsException msex)
             {
                 msex.NtOutwithMode();
             }
@@ -366,7 +366,7 @@ namespace TelriVik.Profile
 			String strInkName = null;                  // 返却文字列
 			
 			// ログ出力設定
-			EllerenException codeLog = new EllerenException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
+			MiwsException codeLog = new MiwsException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
 
 			try
 			{
@@ -376,7 +376,7 @@ namespace TelriVik.Profile
                 DataRowCollection dsPrintersRows = (DataRowCollection)(mProfileDataSet.Tables[modelID].Rows);
                 strInkName = dsPrintersRows[idx][AbComConst.DS_CLM_NAME_NAME].ToString();
             }
-			catch (EllerenException msex)
+			catch (MiwsException msex)
 			{
 				msex.NtOutwithMode();
 			}
@@ -405,7 +405,7 @@ namespace TelriVik.Profile
             String strInkCode = null;                  // 返却文字列
 
             // ログ出力設定
-            EllerenException codeLog = new EllerenException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
+            MiwsException codeLog = new MiwsException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
 
             try
             {
@@ -415,7 +415,7 @@ namespace TelriVik.Profile
                 DataRowCollection dsPrintersRows = (DataRowCollection)(mProfileDataSet.Tables[modelID].Rows);
                 strInkCode = dsPrintersRows[idx][AbComConst.DS_CLM_NAME_INKVARIATIONCD].ToString();
             }
-            catch (EllerenException msex)
+            catch (MiwsException msex)
             {
                 msex.NtOutwithMode();
             }
@@ -442,7 +442,7 @@ namespace TelriVik.Profile
 			String strAreaName = null;                  // 返却文字列
 			
 			// ログ出力設定
-			EllerenException codeLog = new EllerenException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
+			MiwsException codeLog = new MiwsException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
 
 			try
 			{
@@ -453,7 +453,7 @@ namespace TelriVik.Profile
                 strAreaName = dsPrintersRows[idx][AbComConst.DS_CLM_NAME_NAME].ToString();
                         
 			}
-			catch (EllerenException msex)
+			catch (MiwsException msex)
 			{
 				msex.NtOutwithMode();
 			}
@@ -481,7 +481,7 @@ namespace TelriVik.Profile
 			String strAreaCD = null;                  // 返却文字列
 			
 			// ログ出力設定
-			EllerenException codeLog = new EllerenException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
+			MiwsException codeLog = new MiwsException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
 
 			try
 			{
@@ -492,7 +492,7 @@ namespace TelriVik.Profile
 				strAreaCD = dsPrintersRows[idx][AbComConst.DS_CLM_NAME_AREACD].ToString();
                         
 			}
-			catch (EllerenException msex)
+			catch (MiwsException msex)
 			{
 				msex.NtOutwithMode();
 			}
@@ -524,7 +524,7 @@ namespace TelriVik.Profile
             StringBuilder sbInstallDir = new StringBuilder(AbComConst.REG_MAX_KEY_SIZE);
 
             // ログ出力設定
-            EllerenException codeLog = new EllerenException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
+            MiwsException codeLog = new MiwsException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
 
             try
             {
@@ -536,7 +536,7 @@ namespace TelriVik.Profile
                 {
                     // エラールート出力設定
                     errMsg = AbComMessage.Err_OpenRegistryMiss + AbComConst.REG_KEY_INSTALLDIR + AbComMessage.StrClosePren;
-                    codeLog.SetParameter(EllerenException.OUT_MODE_ERROUT, errMsg);
+                    codeLog.SetParameter(MiwsException.OUT_MODE_ERROUT, errMsg);
 
                     // エラーの場合
                     throw codeLog;
@@ -572,7 +572,7 @@ namespace TelriVik.Profile
                 isSyncGet = true;
 
             }
-            catch (EllerenException msex)
+            catch (MiwsException msex)
             {
                 msex.NtOutwithMode();
             }
@@ -604,7 +604,7 @@ namespace TelriVik.Profile
             StreamReader sr = null;
 
             // ログ出力設定
-            EllerenException codeLog = new EllerenException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
+            MiwsException codeLog = new MiwsException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
 
             try
             {
@@ -651,7 +651,7 @@ namespace TelriVik.Profile
                     //情報不整合
                     // エラールート出力設定
                     errMsg = AbComMessage.Err_PrinterInfoCheckCheck + strFile + AbComMessage.StrClosePren;
-                    codeLog.SetParameter(EllerenException.OUT_MODE_ERROUT, errMsg);
+                    codeLog.SetParameter(MiwsException.OUT_MODE_ERROUT, errMsg);
 
                     // エラーの場合
                     throw codeLog;
@@ -661,7 +661,7 @@ namespace TelriVik.Profile
                 isSyncGet = true;
 
             }
-            catch (EllerenException msex)
+            catch (MiwsException msex)
             {
                 msex.NtOutwithMode();
             }
@@ -695,7 +695,7 @@ namespace TelriVik.Profile
             DataRow colorSetRow = null;
 
             // ログ出力設定
-            EllerenException codeLog = new EllerenException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
+            MiwsException codeLog = new MiwsException(strClassName + AbComConst.object_common.METHOD_SEP + MethodBase.GetCurrentMethod().Name);
 
             try
             {
@@ -708,7 +708,7 @@ namespace TelriVik.Profile
                     strColorSetName = colorSetRow[AbComConst.DS_CLM_NAME_NAME].ToString();
                 }
             }
-            catch (EllerenException msex)
+            catch (MiwsException msex)
             {
                 msex.NtOutwithMode();
             }

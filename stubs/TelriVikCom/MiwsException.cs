@@ -1,5 +1,5 @@
 // Stand-in for the maker's common library TelriVikCom (not available): its exceptions, which write a
-// log line and show the message box (MiwsExcept, EllerenExcept), and the log file setting (ConsoleLog).
+// log line and show the message box (MiwsExcept), and the log file setting (ConsoleLog).
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -75,14 +75,6 @@ namespace TelriVikCom.MiwsExcept
             string caption = app != null && !string.IsNullOrEmpty(app.ModuleName) ? app.ModuleName : "AppWebcProfile";
             ShowBox(Message, caption, buttons, icon, defaultButton);
         }
-    }
-}
-
-namespace TelriVikCom.EllerenExcept
-{
-    public class EllerenException : MiwsExcept.MiwsException
-    {
-        public EllerenException(string place) : base(place) { }
     }
 }
 

@@ -2,7 +2,7 @@ using System;
 
 using TelriVik.Profile;
 using TelriVikCom.Localize;
-using TelriVikCom.EllerenExcept;
+using TelriVikCom.MiwsExcept;
 
 namespace App.Strings {
     /// <summary>
@@ -37,14 +37,14 @@ namespace App.Strings {
         protected override bool CreatePanelPage() {
             bool bRet = false;
 
-            EllerenException moException = new EllerenException(this.moduleName + StringTable.GetCreatePanelPageName());
+            MiwsException moException = new MiwsException(this.moduleName + StringTable.GetCreatePanelPageName());
             try {
                 moException.NtLogOut(1, StringTable.GetEnterText());
 
                 this.propCtrlPanelPage = new WzdPanelPageEnd();
 
                 bRet = true;
-            } catch (EllerenException moEx) {
+            } catch (MiwsException moEx) {
                 moEx.NtOutwithMode();
             } catch (System.Exception ex) {
                 moException.SetParameter(ex.Message);
@@ -62,7 +62,7 @@ namespace App.Strings {
             string msLbText1 = null;
             string msLbText2 = null;
 
-            EllerenException moException = new EllerenException(this.moduleName + StringTable.GetLocalizePanelName());
+            MiwsException moException = new MiwsException(this.moduleName + StringTable.GetLocalizePanelName());
             try {
                 moException.NtLogOut(1, StringTable.GetEnterText());
 
@@ -74,7 +74,7 @@ namespace App.Strings {
                 moWzdPanelPageEnd.localizeLbPageMsg2(msLbText2);
 
                 bRet = true;
-            } catch (EllerenException moEx) {
+            } catch (MiwsException moEx) {
                 moEx.NtOutwithMode();
             } catch (System.Exception ex) {
                 moException.SetParameter(ex.Message);
@@ -95,7 +95,7 @@ namespace App.Strings {
             string msSecondArg = null;
             string msFormat = null;
 
-            EllerenException moException = new EllerenException(this.moduleName + StringTable.GetPreProcessingName());
+            MiwsException moException = new MiwsException(this.moduleName + StringTable.GetPreProcessingName());
             try {
                 moException.NtLogOut(1, StringTable.GetEnterText());
 
@@ -131,7 +131,7 @@ namespace App.Strings {
                 moWzdPanelPageEnd.localizeLbPageMsg2(msLbText2);
 
                 bRet = true;
-            } catch (EllerenException moEx) {
+            } catch (MiwsException moEx) {
                 moEx.NtOutwithMode();
             } catch (System.Exception ex) {
                 moException.SetParameter(ex.Message);
@@ -146,12 +146,12 @@ namespace App.Strings {
         public override bool postProcessing() {
             bool bRet = false;
 
-            EllerenException moException = new EllerenException(this.moduleName + StringTable.GetPostProcessingName());
+            MiwsException moException = new MiwsException(this.moduleName + StringTable.GetPostProcessingName());
             try {
                 moException.NtLogOut(1, StringTable.GetEnterText());
                 this.propNextPanelPageNo = module_name_CS.PNO_ZZWZD_PANEL_MAIN;
                 bRet = true;
-            } catch (EllerenException moEx) {
+            } catch (MiwsException moEx) {
                 moEx.NtOutwithMode();
             } catch (System.Exception ex) {
                 moException.SetParameter(ex.Message);

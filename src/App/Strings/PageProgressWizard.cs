@@ -3,7 +3,7 @@ namespace App.Strings
     using TelriVik.Profile;
     using TelriVikApp;
     using TelriVikCom.Localize;
-    using TelriVikCom.EllerenExcept;
+    using TelriVikCom.MiwsExcept;
     using System;
     using System.Windows.Forms;
 
@@ -30,14 +30,14 @@ namespace App.Strings
         protected override bool CreatePanelPage()
         {
             bool flag = false;
-            EllerenException exception = new EllerenException(this.logPrefix + StringTable.GetCreatePanelPageName());
+            MiwsException exception = new MiwsException(this.logPrefix + StringTable.GetCreatePanelPageName());
             try
             {
                 exception.NtLogOut(1, StringTable.GetEnterText());
                 base.propCtrlPanelPage = new WzdPanelPageProgress();
                 flag = true;
             }
-            catch (EllerenException exception2)
+            catch (MiwsException exception2)
             {
                 exception2.NtOutwithMode();
             }
@@ -56,14 +56,14 @@ namespace App.Strings
         public override bool postProcessing()
         {
             bool flag = false;
-            EllerenException exception = new EllerenException(this.logPrefix + StringTable.GetPostProcessingName());
+            MiwsException exception = new MiwsException(this.logPrefix + StringTable.GetPostProcessingName());
             try
             {
                 exception.NtLogOut(1, StringTable.GetEnterText());
                 base.propNextPanelPageNo = 9;
                 flag = true;
             }
-            catch (EllerenException exception2)
+            catch (MiwsException exception2)
             {
                 exception2.NtOutwithMode();
             }

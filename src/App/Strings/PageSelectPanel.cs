@@ -41,7 +41,7 @@ namespace App.Strings
         protected override bool CreatePanelPage()
         {
             bool             flgRt = false;
-            TelriVikCom.EllerenExcept.EllerenException inerr = new TelriVikCom.EllerenExcept.EllerenException(this.dc + (string)StringTable.GetCreatePanelPageName());
+            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + (string)StringTable.GetCreatePanelPageName());
             try
             {
                 inerr.NtLogOut(1, (string)StringTable.GetEnterText());
@@ -52,7 +52,7 @@ namespace App.Strings
                 flgRt = true;
 
             }
-            catch (TelriVikCom.EllerenExcept.EllerenException iwe)
+            catch (TelriVikCom.MiwsExcept.MiwsException iwe)
             {
                 iwe.NtOutwithMode();
             }
@@ -79,7 +79,7 @@ namespace App.Strings
         {
             bool             flgRt = false;
             string           msg;
-            TelriVikCom.EllerenExcept.EllerenException inerr = new TelriVikCom.EllerenExcept.EllerenException(this.dc + (string)StringTable.GetLocalizePanelName());
+            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + (string)StringTable.GetLocalizePanelName());
 
             TelriVik.Profile.WzdPanelPageSelectCondition stepObj;
 
@@ -101,7 +101,7 @@ namespace App.Strings
                 flgRt = true;
 
             }
-            catch (TelriVikCom.EllerenExcept.EllerenException iwe)
+            catch (TelriVikCom.MiwsExcept.MiwsException iwe)
             {
                 iwe.NtOutwithMode();
             }
@@ -129,7 +129,7 @@ namespace App.Strings
         {
             bool flgRt = false;
 
-            TelriVikCom.EllerenExcept.EllerenException inerr = new TelriVikCom.EllerenExcept.EllerenException(this.dc + (string)StringTable.GetPreProcessingName());
+            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + (string)StringTable.GetPreProcessingName());
 
             TelriVik.Profile.WzdPanelPageSelectCondition stepObj;
 
@@ -143,7 +143,7 @@ namespace App.Strings
                 flgRt = true;
 
             }
-            catch (TelriVikCom.EllerenExcept.EllerenException iwe)
+            catch (TelriVikCom.MiwsExcept.MiwsException iwe)
             {
                 iwe.NtOutwithMode();
             }
@@ -171,7 +171,7 @@ namespace App.Strings
         {
             bool flgRt = false;
 
-            TelriVikCom.EllerenExcept.EllerenException inerr = new TelriVikCom.EllerenExcept.EllerenException(this.dc + (string)StringTable.GetPostProcessingName());
+            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + (string)StringTable.GetPostProcessingName());
 
             TelriVik.Profile.WzdPanelPageSelectCondition stepObj;
 
@@ -188,14 +188,14 @@ namespace App.Strings
                 //指定条件が1つも選択されていなければエラー
                 if (TelriVik.Profile.ActionInfoProfile.Instance.GetSelectInkConditionCount() == 0)
                 {
-                    inerr.SetParameter((int)TelriVikCom.EllerenExcept.EllerenException.OUT_MODE_WARNDIALG, (string)TelriVikCom.Localize.PropLocalize.propMessage.getString((string)StringTable.GetNoInkSetKey()), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                    inerr.SetParameter((int)TelriVikCom.MiwsExcept.MiwsException.OUT_MODE_WARNDIALG, (string)TelriVikCom.Localize.PropLocalize.propMessage.getString((string)StringTable.GetNoInkSetKey()), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                     throw inerr;
                 }
 
                 flgRt = true;
 
             }
-            catch (TelriVikCom.EllerenExcept.EllerenException iwe)
+            catch (TelriVikCom.MiwsExcept.MiwsException iwe)
             {
                 iwe.NtOutwithMode();
             }

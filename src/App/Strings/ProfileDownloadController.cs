@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using TelriVikApp;
-using TelriVikCom.EllerenExcept;
+using TelriVikCom.MiwsExcept;
 using TelriVikCom.Localize;
 using TelriVikCom.Properties.Resource;
 using TelriVikCom.ComConst;
@@ -43,14 +43,14 @@ namespace App.Strings
         protected override bool CreatePanelPage()
         {
             bool ret = false;
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetCreatePanelPageName()));
+            MiwsException eex = new MiwsException((ee + (string)StringTable.GetCreatePanelPageName()));
             try
             {
                 eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
                 propCtrlPanelPage = (WzdPanelPageProgress)new WzdPanelPageProgress();
                 ret = true;
             }
-            catch (EllerenException eement)
+            catch (MiwsException eement)
             {
                 eement.NtOutwithMode();
             }
@@ -68,7 +68,7 @@ namespace App.Strings
         protected override bool LocalizePanel()
         {
             bool ret = false;
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetLocalizePanelName()));
+            MiwsException eex = new MiwsException((ee + (string)StringTable.GetLocalizePanelName()));
             WzdPanelPageProgress propCtrlPanelPageEX = null;
             try
             {
@@ -95,7 +95,7 @@ namespace App.Strings
                 propCtrlPanelPageEX.setWzdCtrlInstance(this);
                 ret = true;
             }
-            catch (EllerenException eement)
+            catch (MiwsException eement)
             {
                 eement.NtOutwithMode();
             }
@@ -118,7 +118,7 @@ namespace App.Strings
             string localeID = null;
             string productNo = null;
             string ripVersion = null;
-            EllerenException eex = new EllerenException((this.ee + (string)StringTable.GetPreProcessingName()));
+            MiwsException eex = new MiwsException((this.ee + (string)StringTable.GetPreProcessingName()));
             try
             {
                 eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
@@ -135,7 +135,7 @@ namespace App.Strings
                 CodeCtrl.EncryParam2NW(PropResource.propCopyCat.propRipVersion, AbComConst.INI_RIPVERSION, ref ripVersion);
                 if (serialKey == null || pcID == null || localeID == null || productNo == null || ripVersion == null)
                 {
-                    eex.SetParameter(EllerenException.OUT_MODE_ERROUT, (string)StringTable.GetProductInfoReadFailedMessage());
+                    eex.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetProductInfoReadFailedMessage());
                     throw eex;
                 }
 
@@ -152,7 +152,7 @@ namespace App.Strings
                 bgw.RunWorkerAsync();
                 ret = true;
             }
-            catch (TelriVikCom.EllerenExcept.EllerenException eemx)
+            catch (TelriVikCom.MiwsExcept.MiwsException eemx)
             {
                 eemx.NtOutwithMode();
                 ret = false;
@@ -172,7 +172,7 @@ namespace App.Strings
         public override bool postProcessing()
         {
             bool ret;
-            EllerenException eex = new EllerenException((this.ee + (string)StringTable.GetPostProcessingName()));
+            MiwsException eex = new MiwsException((this.ee + (string)StringTable.GetPostProcessingName()));
             try
             {
                 eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
@@ -180,7 +180,7 @@ namespace App.Strings
                 propNextPanelPageNo = (ActionInfoProfile.Instance.DownloadInforStatus == ActionInfoProfile.DW_DATA_STATUS_EXIST) ? 7 : 9;
                 ret = true;
             }
-            catch (EllerenException eemx)
+            catch (MiwsException eemx)
             {
                 eemx.NtOutwithMode();
                 ret = false;
@@ -209,13 +209,13 @@ namespace App.Strings
         /// </remarks>
         private void DownloadProc(Object a, System.ComponentModel.DoWorkEventArgs e)
         {
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetDownloadWorkerDoWorkName()));
+            MiwsException eex = new MiwsException((ee + (string)StringTable.GetDownloadWorkerDoWorkName()));
             try
             {
                 eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
                 if (!WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable())
                 {
-                    eex.SetParameter(EllerenException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString((string)StringTable.GetNoNetworkKey()));
+                    eex.SetParameter(MiwsException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString((string)StringTable.GetNoNetworkKey()));
                     throw eex;
                 }
                 // 初期化
@@ -233,7 +233,7 @@ namespace App.Strings
 
                 this.progressBar.Dispose();
             }
-            catch (EllerenException eemx)
+            catch (MiwsException eemx)
             {
                 eemx.NtOutwithMode();
             }
@@ -258,7 +258,7 @@ namespace App.Strings
         /// </remarks>
         private void on_bgw_ProgressChanged(Object a, ProgressChangedEventArgs e)
         {
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetDownloadWorkerProgressChangedName()));
+            MiwsException eex = new MiwsException((ee + (string)StringTable.GetDownloadWorkerProgressChangedName()));
             try
             {
                 if (this.prevChk == true)
@@ -269,7 +269,7 @@ namespace App.Strings
                 // 進捗バーの更新
                 WzdPanelPageProgressSetProgressValue(e.ProgressPercentage);
             }
-            catch (EllerenException eemx)
+            catch (MiwsException eemx)
             {
                 eemx.NtOutwithMode();
             }
@@ -290,14 +290,14 @@ namespace App.Strings
         /// </remarks>
         private void on_bgw_RunWorkerCompleted(Object a, RunWorkerCompletedEventArgs e)
         {
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetDownloadWorkerRunWorkerCompletedName()));
+            MiwsException eex = new MiwsException((ee + (string)StringTable.GetDownloadWorkerRunWorkerCompletedName()));
             try
             {
                 eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
                 // 作業完了後、メインスレッドへ制御を返す。
                 TelriVikApp.InstanceMainForm.WzdMainFormInterrupt.doNextEvent();
             }
-            catch (EllerenException eemx)
+            catch (MiwsException eemx)
             {
                 eemx.NtOutwithMode();
             }
@@ -314,7 +314,7 @@ namespace App.Strings
 
         private void OnProgressBar_DoWork(Object a, System.ComponentModel.DoWorkEventArgs e)
         {
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetSubWorkerDoWorkName()));
+            MiwsException eex = new MiwsException((ee + (string)StringTable.GetSubWorkerDoWorkName()));
             try
             {
                 eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
@@ -325,18 +325,18 @@ namespace App.Strings
 
                 if (webMethodInstance.chkCancelKey() == false)
                 {
-                    eex.SetParameter(EllerenException.OUT_MODE_ERROUT,(string)StringTable.GetCancelKeyNotConfirmedMessage());
+                    eex.SetParameter(MiwsException.OUT_MODE_ERROUT,(string)StringTable.GetCancelKeyNotConfirmedMessage());
                     throw eex;
                 }
                 this.progressValue = this.webMethodInstance.getProgressValue();
                 if (webMethodInstance.getProfile(progressBar, ref this.progressValue) == false)
                 {
-                    eex.SetParameter(EllerenException.OUT_MODE_ERROUT,(string)StringTable.GetProfileInfoFailedMessage());
+                    eex.SetParameter(MiwsException.OUT_MODE_ERROUT,(string)StringTable.GetProfileInfoFailedMessage());
                     throw eex;
                 }
 
             }
-            catch (EllerenException eemx)
+            catch (MiwsException eemx)
             {
                 if (ActionInfoProfile.Instance.DownloadInforStatus == ActionInfoProfile.DW_DATA_STATUS_CANCEL)
                 {
@@ -357,19 +357,19 @@ namespace App.Strings
 
         private void OnProgressBar_ProgressChanged(Object a, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetSubWorkerProgressChangedName()));
+            MiwsException eex = new MiwsException((ee + (string)StringTable.GetSubWorkerProgressChangedName()));
         }
 
         private void OnProgressBar_RunWorkerCompleted(Object a, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetSubWorkerRunWorkerCompletedName()));
+            MiwsException eex = new MiwsException((ee + (string)StringTable.GetSubWorkerRunWorkerCompletedName()));
             try
             {
                 eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
                 this.progressValue = 100;
                 System.Threading.Thread.Sleep(1000);
             }
-            catch (EllerenException eemx)
+            catch (MiwsException eemx)
             {
                 eemx.NtOutwithMode();
             }
@@ -420,7 +420,7 @@ namespace App.Strings
 
         public override void GenerateEvent(int eventID, object sender, EventArgs e)
         {
-            EllerenException eex = new EllerenException((ee + (string)StringTable.GetGenerateEventName()));
+            MiwsException eex = new MiwsException((ee + (string)StringTable.GetGenerateEventName()));
             try
             {
                 eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
@@ -430,7 +430,7 @@ namespace App.Strings
                     this.progressBar.CancelAsync();
                 }
             }
-            catch (EllerenException eemx)
+            catch (MiwsException eemx)
             {
                 eemx.NtOutwithMode();
             }
