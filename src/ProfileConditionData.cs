@@ -95,7 +95,7 @@ namespace TelriVik.Profile
 						throw codeLog;
 				}
                 // ドット抜けチェック用数値データを取得
-                DataRowCollection ModelinRows = (DataRowCollection)mProfileDataSet.Tables[AbComConst.DS_TBLKEY_MODEL].Rows;
+                DataRowCollection ModelinRows = mProfileDataSet.Tables[AbComConst.DS_TBLKEY_MODEL].Rows;
                 for (int i1 = 0; i1 < ModelinRows.Count; i1++)
                 {
                 	
@@ -263,7 +263,7 @@ namespace TelriVik.Profile
 				// ログ記録
 				codeLog.NtLogOut(1, AbComMessage.NT_OUTLOG_ENTER);
 
-				ModelRows = (DataRowCollection)(mProfileDataSet.Tables[AbComConst.DS_TBLKEY_MODEL].Rows);
+				ModelRows = mProfileDataSet.Tables[AbComConst.DS_TBLKEY_MODEL].Rows;
 
 				// 絞り込み指定かつプロファイルファイル情報がある場合
 				if (bFilter == true && m_profileFileInfoCnt > 0)
@@ -333,7 +333,7 @@ namespace TelriVik.Profile
                 // ログ記録
                 codeLog.NtLogOut(1, AbComMessage.NT_OUTLOG_ENTER);
 
-                DataRowCollection dsPrintersRows = (DataRowCollection)(mProfileDataSet.Tables[AbComConst.DS_TBLKEY_MODEL].Rows);
+                DataRowCollection dsPrintersRows = mProfileDataSet.Tables[AbComConst.DS_TBLKEY_MODEL].Rows;
                 strModelId = dsPrintersRows[idx][AbComConst.DS_CLM_NAME_MODEL].ToString() +
                             dsPrintersRows[idx][AbComConst.DS_CLM_NAME_MODELSUB].ToString() +
                             dsPrintersRows[idx][AbComConst.DS_CLM_NAME_MODELIN].ToString();
@@ -373,7 +373,7 @@ namespace TelriVik.Profile
 				// ログ記録
 				codeLog.NtLogOut(1, AbComMessage.NT_OUTLOG_ENTER);
 
-                DataRowCollection dsPrintersRows = (DataRowCollection)(mProfileDataSet.Tables[modelID].Rows);
+                DataRowCollection dsPrintersRows = mProfileDataSet.Tables[modelID].Rows;
                 strInkName = dsPrintersRows[idx][AbComConst.DS_CLM_NAME_NAME].ToString();
             }
 			catch (MiwsException msex)
@@ -412,7 +412,7 @@ namespace TelriVik.Profile
                 // ログ記録
                 codeLog.NtLogOut(1, AbComMessage.NT_OUTLOG_ENTER);
 
-                DataRowCollection dsPrintersRows = (DataRowCollection)(mProfileDataSet.Tables[modelID].Rows);
+                DataRowCollection dsPrintersRows = mProfileDataSet.Tables[modelID].Rows;
                 strInkCode = dsPrintersRows[idx][AbComConst.DS_CLM_NAME_INKVARIATIONCD].ToString();
             }
             catch (MiwsException msex)
@@ -449,7 +449,7 @@ namespace TelriVik.Profile
 				// ログ記録
 				codeLog.NtLogOut(1, AbComMessage.NT_OUTLOG_ENTER);
 
-                DataRowCollection dsPrintersRows = (DataRowCollection)(mProfileDataSet.Tables[AbComConst.DS_TBLKEY_AREA].Rows);
+                DataRowCollection dsPrintersRows = mProfileDataSet.Tables[AbComConst.DS_TBLKEY_AREA].Rows;
                 strAreaName = dsPrintersRows[idx][AbComConst.DS_CLM_NAME_NAME].ToString();
                         
 			}
@@ -488,7 +488,7 @@ namespace TelriVik.Profile
 				// ログ記録
 				codeLog.NtLogOut(1, AbComMessage.NT_OUTLOG_ENTER);
 
-				DataRowCollection dsPrintersRows = (DataRowCollection)(mProfileDataSet.Tables[AbComConst.DS_TBLKEY_AREA].Rows);
+				DataRowCollection dsPrintersRows = mProfileDataSet.Tables[AbComConst.DS_TBLKEY_AREA].Rows;
 				strAreaCD = dsPrintersRows[idx][AbComConst.DS_CLM_NAME_AREACD].ToString();
                         
 			}

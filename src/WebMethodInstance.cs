@@ -60,7 +60,7 @@ namespace TelriVik.Profile
         public WebMethodInstance()
         {
             //定型文字列の設定
-            _extenAplName = (String)StringTable.GetWebMethodInstanceClassName();
+            _extenAplName = StringTable.GetWebMethodInstanceClassName();
 
             //固定ＩＤ２用送信ＩＤの初期化
             wsSendIdNo2 = 0;
@@ -237,12 +237,12 @@ namespace TelriVik.Profile
             String[] mediaMakerNames = null;
 
             ProfilemdbCtrl profDB = new ProfilemdbCtrl();
-            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetGetProfileName());
+            MiwsException annewOs = new MiwsException(this._extenAplName + StringTable.GetGetProfileName());
 
             try
             {
                 //ログ出力
-                annewOs.NtLogOut(1, (String)StringTable.GetEnterText());
+                annewOs.NtLogOut(1, StringTable.GetEnterText());
 
                 ActionInfoProfile.Instance.InitDownloadInfo(ActionInfoProfile.DW_DATA_STATUS_ERROR);
 
@@ -250,7 +250,7 @@ namespace TelriVik.Profile
                 miws.miws wsClient = GetMiwsInstance();
                 if (wsClient == null)
                 {
-                    iErKeyString = String.Format((String)StringTable.GetClientCreateFailedMessage());
+                    iErKeyString = String.Format(StringTable.GetClientCreateFailedMessage());
                     annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
                     throw annewOs;
                 }
@@ -259,14 +259,14 @@ namespace TelriVik.Profile
                 if (WinNetworkCtrl.IsNetworkAvailable() == false)
                 {
                     annewOs.SetParameter(MiwsException.OUT_MODE_WARNDIALG,
-                                        PropLocalize.propMessage.getString((String)StringTable.GetNoNetworkKey()));
+                                        PropLocalize.propMessage.getString(StringTable.GetNoNetworkKey()));
                     throw annewOs;
                 }
 
                 //プロファイル情報を検索するための情報を確保
                 if (this.GetDownloadCondition(ref encAreaCD, ref encDateCondition) == false)
                 {
-                    iErKeyString = String.Format((String)StringTable.GetSearchConditionsFailedMessage());
+                    iErKeyString = String.Format(StringTable.GetSearchConditionsFailedMessage());
                     annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
                     throw annewOs;
                 }
@@ -283,7 +283,7 @@ namespace TelriVik.Profile
                     if (bkwkInstance.CancellationPending)
                     {
                         ActionInfoProfile.Instance.InitDownloadInfo(ActionInfoProfile.DW_DATA_STATUS_CANCEL);
-                        iErKeyString = String.Format((String)StringTable.GetCancelledByUserMessage());
+                        iErKeyString = String.Format(StringTable.GetCancelledByUserMessage());
                         annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
                         throw annewOs;
                     }
@@ -295,7 +295,7 @@ namespace TelriVik.Profile
                     {
                         ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
                         annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT,
-                                            (String)StringTable.GetSearchParameterSetFailedMessage());
+                                            StringTable.GetSearchParameterSetFailedMessage());
                         throw annewOs;
                     }
 
@@ -318,17 +318,17 @@ namespace TelriVik.Profile
                         //復号化
                         if (CodeCtrl.DecryNW2Param(this._errorId, ref decryptParam) == false)
                         {
-                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetErrorIdDecodeFailedMessage());
+                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetErrorIdDecodeFailedMessage());
                             throw annewOs;
                         }
-                        if (decryptParam.CompareTo((String)StringTable.GetMaintenanceErrorID()) == 0)
+                        if (decryptParam.CompareTo(StringTable.GetMaintenanceErrorID()) == 0)
                         {
                             ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_MAINTENANCE;
-                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetMaintenanceMessage());
+                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetMaintenanceMessage());
                         }
                         else
                         {
-                            iErKeyString = String.Format((String)StringTable.GetProfileSearchErrorFormat(), decryptParam);
+                            iErKeyString = String.Format(StringTable.GetProfileSearchErrorFormat(), decryptParam);
                             annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
                         }
                         throw annewOs;
@@ -553,7 +553,7 @@ namespace TelriVik.Profile
                                 ActionInfoProfile.Instance.ClearDownloadData();
                                 ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
                                 annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT,
-                                                    (String)StringTable.GetInstalledCheckFailedMessage());
+                                                    StringTable.GetInstalledCheckFailedMessage());
                                 throw annewOs;
                             }
                             else
@@ -566,7 +566,7 @@ namespace TelriVik.Profile
                         {
                             ActionInfoProfile.Instance.ClearDownloadData();
                             ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
-                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetProfileDataDecodeFailedMessage());
+                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetProfileDataDecodeFailedMessage());
                             throw annewOs;
                         }
                         else
@@ -602,7 +602,7 @@ namespace TelriVik.Profile
                 profDB.DisConnectDB();
 
                 //ログ出力
-                annewOs.NtLogOut(1, (String)StringTable.GetLeaveText());
+                annewOs.NtLogOut(1, StringTable.GetLeaveText());
             }
             return blRetBool;
         }
@@ -751,14 +751,14 @@ namespace TelriVik.Profile
             miws.miws retMiws = null;
 
             //エラー時の処理用
-            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetGetMiwsInstanceName());
+            MiwsException annewOs = new MiwsException(this._extenAplName + StringTable.GetGetMiwsInstanceName());
 
             try
             {
                 tempMiws = new miws.miws();
 
                 //XmlParamProxyのインスタンスを取得
-                tmpParamProxy = (XmlParamProxy)InitData.Instance.ParamProxyInstance;
+                tmpParamProxy = InitData.Instance.ParamProxyInstance;
 
                 if (tmpParamProxy.propUse)
                 {
@@ -766,7 +766,7 @@ namespace TelriVik.Profile
                     if (tempProxy == null)
                     {
                         //Proxyの情報取得でエラー
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetProxySettingsFailedMessage());
+                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetProxySettingsFailedMessage());
                         throw annewOs;
                     }
                     tempMiws.Proxy = tempProxy;
@@ -786,7 +786,7 @@ namespace TelriVik.Profile
             finally
             {
                 //ログ出力
-                annewOs.NtLogOut(1, (String)StringTable.GetLeaveText());
+                annewOs.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return retMiws;
@@ -813,7 +813,7 @@ namespace TelriVik.Profile
             String s4 = null;
             String s5 = null;
 
-            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetSetMiwsParameterName());
+            MiwsException annewOs = new MiwsException(this._extenAplName + StringTable.GetSetMiwsParameterName());
 
             try
             {
@@ -822,25 +822,25 @@ namespace TelriVik.Profile
                 if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, s2, out machineCD) == false)
                 {
                     //暗号化に失敗
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetSearchParameterEncodeFailedMessage());
+                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetSearchParameterEncodeFailedMessage());
                     throw annewOs;
                 }
                 if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, s3, out inkVariationCD) == false)
                 {
                     //暗号化に失敗
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetSearchParameterEncodeFailedMessage());
+                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetSearchParameterEncodeFailedMessage());
                     throw annewOs;
                 }
                 if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, s4, out colorSetCD) == false)
                 {
                     //暗号化に失敗
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetSearchParameterEncodeFailedMessage());
+                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetSearchParameterEncodeFailedMessage());
                     throw annewOs;
                 }
                 if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, s5, out outputSettingCD) == false)
                 {
                     //暗号化に失敗
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetSearchParameterEncodeFailedMessage());
+                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetSearchParameterEncodeFailedMessage());
                     throw annewOs;
                 }
                 retBool = true;
@@ -857,7 +857,7 @@ namespace TelriVik.Profile
             finally
             {
                 //ログ出力
-                annewOs.NtLogOut(1, (String)StringTable.GetLeaveText());
+                annewOs.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return retBool;
@@ -873,7 +873,7 @@ namespace TelriVik.Profile
         {
             String wsAreaCD = null;
             String wsDateCondition = null;
-            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetGetDownloadConditionName());
+            MiwsException annewOs = new MiwsException(this._extenAplName + StringTable.GetGetDownloadConditionName());
 
             Boolean retBool = false;
 
@@ -889,7 +889,7 @@ namespace TelriVik.Profile
                     if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, wsAreaCD, out oAreaCD) == false)
                     {
                         //エラー
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetAreaConditionEncodeFailedMessage());
+                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetAreaConditionEncodeFailedMessage());
                         throw annewOs;
                     }
                 }
@@ -900,7 +900,7 @@ namespace TelriVik.Profile
                     if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, wsDateCondition, out oDateCondition) == false)
                     {
                         //エラー
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetDateConditionEncodeFailedMessage());
+                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetDateConditionEncodeFailedMessage());
                         throw annewOs;
                     }
                 }
@@ -918,7 +918,7 @@ namespace TelriVik.Profile
             finally
             {
                 //ログ出力
-                annewOs.NtLogOut(1, (String)StringTable.GetLeaveText());
+                annewOs.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return retBool;
@@ -941,7 +941,7 @@ namespace TelriVik.Profile
             String wsColorSetName = null;
             String wsOutputSettingName = null;
             String wsFileName = null;
-            MiwsException annewOs = new MiwsException(this._extenAplName + (String)StringTable.GetIsInstalledName());
+            MiwsException annewOs = new MiwsException(this._extenAplName + StringTable.GetIsInstalledName());
 
 
             try
@@ -949,13 +949,13 @@ namespace TelriVik.Profile
                 //リンクURLのパスを除き、ファイル名だけにしてチェック
                 wsFileName = Path.GetFileNameWithoutExtension(oStructData.prpInfoUrl);
 
-                if (oStructData.prpProfileVersion.CompareTo((String)StringTable.GetIccProfileVersion()) == 0)
+                if (oStructData.prpProfileVersion.CompareTo(StringTable.GetIccProfileVersion()) == 0)
                 {
-                    wsFileName = wsFileName + (String)StringTable.GetIccExtension();
+                    wsFileName = wsFileName + StringTable.GetIccExtension();
                 }
                 else
                 {
-                    wsFileName = wsFileName + (String)StringTable.GetIcmExtension();
+                    wsFileName = wsFileName + StringTable.GetIcmExtension();
                 }
 
                 //プロファイル配置済み判定
@@ -972,10 +972,10 @@ namespace TelriVik.Profile
                     wsColorSetName = ActionInfoProfile.Instance.GetColorSetName(oStructData.prpColorSetCD);
                     if (wsColorSetName == null)
                     {
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetColourSetNameFailedMessage());
+                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetColourSetNameFailedMessage());
                         throw annewOs;
                     }
-                    wsInksetName = inkVariationName + (String)StringTable.GetSlash() + wsColorSetName;
+                    wsInksetName = inkVariationName + StringTable.GetSlash() + wsColorSetName;
                 }
                 oStructData.prpInksetName = wsInksetName;
 
@@ -984,7 +984,7 @@ namespace TelriVik.Profile
                                       oStructData.prpMachineSubCD, oStructData.prpOutputSettingCD);
                 if (wsOutputSettingName == null)
                 {
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, (String)StringTable.GetOutputSettingNameFailedMessage());
+                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetOutputSettingNameFailedMessage());
                     throw annewOs;
                 }
                 oStructData.prpOutputSettingName = wsOutputSettingName;
@@ -1002,7 +1002,7 @@ namespace TelriVik.Profile
             finally
             {
                 //ログ出力
-                annewOs.NtLogOut(1, (String)StringTable.GetLeaveText());
+                annewOs.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return blRetBool;

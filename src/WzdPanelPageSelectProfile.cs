@@ -117,7 +117,7 @@ namespace TelriVik.Profile
             InitializeComponent();
 
             // 列数を決定
-            int instanceCeilCount = (int)ActionInfoProfile.DATA_CLOUMN_COUN;
+            int instanceCeilCount = ActionInfoProfile.DATA_CLOUMN_COUN;
             string[] orderInstanceCell = new string[instanceCeilCount];
 
             // 列選択
@@ -139,9 +139,8 @@ namespace TelriVik.Profile
             //
             // ellerenDataGridView
             //
-            IfEllerenDataGridViewEvents myClassObj = this;
-            ellerenDataGridView.SetupDataGridView(myClassObj, orderInstanceCell.Length, orderInstanceCell);
-            ellerenDataGridView.Columns[(int)ActionInfoProfile.DATA_CLOUMN_COUN - 1].Visible = false;
+            ellerenDataGridView.SetupDataGridView(this, orderInstanceCell.Length, orderInstanceCell);
+            ellerenDataGridView.Columns[ActionInfoProfile.DATA_CLOUMN_COUN - 1].Visible = false;
             this.Controls.Add(ellerenDataGridView);
 
             this.ResumeLayout(false);
@@ -188,7 +187,7 @@ namespace TelriVik.Profile
         {
             ellerenDataGridView.Rows.Clear();
 
-            if (ellerenDataGridView.Columns.Count != (int)ActionInfoProfile.DATA_CLOUMN_COUN)
+            if (ellerenDataGridView.Columns.Count != ActionInfoProfile.DATA_CLOUMN_COUN)
             {
                 ellerenDataGridView.Columns.RemoveAt(0);
             }
@@ -216,7 +215,7 @@ namespace TelriVik.Profile
                 if ((bool)cellOn.EditedFormattedValue)
                 {
                     // Gridrow AppId column
-                    instanceOrder = Convert.ToInt32(ellerenDataGridView.Rows[i].Cells[(int)ActionInfoProfile.DATA_CLOUMN_COUN].Value);
+                    instanceOrder = Convert.ToInt32(ellerenDataGridView.Rows[i].Cells[ActionInfoProfile.DATA_CLOUMN_COUN].Value);
                     ActionInfoProfile.Instance.SetSelectDownloadInfo(instanceOrder);
                     countChecked++;
                 }

@@ -12,7 +12,7 @@ namespace App.Strings {
     	private string _baseClassName;
     	
         public OptionPageCtrl() {
-        	this._baseClassName = (string)StringTable.GetOptionPageCtrlClassName();
+        	this._baseClassName = StringTable.GetOptionPageCtrlClassName();
         	propNextPanelPageNo = 6;
         	propPanelPageNo = 2;
         	propProcessingPage = false;
@@ -23,18 +23,18 @@ namespace App.Strings {
         	propNextButtonEnable = true;
         	propBackButtonEnable = true;
         	propCancelButtonEnable = true;
-        	propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnNextKey());
-        	propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnBackKey());
-        	propCancelButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnCancelKey());
+        	propNextButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnNextKey());
+        	propBackButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnBackKey());
+        	propCancelButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey());
         	propCloseEnable = true;
         }
         
         protected override bool CreatePanelPage() {
 	    	Boolean rt = false;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetCreatePanelPageName());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + StringTable.GetCreatePanelPageName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
+	    		wsExcept.NtLogOut( 1, StringTable.GetEnterText() );
 	    		
 	    		propCtrlPanelPage = new WzdPanelPageOptMethod();
 	    		
@@ -45,17 +45,17 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
+			    wsExcept.NtLogOut( 1, StringTable.GetLeaveText() );
 		    }
 			return rt;
         }
     	
         public override bool postProcessing() {
 	    	Boolean rt = false;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetPostProcessingName());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + StringTable.GetPostProcessingName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
+	    		wsExcept.NtLogOut( 1, StringTable.GetEnterText() );
 				
 				propNextPanelPageNo = 6;
 				
@@ -66,7 +66,7 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
+			    wsExcept.NtLogOut( 1, StringTable.GetLeaveText() );
 		    }
 			return rt;
         }

@@ -13,7 +13,7 @@ namespace App.Strings
         /// </summary>
         public PageSelectPanel()
         {
-            this.dc = (string)StringTable.GetPageSelectPanelClassName();
+            this.dc = StringTable.GetPageSelectPanelClassName();
 
             this.propNextPanelPageNo                    = 4;
             this.propPanelPageNo    = 3;
@@ -27,9 +27,9 @@ namespace App.Strings
             this.propBackButtonEnable             = true;
             this.propCancelButtonEnable            = true;
 
-            this.propNextButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetBtnNextKey());
-            this.propBackButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetBtnBackKey());
-            this.propCancelButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetBtnCancelKey());
+            this.propNextButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetBtnNextKey());
+            this.propBackButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetBtnBackKey());
+            this.propCancelButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey());
 
             this.propCloseEnable               = true;
         }
@@ -41,10 +41,10 @@ namespace App.Strings
         protected override bool CreatePanelPage()
         {
             bool             flgRt = false;
-            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + (string)StringTable.GetCreatePanelPageName());
+            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + StringTable.GetCreatePanelPageName());
             try
             {
-                inerr.NtLogOut(1, (string)StringTable.GetEnterText());
+                inerr.NtLogOut(1, StringTable.GetEnterText());
 
                 //WizardNaviの各ステップのキャスト処理を呼ぶ。
                 this.propCtrlPanelPage = new TelriVik.Profile.WzdPanelPageSelectCondition();
@@ -64,7 +64,7 @@ namespace App.Strings
             }
             finally
             {
-                inerr.NtLogOut(1, (string)StringTable.GetLeaveText());
+                inerr.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return flgRt;
@@ -79,24 +79,24 @@ namespace App.Strings
         {
             bool             flgRt = false;
             string           msg;
-            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + (string)StringTable.GetLocalizePanelName());
+            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + StringTable.GetLocalizePanelName());
 
             TelriVik.Profile.WzdPanelPageSelectCondition stepObj;
 
             try
             {
-                inerr.NtLogOut(1, (string)StringTable.GetEnterText());
+                inerr.NtLogOut(1, StringTable.GetEnterText());
 
                 stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.propCtrlPanelPage;
 
-                msg = TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetSelectCondMsgKey());
-                if (msg.Contains((string)StringTable.GetFirstArgumentMark()))
+                msg = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetSelectCondMsgKey());
+                if (msg.Contains(StringTable.GetFirstArgumentMark()))
                 {
                     msg = string.Format(msg, StringTable.GetLineBreak());
                 }
                 stepObj.localizeLbPageMsg1(msg);
-                stepObj.localizecbxFilterModel(TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetCbxFilterModelKey()));
-                stepObj.localizeTreeRootMsg(TelriVikCom.Localize.PropLocalize.propLiteral.getString((string)StringTable.GetTreeRootKey()));
+                stepObj.localizecbxFilterModel(TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetCbxFilterModelKey()));
+                stepObj.localizeTreeRootMsg(TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetTreeRootKey()));
 
                 flgRt = true;
 
@@ -113,7 +113,7 @@ namespace App.Strings
             }
             finally
             {
-                inerr.NtLogOut(1, (string)StringTable.GetLeaveText());
+                inerr.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return flgRt;
@@ -129,13 +129,13 @@ namespace App.Strings
         {
             bool flgRt = false;
 
-            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + (string)StringTable.GetPreProcessingName());
+            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + StringTable.GetPreProcessingName());
 
             TelriVik.Profile.WzdPanelPageSelectCondition stepObj;
 
             try
             {
-                inerr.NtLogOut(1, (string)StringTable.GetEnterText());
+                inerr.NtLogOut(1, StringTable.GetEnterText());
 
                 stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.propCtrlPanelPage;
                 stepObj.RefreshTreeView();
@@ -155,7 +155,7 @@ namespace App.Strings
             }
             finally
             {
-                inerr.NtLogOut(1, (string)StringTable.GetLeaveText());
+                inerr.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return flgRt;
@@ -171,13 +171,13 @@ namespace App.Strings
         {
             bool flgRt = false;
 
-            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + (string)StringTable.GetPostProcessingName());
+            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + StringTable.GetPostProcessingName());
 
             TelriVik.Profile.WzdPanelPageSelectCondition stepObj;
 
             try
             {
-                inerr.NtLogOut(1, (string)StringTable.GetEnterText());
+                inerr.NtLogOut(1, StringTable.GetEnterText());
 
                 stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.propCtrlPanelPage;
 
@@ -188,7 +188,7 @@ namespace App.Strings
                 //指定条件が1つも選択されていなければエラー
                 if (TelriVik.Profile.ActionInfoProfile.Instance.GetSelectInkConditionCount() == 0)
                 {
-                    inerr.SetParameter((int)TelriVikCom.MiwsExcept.MiwsException.OUT_MODE_WARNDIALG, (string)TelriVikCom.Localize.PropLocalize.propMessage.getString((string)StringTable.GetNoInkSetKey()), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                    inerr.SetParameter(TelriVikCom.MiwsExcept.MiwsException.OUT_MODE_WARNDIALG, TelriVikCom.Localize.PropLocalize.propMessage.getString(StringTable.GetNoInkSetKey()), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
                     throw inerr;
                 }
 
@@ -207,7 +207,7 @@ namespace App.Strings
             }
             finally
             {
-                inerr.NtLogOut(1, (string)StringTable.GetLeaveText());
+                inerr.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return flgRt;

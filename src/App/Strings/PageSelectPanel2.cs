@@ -15,7 +15,7 @@ namespace App.Strings {
         /// コンストラクタ
         /// </summary>
         public PageSelectPanel2() {
-            className =(string)StringTable.GetPageSelectPanel2ClassName();
+            className =StringTable.GetPageSelectPanel2ClassName();
 
 	        //遷移ページ定義
             this.propNextPanelPageNo		= 8;	//入力確認ページ
@@ -31,9 +31,9 @@ namespace App.Strings {
             this.propCancelButtonEnable				= true;
         
         	// メッセージ設定
-            this.propNextButtonText							= PropLocalize.propLiteral.getString((string)StringTable.GetBtnNextKey());
-            this.propBackButtonText						= PropLocalize.propLiteral.getString((string)StringTable.GetBtnBackKey());
-            this.propCancelButtonText							= PropLocalize.propLiteral.getString((string)StringTable.GetBtnCancelKey());
+            this.propNextButtonText							= PropLocalize.propLiteral.getString(StringTable.GetBtnNextKey());
+            this.propBackButtonText						= PropLocalize.propLiteral.getString(StringTable.GetBtnBackKey());
+            this.propCancelButtonText							= PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey());
 
             this.propCloseEnable			= true;
         }
@@ -45,9 +45,9 @@ namespace App.Strings {
         /// <returns></returns>
         protected override bool CreatePanelPage() {
             bool result = false;
-            MiwsException ex = new MiwsException(className + (string)StringTable.GetCreatePanelPageName());
+            MiwsException ex = new MiwsException(className + StringTable.GetCreatePanelPageName());
             try {
-                ex.NtLogOut(1, (string)StringTable.GetEnterText());
+                ex.NtLogOut(1, StringTable.GetEnterText());
 
                 this.propCtrlPanelPage = new WzdPanelPageSelectProfile();
                 result = true;
@@ -57,7 +57,7 @@ namespace App.Strings {
                 ex.SetParameter(sysEx.Message);
                 ex.NtErrOutWithDialog();
             } finally {
-                ex.NtLogOut(1, (string)StringTable.GetLeaveText());
+                ex.NtLogOut(1, StringTable.GetLeaveText());
             }
             return result;
         }
@@ -70,16 +70,16 @@ namespace App.Strings {
             bool result = false;
 
             WzdPanelPageSelectProfile	pro				= null;
-            MiwsException ex = new MiwsException(className + (string)StringTable.GetLocalizePanelName());
+            MiwsException ex = new MiwsException(className + StringTable.GetLocalizePanelName());
             try {
                 // 外殻に設定されたパネルからキャスト変換する。
                 pro = (WzdPanelPageSelectProfile)(this.propCtrlPanelPage);
 				
 				// 画面表示
-                pro.localizeLbPageMsg1(PropLocalize.propLiteral.getString((string)StringTable.GetSelectProfMsgKey()));
-                pro.localizeCbxInstalled(PropLocalize.propLiteral.getString((string)StringTable.GetCbxInstalledKey()));
-                pro.localizeProfileResult(PropLocalize.propLiteral.getString((string)StringTable.GetProfileResultKey()));
-                pro.localizeProfileUnit(PropLocalize.propLiteral.getString((string)StringTable.GetProfileUnitKey()));
+                pro.localizeLbPageMsg1(PropLocalize.propLiteral.getString(StringTable.GetSelectProfMsgKey()));
+                pro.localizeCbxInstalled(PropLocalize.propLiteral.getString(StringTable.GetCbxInstalledKey()));
+                pro.localizeProfileResult(PropLocalize.propLiteral.getString(StringTable.GetProfileResultKey()));
+                pro.localizeProfileUnit(PropLocalize.propLiteral.getString(StringTable.GetProfileUnitKey()));
                 result = true;
             } catch ( MiwsException iwsEx) {
                 iwsEx.NtOutwithMode();
@@ -87,7 +87,7 @@ namespace App.Strings {
                 ex.SetParameter(sysEx.Message);
                 ex.NtErrOutWithDialog();
             } finally {
-                ex.NtLogOut(1, (string)StringTable.GetLeaveText());
+                ex.NtLogOut(1, StringTable.GetLeaveText());
             }
             return result;
         }
@@ -99,10 +99,10 @@ namespace App.Strings {
         public override bool preProcessing() {
             bool result = false;
             WzdPanelPageSelectProfile	pro = null;
-            MiwsException ex = new MiwsException(className + (string)StringTable.GetPreProcessingName());
+            MiwsException ex = new MiwsException(className + StringTable.GetPreProcessingName());
 
             try {
-                ex.NtLogOut(1, (string)StringTable.GetEnterText());
+                ex.NtLogOut(1, StringTable.GetEnterText());
 
                 // 外殻に設定されたパネルからキャスト変換する。
     	        pro = (WzdPanelPageSelectProfile)(this.propCtrlPanelPage);
@@ -120,7 +120,7 @@ namespace App.Strings {
                 ex.SetParameter(sysEx.Message);
                 ex.NtErrOutWithDialog();
             } finally {
-                ex.NtLogOut(1, (string)StringTable.GetLeaveText());
+                ex.NtLogOut(1, StringTable.GetLeaveText());
             }
             return result;
         }
@@ -133,10 +133,10 @@ namespace App.Strings {
             int  returnNum = 0;
 
             WzdPanelPageSelectProfile	pro = null;
-            MiwsException ex = new MiwsException(className + (string)StringTable.GetPostProcessingName());
+            MiwsException ex = new MiwsException(className + StringTable.GetPostProcessingName());
 
             try {
-                ex.NtLogOut(1, (string)StringTable.GetEnterText());
+                ex.NtLogOut(1, StringTable.GetEnterText());
 
                 // 外殻に設定されたパネルからキャスト変換する。
                 pro = (WzdPanelPageSelectProfile)(this.propCtrlPanelPage);
@@ -144,7 +144,7 @@ namespace App.Strings {
             	// 非表示フィールドからプロパティにセット
                 returnNum = pro.SetSelectData();
                 if (returnNum == 0) {
-                	ex.SetParameter(MiwsException.OUT_MODE_WARNDIALG,PropLocalize.propMessage.getString((string)StringTable.GetNoProfileKey()),  MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+                	ex.SetParameter(MiwsException.OUT_MODE_WARNDIALG,PropLocalize.propMessage.getString(StringTable.GetNoProfileKey()),  MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                 	throw ex;
                 }
 	            this.propNextPanelPageNo = 8;
@@ -156,7 +156,7 @@ namespace App.Strings {
                 ex.SetParameter(sysEx.Message);
                 ex.NtErrOutWithDialog();
             } finally {
-                ex.NtLogOut(1, (string)StringTable.GetLeaveText());
+                ex.NtLogOut(1, StringTable.GetLeaveText());
             }
             return result;
         }

@@ -23,7 +23,7 @@ namespace App.Strings
         bool prevChk;
         public ProfileDownloadController()
         {
-            ee = (string)StringTable.GetProfileDownloadControllerClassName();
+            ee = StringTable.GetProfileDownloadControllerClassName();
             download = true;
             propNextPanelPageNo = 7;
             propPanelPageNo = 5;
@@ -35,19 +35,19 @@ namespace App.Strings
             propNextButtonEnable = false;
             propBackButtonEnable = false;
             propCancelButtonEnable = false;
-            propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnNextKey());
-            propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnBackKey());
-            propCancelButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnCancelKey());
+            propNextButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnNextKey());
+            propBackButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnBackKey());
+            propCancelButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey());
             propCloseEnable = false;
         }
         protected override bool CreatePanelPage()
         {
             bool ret = false;
-            MiwsException eex = new MiwsException((ee + (string)StringTable.GetCreatePanelPageName()));
+            MiwsException eex = new MiwsException((ee + StringTable.GetCreatePanelPageName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
-                propCtrlPanelPage = (WzdPanelPageProgress)new WzdPanelPageProgress();
+                eex.NtLogOut(1, StringTable.GetEnterText());
+                propCtrlPanelPage = new WzdPanelPageProgress();
                 ret = true;
             }
             catch (MiwsException eement)
@@ -61,18 +61,18 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
+                eex.NtLogOut(1, StringTable.GetLeaveText());
             }
             return ret;
         }
         protected override bool LocalizePanel()
         {
             bool ret = false;
-            MiwsException eex = new MiwsException((ee + (string)StringTable.GetLocalizePanelName()));
+            MiwsException eex = new MiwsException((ee + StringTable.GetLocalizePanelName()));
             WzdPanelPageProgress propCtrlPanelPageEX = null;
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
+                eex.NtLogOut(1, StringTable.GetEnterText());
                 this.bgw = new System.ComponentModel.BackgroundWorker();
                 this.bgw.WorkerReportsProgress = true;
                 this.bgw.DoWork += new System.ComponentModel.DoWorkEventHandler((this.DownloadProc));
@@ -87,8 +87,8 @@ namespace App.Strings
                 this.progressBar.WorkerSupportsCancellation = true;
 
                 propCtrlPanelPageEX = (WzdPanelPageProgress)propCtrlPanelPage;
-                propCtrlPanelPageEX.localizeLbAction((PropLocalize.propLiteral.getString((string)StringTable.GetSearchActionKey())));
-                propCtrlPanelPageEX.localizebtnCancel((PropLocalize.propLiteral.getString((string)StringTable.GetBtnCancelKey())));
+                propCtrlPanelPageEX.localizeLbAction((PropLocalize.propLiteral.getString(StringTable.GetSearchActionKey())));
+                propCtrlPanelPageEX.localizebtnCancel((PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey())));
                 propCtrlPanelPageEX.localizeLbDetail("");
                 propCtrlPanelPageEX.cancelbtnVisible(true);
                 propCtrlPanelPageEX.cancelbtnEnabled(false);
@@ -106,7 +106,7 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
+                eex.NtLogOut(1, StringTable.GetLeaveText());
             }
             return ret;
         }
@@ -118,10 +118,10 @@ namespace App.Strings
             string localeID = null;
             string productNo = null;
             string ripVersion = null;
-            MiwsException eex = new MiwsException((this.ee + (string)StringTable.GetPreProcessingName()));
+            MiwsException eex = new MiwsException((this.ee + StringTable.GetPreProcessingName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
+                eex.NtLogOut(1, StringTable.GetEnterText());
                 // 初期化
                 ActionInfoProfile.Instance.ClearDownloadData();
                 ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
@@ -135,7 +135,7 @@ namespace App.Strings
                 CodeCtrl.EncryParam2NW(PropResource.propCopyCat.propRipVersion, AbComConst.INI_RIPVERSION, ref ripVersion);
                 if (serialKey == null || pcID == null || localeID == null || productNo == null || ripVersion == null)
                 {
-                    eex.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetProductInfoReadFailedMessage());
+                    eex.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetProductInfoReadFailedMessage());
                     throw eex;
                 }
 
@@ -165,17 +165,17 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
+                eex.NtLogOut(1, StringTable.GetLeaveText());
             }
             return ret;
         }
         public override bool postProcessing()
         {
             bool ret;
-            MiwsException eex = new MiwsException((this.ee + (string)StringTable.GetPostProcessingName()));
+            MiwsException eex = new MiwsException((this.ee + StringTable.GetPostProcessingName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
+                eex.NtLogOut(1, StringTable.GetEnterText());
                 // 検索結果が有る場合のみプロファイル選択へ、それ以外は終了ページへ
                 propNextPanelPageNo = (ActionInfoProfile.Instance.DownloadInforStatus == ActionInfoProfile.DW_DATA_STATUS_EXIST) ? 7 : 9;
                 ret = true;
@@ -193,7 +193,7 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
+                eex.NtLogOut(1, StringTable.GetLeaveText());
                 download = false;
             }
             return ret;
@@ -209,13 +209,13 @@ namespace App.Strings
         /// </remarks>
         private void DownloadProc(Object a, System.ComponentModel.DoWorkEventArgs e)
         {
-            MiwsException eex = new MiwsException((ee + (string)StringTable.GetDownloadWorkerDoWorkName()));
+            MiwsException eex = new MiwsException((ee + StringTable.GetDownloadWorkerDoWorkName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
+                eex.NtLogOut(1, StringTable.GetEnterText());
                 if (!WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable())
                 {
-                    eex.SetParameter(MiwsException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString((string)StringTable.GetNoNetworkKey()));
+                    eex.SetParameter(MiwsException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString(StringTable.GetNoNetworkKey()));
                     throw eex;
                 }
                 // 初期化
@@ -244,7 +244,7 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
+                eex.NtLogOut(1, StringTable.GetLeaveText());
             }
         }
 
@@ -258,7 +258,7 @@ namespace App.Strings
         /// </remarks>
         private void on_bgw_ProgressChanged(Object a, ProgressChangedEventArgs e)
         {
-            MiwsException eex = new MiwsException((ee + (string)StringTable.GetDownloadWorkerProgressChangedName()));
+            MiwsException eex = new MiwsException((ee + StringTable.GetDownloadWorkerProgressChangedName()));
             try
             {
                 if (this.prevChk == true)
@@ -290,10 +290,10 @@ namespace App.Strings
         /// </remarks>
         private void on_bgw_RunWorkerCompleted(Object a, RunWorkerCompletedEventArgs e)
         {
-            MiwsException eex = new MiwsException((ee + (string)StringTable.GetDownloadWorkerRunWorkerCompletedName()));
+            MiwsException eex = new MiwsException((ee + StringTable.GetDownloadWorkerRunWorkerCompletedName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
+                eex.NtLogOut(1, StringTable.GetEnterText());
                 // 作業完了後、メインスレッドへ制御を返す。
                 TelriVikApp.InstanceMainForm.WzdMainFormInterrupt.doNextEvent();
             }
@@ -308,16 +308,16 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
+                eex.NtLogOut(1, StringTable.GetLeaveText());
             }
         }
 
         private void OnProgressBar_DoWork(Object a, System.ComponentModel.DoWorkEventArgs e)
         {
-            MiwsException eex = new MiwsException((ee + (string)StringTable.GetSubWorkerDoWorkName()));
+            MiwsException eex = new MiwsException((ee + StringTable.GetSubWorkerDoWorkName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
+                eex.NtLogOut(1, StringTable.GetEnterText());
                 // 初期化
                 this.progressValue = 0;
                 this.prevChk = true;
@@ -325,13 +325,13 @@ namespace App.Strings
 
                 if (webMethodInstance.chkCancelKey() == false)
                 {
-                    eex.SetParameter(MiwsException.OUT_MODE_ERROUT,(string)StringTable.GetCancelKeyNotConfirmedMessage());
+                    eex.SetParameter(MiwsException.OUT_MODE_ERROUT,StringTable.GetCancelKeyNotConfirmedMessage());
                     throw eex;
                 }
                 this.progressValue = this.webMethodInstance.getProgressValue();
                 if (webMethodInstance.getProfile(progressBar, ref this.progressValue) == false)
                 {
-                    eex.SetParameter(MiwsException.OUT_MODE_ERROUT,(string)StringTable.GetProfileInfoFailedMessage());
+                    eex.SetParameter(MiwsException.OUT_MODE_ERROUT,StringTable.GetProfileInfoFailedMessage());
                     throw eex;
                 }
 
@@ -351,21 +351,21 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
+                eex.NtLogOut(1, StringTable.GetLeaveText());
             }
         }
 
         private void OnProgressBar_ProgressChanged(Object a, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            MiwsException eex = new MiwsException((ee + (string)StringTable.GetSubWorkerProgressChangedName()));
+            MiwsException eex = new MiwsException((ee + StringTable.GetSubWorkerProgressChangedName()));
         }
 
         private void OnProgressBar_RunWorkerCompleted(Object a, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            MiwsException eex = new MiwsException((ee + (string)StringTable.GetSubWorkerRunWorkerCompletedName()));
+            MiwsException eex = new MiwsException((ee + StringTable.GetSubWorkerRunWorkerCompletedName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
+                eex.NtLogOut(1, StringTable.GetEnterText());
                 this.progressValue = 100;
                 System.Threading.Thread.Sleep(1000);
             }
@@ -380,7 +380,7 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
+                eex.NtLogOut(1, StringTable.GetLeaveText());
                 download = false;
             }
         }
@@ -420,11 +420,11 @@ namespace App.Strings
 
         public override void GenerateEvent(int eventID, object sender, EventArgs e)
         {
-            MiwsException eex = new MiwsException((ee + (string)StringTable.GetGenerateEventName()));
+            MiwsException eex = new MiwsException((ee + StringTable.GetGenerateEventName()));
             try
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetEnterText());
-                if (eventID == (int)WzdPanelPageProgress.EVENTID_CANCEL_CLICK)
+                eex.NtLogOut(1, StringTable.GetEnterText());
+                if (eventID == WzdPanelPageProgress.EVENTID_CANCEL_CLICK)
                 {
                     this.WzdPanelPageProgressSetCancelFlg(false);
                     this.progressBar.CancelAsync();
@@ -441,7 +441,7 @@ namespace App.Strings
             }
             finally
             {
-                eex.NtLogOut((int) 1, (string)StringTable.GetLeaveText());
+                eex.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return;

@@ -38,7 +38,7 @@ namespace App.Strings
 
         public ProfileDownloadWizard()
         {
-            this.className = (string)StringTable.GetProfileDownloadWizardClassName();
+            this.className = StringTable.GetProfileDownloadWizardClassName();
             this.waiting = true;
             this.propNextPanelPageNo = 9;
             this.propPanelPageNo = 8;
@@ -50,9 +50,9 @@ namespace App.Strings
             this.propNextButtonEnable = false;
             this.propBackButtonEnable = false;
             this.propCancelButtonEnable = false;
-            this.propNextButtonText = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetBtnNextKey());
-            this.propBackButtonText = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetBtnBackKey());
-            this.propCancelButtonText = ((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetBtnCancelKey());
+            this.propNextButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnNextKey());
+            this.propBackButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnBackKey());
+            this.propCancelButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey());
             this.propCloseEnable = false;
         }
 
@@ -61,13 +61,13 @@ namespace App.Strings
             long fileLength;
             string url;
             string message;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetDownloadWorkerDoWorkName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetDownloadWorkerDoWorkName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetEnterText());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 if (!WinNetworkCtrl.IsNetworkAvailable())
                 {
-                    exception.SetParameter(MiwsException.OUT_MODE_WARNDIALG, ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.GetNoNetworkKey()));
+                    exception.SetParameter(MiwsException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString(StringTable.GetNoNetworkKey()));
                     throw exception;
                 }
                 this.downloadStarted = true;
@@ -78,7 +78,7 @@ namespace App.Strings
                     if (this.downloadWorker.CancellationPending)
                     {
                         ActionInfoProfile.Instance.InitDownloadInfo(ActionInfoProfile.DW_DATA_STATUS_CANCEL);
-                        message = string.Format((string)StringTable.GetCancelledByUserMessage(), new object[0]);
+                        message = string.Format(StringTable.GetCancelledByUserMessage(), new object[0]);
                         exception.SetParameter(MiwsException.OUT_MODE_ERROUT, message);
                         throw exception;
                     }
@@ -87,12 +87,12 @@ namespace App.Strings
                     this.waiting = true;
                     url = ActionInfoProfile.Instance.GetSelectDownloadInfo(this.downloadIndex - 1, out fileLength);
                     this.fileName = Path.GetFileName(url);
-                    this.localFilePath = this.tempFolder + (string)StringTable.GetDirectorySeparator() + this.fileName;
+                    this.localFilePath = this.tempFolder + StringTable.GetDirectorySeparator() + this.fileName;
                     this.downloadWorker.ReportProgress(this.progress);
                     if (!this.StartDownload(url, this.localFilePath))
                     {
                         ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_NOGET;
-                        exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetDownloadStartFailedMessage());
+                        exception.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetDownloadStartFailedMessage());
                         throw exception;
                     }
                     while (this.waiting)
@@ -104,7 +104,7 @@ namespace App.Strings
                     if (!this.VerifyDownloadedFile(this.localFilePath, fileLength))
                     {
                         ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_NOGET;
-                        exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetIncompleteDownloadMessage());
+                        exception.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetIncompleteDownloadMessage());
                         throw exception;
                     }
                     this.progress = 0;
@@ -155,16 +155,16 @@ namespace App.Strings
                 if (this.downloadWorker.CancellationPending)
                 {
                     ActionInfoProfile.Instance.InitDownloadInfo(ActionInfoProfile.DW_DATA_STATUS_CANCEL);
-                    message = string.Format((string)StringTable.GetCancelledByUserMessage(), new object[0]);
+                    message = string.Format(StringTable.GetCancelledByUserMessage(), new object[0]);
                     exception.SetParameter(MiwsException.OUT_MODE_ERROUT, message);
                 }
-                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
             }
         }
 
         private void DownloadWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetDownloadWorkerProgressChangedName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetDownloadWorkerProgressChangedName());
             try
             {
                 WzdPanelPageProgress panel = (WzdPanelPageProgress)this.propCtrlPanelPage;
@@ -174,7 +174,7 @@ namespace App.Strings
                     this.downloadStarted = false;
                 }
                 panel.setProgressValue(Math.Min(e.ProgressPercentage, 100));
-                panel.localizeLbDetail(string.Format(((AbStrLocalizer)PropLocalize.propLiteral).getString(this.extracting ? "EXTRACTDETAIL" : "DOWNLOADDETAIL"),
+                panel.localizeLbDetail(string.Format(PropLocalize.propLiteral.getString(this.extracting ? "EXTRACTDETAIL" : "DOWNLOADDETAIL"),
                                                      this.fileName, this.downloadIndex, this.downloadCount));
             }
             catch (MiwsException exception2)
@@ -190,11 +190,11 @@ namespace App.Strings
 
         private void DownloadWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetDownloadWorkerRunWorkerCompletedName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetDownloadWorkerRunWorkerCompletedName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetEnterText());
-                ((IfWzdMainFormInterrupt)InstanceMainForm.WzdMainFormInterrupt).doNextEvent();
+                exception.NtLogOut(1, StringTable.GetEnterText());
+                InstanceMainForm.WzdMainFormInterrupt.doNextEvent();
             }
             catch (MiwsException exception2)
             {
@@ -207,7 +207,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
             }
         }
 
@@ -216,10 +216,10 @@ namespace App.Strings
             bool flag = false;
             string text1 = null;
             string text2 = null;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetStartDownloadName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetStartDownloadName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetEnterText());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 Uri uri = new Uri(gurl);
                 CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_USER1 + AbComConst.BASE_AUTH_USER2, out text1);
                 CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_PASSWD1 + AbComConst.BASE_AUTH_PASSWD2, out text2);
@@ -235,7 +235,7 @@ namespace App.Strings
                         WebProxy proxy2 = (WebProxy)paramProxyInstance.GetProxyInfo();
                         if (proxy2 == null)
                         {
-                            exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetProxySettingsFailedMessage());
+                            exception.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetProxySettingsFailedMessage());
                             throw exception;
                         }
                         this.webClient.Proxy = proxy2;
@@ -243,7 +243,7 @@ namespace App.Strings
                 }
                 if (!WinNetworkCtrl.IsNetworkAvailable())
                 {
-                    exception.SetParameter(MiwsException.OUT_MODE_WARNDIALG, ((AbStrLocalizer)PropLocalize.propMessage).getString((string)StringTable.GetNoNetworkKey()));
+                    exception.SetParameter(MiwsException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString(StringTable.GetNoNetworkKey()));
                     throw exception;
                 }
                 this.webClient.DownloadFileAsync(uri, ggood_name);
@@ -260,7 +260,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
             }
             return flag;
         }
@@ -269,13 +269,13 @@ namespace App.Strings
         {
             bool flag = false;
             string text1 = null;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetVerifyDownloadedFileName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetVerifyDownloadedFileName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetEnterText());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 if (!File.Exists(localPath))
                 {
-                    text1 = string.Format((string)StringTable.GetDownloadedFileNotFoundFormat(), localPath);
+                    text1 = string.Format(StringTable.GetDownloadedFileNotFoundFormat(), localPath);
                     exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
                     throw exception;
                 }
@@ -283,7 +283,7 @@ namespace App.Strings
                 if (info.Length != downLength)
                 {
                     File.Delete(localPath);
-                    text1 = string.Format((string)StringTable.GetWrongFileSizeFormat(), localPath);
+                    text1 = string.Format(StringTable.GetWrongFileSizeFormat(), localPath);
                     exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
                     throw exception;
                 }
@@ -300,14 +300,14 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
             }
             return flag;
         }
 
         private void WebClient_DownloadProgressChanged(object sender, DownloadProgressChangedEventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetWebClientDownloadProgressChangedName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetWebClientDownloadProgressChangedName());
             try
             {
                 this.progress = e.ProgressPercentage;
@@ -325,10 +325,10 @@ namespace App.Strings
 
         private void WebClient_DownloadFileCompleted(object a, AsyncCompletedEventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetWebClientDownloadFileCompletedName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetWebClientDownloadFileCompletedName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetEnterText());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 this.progress = 100;
                 Thread.Sleep(1000);
             }
@@ -343,7 +343,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
                 this.waiting = false;
             }
         }
@@ -356,17 +356,17 @@ namespace App.Strings
             string text3 = null;
             string text4 = null;
             StreamWriter writer = null;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetSubWorkerDoWorkName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetSubWorkerDoWorkName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetEnterText());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 if (!RLArchive.UnCompress_rlarp(this.localFilePath, this.tempFolder, ref text4))
                 {
-                    text1 = string.Format((string)StringTable.GetExtractFailedFormat(), this.localFilePath, this.tempFolder);
+                    text1 = string.Format(StringTable.GetExtractFailedFormat(), this.localFilePath, this.tempFolder);
                     exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
                     throw exception;
                 }
-                text2 = this.profileFolder + (string)StringTable.GetDirectorySeparator() + AbComConst.PROFILE_INSTALL_LIST;
+                text2 = this.profileFolder + StringTable.GetDirectorySeparator() + AbComConst.PROFILE_INSTALL_LIST;
                 if (File.Exists(text2))
                 {
                     flag = true;
@@ -376,7 +376,7 @@ namespace App.Strings
                     flag = false;
                 }
                 writer = new StreamWriter(text2, flag, Encoding.ASCII);
-                text3 = string.Format((string)StringTable.GetInstallListLineFormat(), AbComConst.TEMP_FOLDER.Substring(1, 3), text4);
+                text3 = string.Format(StringTable.GetInstallListLineFormat(), AbComConst.TEMP_FOLDER.Substring(1, 3), text4);
                 writer.WriteLine(text3);
                 writer.Close();
                 File.Delete(this.localFilePath);
@@ -393,16 +393,16 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
             }
         }
 
         private void ExtractWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetSubWorkerProgressChangedName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetSubWorkerProgressChangedName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetEnterText());
+                exception.NtLogOut(1, StringTable.GetEnterText());
             }
             catch (MiwsException exception2)
             {
@@ -415,16 +415,16 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
             }
         }
 
         private void ExtractWorker_RunWorkerCompleted(object a, RunWorkerCompletedEventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetSubWorkerRunWorkerCompletedName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetSubWorkerRunWorkerCompletedName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetEnterText());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 this.progress = 100;
                 Thread.Sleep(1000);
             }
@@ -439,7 +439,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
                 this.waiting = false;
             }
         }
@@ -448,14 +448,14 @@ namespace App.Strings
         {
             bool flag = false;
             string text1 = null;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetPrepareParametersName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetPrepareParametersName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetEnterText());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 StringBuilder builder = new StringBuilder(AbComConst.REG_MAX_KEY_SIZE);
                 if (NtComDllCtrl.GetSzEntry(AbComConst.REG_LOCAL_MACHINE, InitData.Instance.RegWeb, AbComConst.REG_KEY_INSTALLDIR, builder) != AbComConst.NT_SUCCESS)
                 {
-                    text1 = (string)StringTable.GetRegistryReadFailedMessage() + AbComConst.REG_KEY_INSTALLDIR + (string)StringTable.GetSlash() + AbComConst.REG_KEY_INSTALLDIR + (string)StringTable.GetClosingParenthesis();
+                    text1 = StringTable.GetRegistryReadFailedMessage() + AbComConst.REG_KEY_INSTALLDIR + StringTable.GetSlash() + AbComConst.REG_KEY_INSTALLDIR + StringTable.GetClosingParenthesis();
                     exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
                     throw exception;
                 }
@@ -479,7 +479,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
             }
             return flag;
         }
@@ -494,10 +494,10 @@ namespace App.Strings
         protected override bool CreatePanelPage()
         {
             bool flag = false;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetCreatePanelPageName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetCreatePanelPageName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetEnterText());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 this.propCtrlPanelPage = new WzdPanelPageProgress();
                 this.downloadStarted = false;
                 flag = true;
@@ -513,7 +513,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
             }
             return flag;
         }
@@ -522,10 +522,10 @@ namespace App.Strings
         {
             bool flag = false;
             WzdPanelPageProgress progress = null;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetLocalizePanelName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetLocalizePanelName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetEnterText());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 this.downloadWorker = new BackgroundWorker();
                 this.downloadWorker.WorkerReportsProgress = true;
                 this.downloadWorker.DoWork += new DoWorkEventHandler(this.DownloadWorker_DoWork);
@@ -538,8 +538,8 @@ namespace App.Strings
                 this.extractWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.ExtractWorker_RunWorkerCompleted);
                 this.extractWorker.ProgressChanged += new ProgressChangedEventHandler(this.ExtractWorker_ProgressChanged);
                 progress = (WzdPanelPageProgress)this.propCtrlPanelPage;
-                progress.localizeLbAction(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetDownloadActionKey()));
-                progress.localizebtnCancel(((AbStrLocalizer)PropLocalize.propLiteral).getString((string)StringTable.GetBtnCancelKey()));
+                progress.localizeLbAction(PropLocalize.propLiteral.getString(StringTable.GetDownloadActionKey()));
+                progress.localizebtnCancel(PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey()));
                 progress.localizeLbDetail("");
                 progress.cancelbtnVisible(true);
                 progress.cancelbtnEnabled(false);
@@ -557,17 +557,17 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
             }
             return flag;
         }
 
         public override void GenerateEvent(int eventID, object sender, EventArgs e)
         {
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetGenerateEventName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetGenerateEventName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetEnterText());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 if (eventID == WzdPanelPageProgress.EVENTID_CANCEL_CLICK)
                 {
                     this.SetCancelEnabled(false);
@@ -590,7 +590,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
                 this.waiting = false;
             }
         }
@@ -598,10 +598,10 @@ namespace App.Strings
         public override bool postProcessing()
         {
             bool flag = false;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetPostProcessingName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetPostProcessingName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetEnterText());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 base.propNextPanelPageNo = 9;
                 flag = true;
             }
@@ -616,7 +616,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
             }
             return flag;
         }
@@ -624,13 +624,13 @@ namespace App.Strings
         public override bool preProcessing()
         {
             bool flag = false;
-            MiwsException exception = new MiwsException(this.className + (string)StringTable.GetPreProcessingName());
+            MiwsException exception = new MiwsException(this.className + StringTable.GetPreProcessingName());
             try
             {
-                exception.NtLogOut(1, (string)StringTable.GetEnterText());
+                exception.NtLogOut(1, StringTable.GetEnterText());
                 if (!this.PrepareParameters())
                 {
-                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, (string)StringTable.GetDownloadFolderPrepareFailedMessage());
+                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetDownloadFolderPrepareFailedMessage());
                     throw exception;
                 }
                 ActionInfoProfile.Instance.CompleteCount = 0;
@@ -648,7 +648,7 @@ namespace App.Strings
             }
             finally
             {
-                exception.NtLogOut(1, (string)StringTable.GetLeaveText());
+                exception.NtLogOut(1, StringTable.GetLeaveText());
             }
             return flag;
         }

@@ -18,13 +18,13 @@ namespace App.Strings {
 			Boolean mutexFlg = false;
 			TelriVikCom.Initialize.AbAppInitialize init = null;
 			TelriVikCom.MiwsExcept.MiwsException wsExcept =
-				new TelriVikCom.MiwsExcept.MiwsException((string)StringTable.GetProgramMainName());
+				new TelriVikCom.MiwsExcept.MiwsException(StringTable.GetProgramMainName());
 			
 			try {
 				//　Mutex
 				Program.mtx = new System.Threading.Mutex( false, TelriVikCom.ComConst.AbComConst.MUTEX_NAME );
 				if( !Program.mtx.WaitOne( 0, false) ) {
-					throw new Exception( TelriVikCom.Localize.PropLocalize.propMessage.getString((string)StringTable.GetMultiRunKey()));
+					throw new Exception( TelriVikCom.Localize.PropLocalize.propMessage.getString(StringTable.GetMultiRunKey()));
 				}
 				mutexFlg = true;
 				
@@ -32,7 +32,7 @@ namespace App.Strings {
 				TelriVikCom.ConsoleLog.ConsoleSetting consoleSetting = new TelriVikCom.ConsoleLog.ConsoleSetting();
 				if( ! consoleSetting.SetLogFile(TelriVikCom.ComConst.AbComConst.NT_LOG_ST_PRFL ) ) {
 					strError = 
-						String.Format( TelriVikCom.Localize.PropLocalize.propMessage.getString((string)StringTable.GetInitFailKey()), 
+						String.Format( TelriVikCom.Localize.PropLocalize.propMessage.getString(StringTable.GetInitFailKey()), 
 						               StringTable.GetLogFileFailedText());
 					throw new Exception( strError );
 				}
@@ -49,15 +49,15 @@ namespace App.Strings {
 				// Native Initialize
 				rt = init.ArgNativeInitilize( TelriVikCom.ComConst.AbComConst.NT_LOG_ST_PRFL, args );
 				if( !rt ) {
-					strError = String.Format( TelriVikCom.Localize.PropLocalize.propMessage.getString((string)StringTable.GetInitFailKey()), "" );
+					strError = String.Format( TelriVikCom.Localize.PropLocalize.propMessage.getString(StringTable.GetInitFailKey()), "" );
 					throw new Exception( strError );
 				}
 				
-				wsExcept.NtLogOut( 1, (string)StringTable.GetNativeInitializationDoneText() );
+				wsExcept.NtLogOut( 1, StringTable.GetNativeInitializationDoneText() );
 				
 				// Call Base InitilizeClientApp
 				if( !init.InitilizeClientApp() ) {
-					strError = String.Format( TelriVikCom.Localize.PropLocalize.propMessage.getString((string)StringTable.GetInitFailKey()),
+					strError = String.Format( TelriVikCom.Localize.PropLocalize.propMessage.getString(StringTable.GetInitFailKey()),
 					                         StringTable.GetCheckHostDataText() );
 					wsExcept.SetParameter( TelriVikCom.MiwsExcept.MiwsException.OUT_MODE_ERRDIALG, strError );
 					throw wsExcept;
@@ -70,7 +70,7 @@ namespace App.Strings {
 				e.NtOutwithMode();
 			} catch (Exception e) {
 				MessageBox.Show(e.Message,
-				                (string)StringTable.GetStartupBoxCaption(),
+				                StringTable.GetStartupBoxCaption(),
 								MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			} finally {
 				if( init != null ) {

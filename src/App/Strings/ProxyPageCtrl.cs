@@ -25,9 +25,9 @@ namespace App.Strings {
     		propNextButtonEnable = true;
     		propBackButtonEnable = true;
     		propCancelButtonEnable = true;
-    		propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnNextKey());
-    		propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnBackKey());
-    		propCancelButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnCancelKey());
+    		propNextButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnNextKey());
+    		propBackButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnBackKey());
+    		propCancelButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey());
     		propCloseEnable = true;
     	}
     	
@@ -69,7 +69,7 @@ namespace App.Strings {
     	
     	public override bool preProcessing() {
 	    	Boolean rt = false;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetPreProcessingName());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + StringTable.GetPreProcessingName());
 	    	
 	    	try {
 	    		wsExcept.NtLogOut( 1, "Enter" );
@@ -88,7 +88,7 @@ namespace App.Strings {
         
         public override bool postProcessing() {
 	    	Boolean rt = false;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetPostProcessingName());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + StringTable.GetPostProcessingName());
 	    	
 	    	try {
 	    		wsExcept.NtLogOut( 1, "Enter" );

@@ -12,7 +12,7 @@ namespace App.Strings {
     	private string _baseClassName;
     	
     	public StartPageCtrl() {
-    		this._baseClassName = (string)StringTable.GetStartPageCtrlClassName();
+    		this._baseClassName = StringTable.GetStartPageCtrlClassName();
     		propNextPanelPageNo = 3;
     		propPanelPageNo = 0;
     		propProcessingPage = false;
@@ -23,19 +23,19 @@ namespace App.Strings {
     		propNextButtonEnable = true;
     		propBackButtonEnable = false;
     		propCancelButtonEnable = true;
-    		propNextButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnNextKey());
-    		propBackButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnBackKey());
-    		propCancelButtonText = PropLocalize.propLiteral.getString((string)StringTable.GetBtnCancelKey());
+    		propNextButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnNextKey());
+    		propBackButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnBackKey());
+    		propCancelButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey());
     		propCloseEnable = true;
     	}
     	
     	protected override bool CreatePanelPage() {
 	    	Boolean rt = false;
 	    	WzdPanelPageStart panelPage = null;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetCreatePanelPageName());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + StringTable.GetCreatePanelPageName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
+	    		wsExcept.NtLogOut( 1, StringTable.GetEnterText() );
 	    		
 	    		propCtrlPanelPage = new WzdPanelPageStart();
 	    		panelPage = (WzdPanelPageStart)propCtrlPanelPage;
@@ -48,7 +48,7 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
+			    wsExcept.NtLogOut( 1, StringTable.GetLeaveText() );
 		    }
 			return rt;
     	}
@@ -56,15 +56,15 @@ namespace App.Strings {
     	protected override bool LocalizePanel() {
 	    	Boolean rt = false;
 	    	WzdPanelPageStart panelPage = null;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetLocalizePanelName());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + StringTable.GetLocalizePanelName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
+	    		wsExcept.NtLogOut( 1, StringTable.GetEnterText() );
 	    		
 	    		panelPage = (WzdPanelPageStart)propCtrlPanelPage;
-	    		panelPage.localizeLbPageMsg1( PropLocalize.propLiteral.getString((string)StringTable.GetStartPageMsgKey()) );
-	    		panelPage.localizeLbOptProxy( PropLocalize.propLiteral.getString((string)StringTable.GetOptProxyKey()) );
-	    		panelPage.localizeLbOptMethod( PropLocalize.propLiteral.getString((string)StringTable.GetOptMethodKey()) );
+	    		panelPage.localizeLbPageMsg1( PropLocalize.propLiteral.getString(StringTable.GetStartPageMsgKey()) );
+	    		panelPage.localizeLbOptProxy( PropLocalize.propLiteral.getString(StringTable.GetOptProxyKey()) );
+	    		panelPage.localizeLbOptMethod( PropLocalize.propLiteral.getString(StringTable.GetOptMethodKey()) );
 	    		
 	    		rt = true;
 		    } catch (MiwsException mwe) {
@@ -73,17 +73,17 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
+			    wsExcept.NtLogOut( 1, StringTable.GetLeaveText() );
 		    }
 			return rt;
     	}
     	
     	public override bool preProcessing() {
 	    	Boolean rt = false;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetPreProcessingName());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + StringTable.GetPreProcessingName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
+	    		wsExcept.NtLogOut( 1, StringTable.GetEnterText() );
 	    		
 				//　ステップ１表示準備
 				//　　ラジオボタン  ネットワーク読込にする
@@ -97,17 +97,17 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
+			    wsExcept.NtLogOut( 1, StringTable.GetLeaveText() );
 		    }
 			return rt;
         }
         
         public override bool postProcessing() {
 	    	Boolean rt = false;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetPostProcessingName());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + StringTable.GetPostProcessingName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
+	    		wsExcept.NtLogOut( 1, StringTable.GetEnterText() );
 	    		
 	    		if( ActionInfoProfile.Instance.ActionMode == ActionInfoProfile.ACTION_MODE_NW_GET ) {
 	    			if( !CheckNetworkAndLicense() ) {
@@ -128,7 +128,7 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
+			    wsExcept.NtLogOut( 1, StringTable.GetLeaveText() );
 		    }
 			return rt;
         }
@@ -168,10 +168,10 @@ namespace App.Strings {
 
         public override bool RestorationPanelPage() {
 	    	Boolean rt = false;
-	    	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetRestorationPanelPageName());
+	    	MiwsException wsExcept = new MiwsException(this._baseClassName + StringTable.GetRestorationPanelPageName());
 	    	
 	    	try {
-	    		wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
+	    		wsExcept.NtLogOut( 1, StringTable.GetEnterText() );
 	    		
 				//　ステップ１表示準備
 				//　　ラジオボタン  ネットワーク読込にする
@@ -185,22 +185,20 @@ namespace App.Strings {
 			    wsExcept.SetParameter( sse.Message );
 			    wsExcept.NtErrOutWithDialog();
 		    } finally {
-			    wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
+			    wsExcept.NtLogOut( 1, StringTable.GetLeaveText() );
 		    }
 			return rt;
         }
         
         public override void GenerateEvent( int eventID, Object sender, EventArgs e) {
-        	MiwsException wsExcept = new MiwsException(this._baseClassName + (string)StringTable.GetGenerateEventName());
+        	MiwsException wsExcept = new MiwsException(this._baseClassName + StringTable.GetGenerateEventName());
 			
 			try {
-				wsExcept.NtLogOut( 1, (string)StringTable.GetEnterText() );
+				wsExcept.NtLogOut( 1, StringTable.GetEnterText() );
 				
 				if( eventID == WzdPanelPageStart.EVENTID_CLICK_OPT_PROXY ) {
 					propNextPanelPageNo = 1;
-					IfWzdMainFormInterrupt wzdMainFormInterrupt =
-						(IfWzdMainFormInterrupt)InstanceMainForm.WzdMainFormInterrupt;
-					wzdMainFormInterrupt.doNextEvent();
+					InstanceMainForm.WzdMainFormInterrupt.doNextEvent();
 						
 					return;
 				}
@@ -211,7 +209,7 @@ namespace App.Strings {
 				wsExcept.SetParameter( sse.Message );
 				wsExcept.NtErrOutWithDialog();
 			} finally {
-				wsExcept.NtLogOut( 1, (string)StringTable.GetLeaveText() );
+				wsExcept.NtLogOut( 1, StringTable.GetLeaveText() );
 			}
 			return;
         }
