@@ -35,7 +35,7 @@ namespace TelriVik.Profile
         public static int ACTION_MODE_CREATE_FILE = 1;
         public static int ACTION_MODE_PROXY_GET = 2;
         public static int ACTION_MODE_OPTION = 3;
-        public static int DATA_CLOUMN_COUN = 9;
+        public static int DATA_COLUMN_COUNT = 9;
 
         private ActionInfoProfile()
         {
@@ -237,7 +237,7 @@ namespace TelriVik.Profile
             return this.conditionData.GetColorSetName(colorsetCD);
         }
 
-        public int SelectDownloadInfoRowCout
+        public int SelectDownloadInfoRowCount
         {
             get
             {
@@ -253,7 +253,7 @@ namespace TelriVik.Profile
             try
             {
                 exception.NtLogOut(1, StringTable.GetEnterText());
-                if (idx < this.SelectDownloadInfoRowCout)
+                if (idx < this.SelectDownloadInfoRowCount)
                 {
                     str = this.downloadFiles[this.selectedDownloadIndexes[idx]].prpInfoUrl;
                     dataSize = Convert.ToUInt32(this.downloadFiles[this.selectedDownloadIndexes[idx]].prpFileSize);

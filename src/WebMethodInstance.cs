@@ -195,10 +195,10 @@ namespace TelriVik.Profile
         /// <summary>
         /// 機種情報のチェックを行う。
         /// </summary>
-        /// <param name="bkwkInstance"></param>
-        /// <param name="waiter_progresscount"></param>
+        /// <param name="worker"></param>
+        /// <param name="progressValue"></param>
         /// <returns></returns>
-        public Boolean getProfile(BackgroundWorker bkwkInstance, ref int waiter_progresscount)
+        public Boolean getProfile(BackgroundWorker worker, ref int progressValue)
         {
 
             Boolean blRetBool = false;
@@ -237,12 +237,12 @@ namespace TelriVik.Profile
             String[] mediaMakerNames = null;
 
             ProfilemdbCtrl profDB = new ProfilemdbCtrl();
-            MiwsException annewOs = new MiwsException(this._extenAplName + StringTable.GetGetProfileName());
+            MiwsException wsExcept = new MiwsException(this._extenAplName + StringTable.GetGetProfileName());
 
             try
             {
                 //ログ出力
-                annewOs.NtLogOut(1, StringTable.GetEnterText());
+                wsExcept.NtLogOut(1, StringTable.GetEnterText());
 
                 ActionInfoProfile.Instance.InitDownloadInfo(ActionInfoProfile.DW_DATA_STATUS_ERROR);
 
@@ -251,24 +251,24 @@ namespace TelriVik.Profile
                 if (wsClient == null)
                 {
                     iErKeyString = String.Format(StringTable.GetClientCreateFailedMessage());
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
-                    throw annewOs;
+                    wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
+                    throw wsExcept;
                 }
 
                 //ネットワーク可能チェック
                 if (WinNetworkCtrl.IsNetworkAvailable() == false)
                 {
-                    annewOs.SetParameter(MiwsException.OUT_MODE_WARNDIALG,
+                    wsExcept.SetParameter(MiwsException.OUT_MODE_WARNDIALG,
                                         PropLocalize.propMessage.getString(StringTable.GetNoNetworkKey()));
-                    throw annewOs;
+                    throw wsExcept;
                 }
 
                 //プロファイル情報を検索するための情報を確保
                 if (this.GetDownloadCondition(ref encAreaCD, ref encDateCondition) == false)
                 {
                     iErKeyString = String.Format(StringTable.GetSearchConditionsFailedMessage());
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
-                    throw annewOs;
+                    wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
+                    throw wsExcept;
                 }
 
                 selectInkCount = ActionInfoProfile.Instance.GetSelectInkConditionCount();
@@ -280,23 +280,23 @@ namespace TelriVik.Profile
                 for (int j = 0; j < selectInkCount; j++)
                 {
                     //キャンセルチェック
-                    if (bkwkInstance.CancellationPending)
+                    if (worker.CancellationPending)
                     {
                         ActionInfoProfile.Instance.InitDownloadInfo(ActionInfoProfile.DW_DATA_STATUS_CANCEL);
                         iErKeyString = String.Format(StringTable.GetCancelledByUserMessage());
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
-                        throw annewOs;
+                        wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
+                        throw wsExcept;
                     }
 
-                    waiter_progresscount = this.getProgressValue();
+                    progressValue = this.getProgressValue();
 
                     //　プロファイル情報を取得
                     if (SetMiwsParameter(j, ref encMachineCD, ref encInkVariationCD, ref encColorSetCD, ref encOutputSettingCD, ref modelName, ref inkVariationName) == false)
                     {
                         ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT,
+                        wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT,
                                             StringTable.GetSearchParameterSetFailedMessage());
-                        throw annewOs;
+                        throw wsExcept;
                     }
 
                     //ＳＯＡＰを使用した要求を行う
@@ -318,20 +318,20 @@ namespace TelriVik.Profile
                         //復号化
                         if (CodeCtrl.DecryNW2Param(this._errorId, ref decryptParam) == false)
                         {
-                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetErrorIdDecodeFailedMessage());
-                            throw annewOs;
+                            wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetErrorIdDecodeFailedMessage());
+                            throw wsExcept;
                         }
                         if (decryptParam.CompareTo(StringTable.GetMaintenanceErrorID()) == 0)
                         {
                             ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_MAINTENANCE;
-                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetMaintenanceMessage());
+                            wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetMaintenanceMessage());
                         }
                         else
                         {
                             iErKeyString = String.Format(StringTable.GetProfileSearchErrorFormat(), decryptParam);
-                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
+                            wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, iErKeyString);
                         }
-                        throw annewOs;
+                        throw wsExcept;
                     }
 
                     if ((getMachines.Length) > 0)
@@ -552,9 +552,9 @@ namespace TelriVik.Profile
                             {
                                 ActionInfoProfile.Instance.ClearDownloadData();
                                 ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
-                                annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT,
+                                wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT,
                                                     StringTable.GetInstalledCheckFailedMessage());
-                                throw annewOs;
+                                throw wsExcept;
                             }
                             else
                             {
@@ -566,8 +566,8 @@ namespace TelriVik.Profile
                         {
                             ActionInfoProfile.Instance.ClearDownloadData();
                             ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
-                            annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetProfileDataDecodeFailedMessage());
-                            throw annewOs;
+                            wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetProfileDataDecodeFailedMessage());
+                            throw wsExcept;
                         }
                         else
                         {
@@ -593,8 +593,8 @@ namespace TelriVik.Profile
             catch (Exception ex)
             {
                 ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
-                annewOs.SetParameter(ex.Message);
-                annewOs.NtErrOutWithDialog();
+                wsExcept.SetParameter(ex.Message);
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
@@ -602,7 +602,7 @@ namespace TelriVik.Profile
                 profDB.DisConnectDB();
 
                 //ログ出力
-                annewOs.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
             return blRetBool;
         }
@@ -751,7 +751,7 @@ namespace TelriVik.Profile
             miws.miws retMiws = null;
 
             //エラー時の処理用
-            MiwsException annewOs = new MiwsException(this._extenAplName + StringTable.GetGetMiwsInstanceName());
+            MiwsException wsExcept = new MiwsException(this._extenAplName + StringTable.GetGetMiwsInstanceName());
 
             try
             {
@@ -766,8 +766,8 @@ namespace TelriVik.Profile
                     if (tempProxy == null)
                     {
                         //Proxyの情報取得でエラー
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetProxySettingsFailedMessage());
-                        throw annewOs;
+                        wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetProxySettingsFailedMessage());
+                        throw wsExcept;
                     }
                     tempMiws.Proxy = tempProxy;
                 }
@@ -780,13 +780,13 @@ namespace TelriVik.Profile
             }
             catch (Exception ex)
             {
-                annewOs.SetParameter(ex.Message);
-                annewOs.NtErrOutWithDialog();
+                wsExcept.SetParameter(ex.Message);
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
                 //ログ出力
-                annewOs.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return retMiws;
@@ -808,40 +808,40 @@ namespace TelriVik.Profile
             Boolean retBool = false;
 
 
-            String s2 = null;
-            String s3 = null;
-            String s4 = null;
-            String s5 = null;
+            String wsMachineCD = null;
+            String wsMachineSubCD = null;
+            String wsMachineInnerCD = null;
+            String wsInkVariationCD = null;
 
-            MiwsException annewOs = new MiwsException(this._extenAplName + StringTable.GetSetMiwsParameterName());
+            MiwsException wsExcept = new MiwsException(this._extenAplName + StringTable.GetSetMiwsParameterName());
 
             try
             {
-                ActionInfoProfile.Instance.GetSearchInputData(selectIndex, ref s2, ref s3, ref s4, ref s5, ref modelName, ref inkVariationName);
+                ActionInfoProfile.Instance.GetSearchInputData(selectIndex, ref wsMachineCD, ref wsMachineSubCD, ref wsMachineInnerCD, ref wsInkVariationCD, ref modelName, ref inkVariationName);
 
-                if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, s2, out machineCD) == false)
+                if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, wsMachineCD, out machineCD) == false)
                 {
                     //暗号化に失敗
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetSearchParameterEncodeFailedMessage());
-                    throw annewOs;
+                    wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetSearchParameterEncodeFailedMessage());
+                    throw wsExcept;
                 }
-                if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, s3, out inkVariationCD) == false)
+                if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, wsMachineSubCD, out inkVariationCD) == false)
                 {
                     //暗号化に失敗
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetSearchParameterEncodeFailedMessage());
-                    throw annewOs;
+                    wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetSearchParameterEncodeFailedMessage());
+                    throw wsExcept;
                 }
-                if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, s4, out colorSetCD) == false)
+                if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, wsMachineInnerCD, out colorSetCD) == false)
                 {
                     //暗号化に失敗
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetSearchParameterEncodeFailedMessage());
-                    throw annewOs;
+                    wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetSearchParameterEncodeFailedMessage());
+                    throw wsExcept;
                 }
-                if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, s5, out outputSettingCD) == false)
+                if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, wsInkVariationCD, out outputSettingCD) == false)
                 {
                     //暗号化に失敗
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetSearchParameterEncodeFailedMessage());
-                    throw annewOs;
+                    wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetSearchParameterEncodeFailedMessage());
+                    throw wsExcept;
                 }
                 retBool = true;
             }
@@ -851,13 +851,13 @@ namespace TelriVik.Profile
             }
             catch (Exception ex)
             {
-                annewOs.SetParameter(ex.Message);
-                annewOs.NtErrOutWithDialog();
+                wsExcept.SetParameter(ex.Message);
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
                 //ログ出力
-                annewOs.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return retBool;
@@ -873,7 +873,7 @@ namespace TelriVik.Profile
         {
             String wsAreaCD = null;
             String wsDateCondition = null;
-            MiwsException annewOs = new MiwsException(this._extenAplName + StringTable.GetGetDownloadConditionName());
+            MiwsException wsExcept = new MiwsException(this._extenAplName + StringTable.GetGetDownloadConditionName());
 
             Boolean retBool = false;
 
@@ -889,8 +889,8 @@ namespace TelriVik.Profile
                     if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, wsAreaCD, out oAreaCD) == false)
                     {
                         //エラー
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetAreaConditionEncodeFailedMessage());
-                        throw annewOs;
+                        wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetAreaConditionEncodeFailedMessage());
+                        throw wsExcept;
                     }
                 }
 
@@ -900,8 +900,8 @@ namespace TelriVik.Profile
                     if (CodeCtrl.CodeString(true, AbComConst.CODE_FLG1_NW, wsDateCondition, out oDateCondition) == false)
                     {
                         //エラー
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetDateConditionEncodeFailedMessage());
-                        throw annewOs;
+                        wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetDateConditionEncodeFailedMessage());
+                        throw wsExcept;
                     }
                 }
                 retBool = true;
@@ -912,13 +912,13 @@ namespace TelriVik.Profile
             }
             catch (Exception ex)
             {
-                annewOs.SetParameter(ex.Message);
-                annewOs.NtErrOutWithDialog();
+                wsExcept.SetParameter(ex.Message);
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
                 //ログ出力
-                annewOs.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return retBool;
@@ -941,7 +941,7 @@ namespace TelriVik.Profile
             String wsColorSetName = null;
             String wsOutputSettingName = null;
             String wsFileName = null;
-            MiwsException annewOs = new MiwsException(this._extenAplName + StringTable.GetIsInstalledName());
+            MiwsException wsExcept = new MiwsException(this._extenAplName + StringTable.GetIsInstalledName());
 
 
             try
@@ -972,8 +972,8 @@ namespace TelriVik.Profile
                     wsColorSetName = ActionInfoProfile.Instance.GetColorSetName(oStructData.prpColorSetCD);
                     if (wsColorSetName == null)
                     {
-                        annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetColourSetNameFailedMessage());
-                        throw annewOs;
+                        wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetColourSetNameFailedMessage());
+                        throw wsExcept;
                     }
                     wsInksetName = inkVariationName + StringTable.GetSlash() + wsColorSetName;
                 }
@@ -984,8 +984,8 @@ namespace TelriVik.Profile
                                       oStructData.prpMachineSubCD, oStructData.prpOutputSettingCD);
                 if (wsOutputSettingName == null)
                 {
-                    annewOs.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetOutputSettingNameFailedMessage());
-                    throw annewOs;
+                    wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetOutputSettingNameFailedMessage());
+                    throw wsExcept;
                 }
                 oStructData.prpOutputSettingName = wsOutputSettingName;
                 blRetBool = true;
@@ -996,13 +996,13 @@ namespace TelriVik.Profile
             }
             catch (Exception ex)
             {
-                annewOs.SetParameter(ex.Message);
-                annewOs.NtErrOutWithDialog();
+                wsExcept.SetParameter(ex.Message);
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
                 //ログ出力
-                annewOs.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return blRetBool;

@@ -15,7 +15,7 @@ namespace TelriVik.Profile
         private CheckBox cbxFilterHistory;
         private System.Windows.Forms.ComboBox cbxArea;
         private System.Windows.Forms.Label lbPageMsg1;
-        private System.Windows.Forms.CheckBox cbxActionDateFilter;
+        private System.Windows.Forms.CheckBox cbxAreaFilter;
         private System.Windows.Forms.Button btnDate;
         private System.Windows.Forms.Label lbPageMsg2;
         private System.Windows.Forms.GroupBox gbxDateOption;
@@ -40,7 +40,7 @@ namespace TelriVik.Profile
             InitializeComponent();
             cbxFilterHistory.Checked = false;
             rbtnLastTime.Checked = true;
-            cbxActionDateFilter.Checked = false;
+            cbxAreaFilter.Checked = false;
             cbxArea.Enabled = false;
             btnDate.Enabled = false;
             rbtnLastTime.Enabled = cbxFilterHistory.Checked;
@@ -77,7 +77,7 @@ namespace TelriVik.Profile
 
         public void localizecbxArea(string textStr)
         {
-            cbxActionDateFilter.Text = textStr;
+            cbxAreaFilter.Text = textStr;
         }
 
         //設定條件的提示文字
@@ -140,9 +140,9 @@ namespace TelriVik.Profile
             }
         }
 
-        private void cbxActionDateFilter_CheckedChanged(object sender, System.EventArgs e)
+        private void cbxAreaFilter_CheckedChanged(object sender, System.EventArgs e)
         {
-            bool boState = cbxActionDateFilter.Checked;
+            bool boState = cbxAreaFilter.Checked;
             this.cbxArea.Enabled = boState;
         }
 
@@ -158,7 +158,7 @@ namespace TelriVik.Profile
             ActionInfoProfile.Instance.useDateCondition = this.cbxFilterHistory.Checked;
             ActionInfoProfile.Instance.SelectDateCondition = (this.lbPageMsg3.Text == "yyyy/MM/dd HH:mm:ss" ?
                 DateTime.Now : DateTime.Parse(this.lbPageMsg3.Text, CultureInfo.InvariantCulture)).ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
-            ActionInfoProfile.Instance.useAreaCondition = this.cbxActionDateFilter.Checked;
+            ActionInfoProfile.Instance.useAreaCondition = this.cbxAreaFilter.Checked;
             ActionInfoProfile.Instance.SelectAreaCondition = this.cbxArea.SelectedIndex;
         }
 
@@ -207,7 +207,7 @@ namespace TelriVik.Profile
             this.cbxFilterHistory = new System.Windows.Forms.CheckBox();
             this.cbxArea = new System.Windows.Forms.ComboBox();
             this.lbPageMsg1 = new System.Windows.Forms.Label();
-            this.cbxActionDateFilter = new System.Windows.Forms.CheckBox();
+            this.cbxAreaFilter = new System.Windows.Forms.CheckBox();
             this.btnDate = new System.Windows.Forms.Button();
             this.lbPageMsg2 = new System.Windows.Forms.Label();
             this.gbxDateOption = new System.Windows.Forms.GroupBox();
@@ -251,18 +251,18 @@ namespace TelriVik.Profile
             this.lbPageMsg1.TabIndex = 12;
             this.lbPageMsg1.Text = "僅搜尋指定日期異動歷程時，以本行最新異動日期起算。";
             // 
-            // cbxActionDateFilter
+            // cbxAreaFilter
             // 
-            this.cbxActionDateFilter.AutoSize = true;
-            this.cbxActionDateFilter.Font = new System.Drawing.Font("Microsoft JhengHei UI", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
-            this.cbxActionDateFilter.Location = new System.Drawing.Point(19, 18);
-            this.cbxActionDateFilter.Name = "cbxActionDateFilter";
-            this.cbxActionDateFilter.Size = new System.Drawing.Size(236, 20);
-            this.cbxActionDateFilter.TabIndex = 10;
-            this.cbxActionDateFilter.Text = "僅需搜尋下列選定站台異動日期。";
-            this.cbxActionDateFilter.UseVisualStyleBackColor = true;
-            this.cbxActionDateFilter.Visible = false;
-            this.cbxActionDateFilter.CheckedChanged += new System.EventHandler(this.cbxActionDateFilter_CheckedChanged);
+            this.cbxAreaFilter.AutoSize = true;
+            this.cbxAreaFilter.Font = new System.Drawing.Font("Microsoft JhengHei UI", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
+            this.cbxAreaFilter.Location = new System.Drawing.Point(19, 18);
+            this.cbxAreaFilter.Name = "cbxAreaFilter";
+            this.cbxAreaFilter.Size = new System.Drawing.Size(236, 20);
+            this.cbxAreaFilter.TabIndex = 10;
+            this.cbxAreaFilter.Text = "僅需搜尋下列選定站台異動日期。";
+            this.cbxAreaFilter.UseVisualStyleBackColor = true;
+            this.cbxAreaFilter.Visible = false;
+            this.cbxAreaFilter.CheckedChanged += new System.EventHandler(this.cbxAreaFilter_CheckedChanged);
             // 
             // btnDate
             // 
@@ -302,7 +302,7 @@ namespace TelriVik.Profile
             // gbxConditions
             // 
             this.gbxConditions.Controls.Add(this.cbxArea);
-            this.gbxConditions.Controls.Add(this.cbxActionDateFilter);
+            this.gbxConditions.Controls.Add(this.cbxAreaFilter);
             this.gbxConditions.Location = new System.Drawing.Point(38, 188);
             this.gbxConditions.Name = "gbxConditions";
             this.gbxConditions.Size = new System.Drawing.Size(558, 80);

@@ -117,19 +117,19 @@ namespace TelriVik.Profile
             InitializeComponent();
 
             // 列数を決定
-            int instanceCeilCount = ActionInfoProfile.DATA_CLOUMN_COUN;
-            string[] orderInstanceCell = new string[instanceCeilCount];
+            int columnCount = ActionInfoProfile.DATA_COLUMN_COUNT;
+            string[] columnHeaders = new string[columnCount];
 
             // 列選択
-            orderInstanceCell[0] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title0);
-            orderInstanceCell[1] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title1);
-            orderInstanceCell[2] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title2);
-            orderInstanceCell[3] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title3);
-            orderInstanceCell[4] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title4);
-            orderInstanceCell[5] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title5);
-            orderInstanceCell[6] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title6);
-            orderInstanceCell[7] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title7);
-            orderInstanceCell[8] = Resource1.WzdSelect_Title8;
+            columnHeaders[0] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title0);
+            columnHeaders[1] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title1);
+            columnHeaders[2] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title2);
+            columnHeaders[3] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title3);
+            columnHeaders[4] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title4);
+            columnHeaders[5] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title5);
+            columnHeaders[6] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title6);
+            columnHeaders[7] = PropLocalize.propLiteral.getString(Resource1.WzdSelect_Title7);
+            columnHeaders[8] = Resource1.WzdSelect_Title8;
 
             // コントロールで使用する EllerenDataGridView クラスをインスタンス化
             ellerenDataGridView = new EllerenDataGridView(900, 350);
@@ -139,8 +139,8 @@ namespace TelriVik.Profile
             //
             // ellerenDataGridView
             //
-            ellerenDataGridView.SetupDataGridView(this, orderInstanceCell.Length, orderInstanceCell);
-            ellerenDataGridView.Columns[ActionInfoProfile.DATA_CLOUMN_COUN - 1].Visible = false;
+            ellerenDataGridView.SetupDataGridView(this, columnHeaders.Length, columnHeaders);
+            ellerenDataGridView.Columns[ActionInfoProfile.DATA_COLUMN_COUNT - 1].Visible = false;
             this.Controls.Add(ellerenDataGridView);
 
             this.ResumeLayout(false);
@@ -179,15 +179,15 @@ namespace TelriVik.Profile
         // On-Off欄を追加する
         public void AddOnOffField()
         {
-            string nameOrderDownLoader = PropLocalize.propLiteral.getString(Resource1.ImageBankInfo);
-            ellerenDataGridView.SetupOnOfColumn(nameOrderDownLoader);
+            string onOffHeader = PropLocalize.propLiteral.getString(Resource1.OnOffColumn_Title);
+            ellerenDataGridView.SetupOnOfColumn(onOffHeader);
         }
         // グリッドの行と追加列をクリアする
         public void CleanupGridViewData()
         {
             ellerenDataGridView.Rows.Clear();
 
-            if (ellerenDataGridView.Columns.Count != ActionInfoProfile.DATA_CLOUMN_COUN)
+            if (ellerenDataGridView.Columns.Count != ActionInfoProfile.DATA_COLUMN_COUNT)
             {
                 ellerenDataGridView.Columns.RemoveAt(0);
             }
@@ -205,7 +205,7 @@ namespace TelriVik.Profile
             int rows = ellerenDataGridView.RowCount;
             int countChecked = 0;
 
-            int instanceOrder = 0;
+            int downloadIndex = 0;
             ActionInfoProfile.Instance.DeleteSelectDownloadInfo();
             for (int i = 0; i < rows; i++)
             {
@@ -215,8 +215,8 @@ namespace TelriVik.Profile
                 if ((bool)cellOn.EditedFormattedValue)
                 {
                     // Gridrow AppId column
-                    instanceOrder = Convert.ToInt32(ellerenDataGridView.Rows[i].Cells[ActionInfoProfile.DATA_CLOUMN_COUN].Value);
-                    ActionInfoProfile.Instance.SetSelectDownloadInfo(instanceOrder);
+                    downloadIndex = Convert.ToInt32(ellerenDataGridView.Rows[i].Cells[ActionInfoProfile.DATA_COLUMN_COUNT].Value);
+                    ActionInfoProfile.Instance.SetSelectDownloadInfo(downloadIndex);
                     countChecked++;
                 }
             }

@@ -14,7 +14,7 @@ namespace TelriVikModule
 
         // literal keys of the column headers: tick column, then model, ink set, output setting,
         // media, media material, media maker, open date, file size
-        public static string ImageBankInfo { get { return "COLSELECT"; } }
+        public static string OnOffColumn_Title { get { return "COLSELECT"; } }
         public static string WzdSelect_Title0 { get { return "COLMODEL"; } }
         public static string WzdSelect_Title1 { get { return "COLINKSET"; } }
         public static string WzdSelect_Title2 { get { return "COLOUTPUT"; } }

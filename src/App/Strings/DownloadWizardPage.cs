@@ -149,7 +149,7 @@ namespace App.Strings {
             MiwsException moException = new MiwsException(this.moduleName + StringTable.GetPostProcessingName());
             try {
                 moException.NtLogOut(1, StringTable.GetEnterText());
-                this.propNextPanelPageNo = module_name_CS.PNO_ZZWZD_PANEL_MAIN;
+                this.propNextPanelPageNo = PanelPageNo.PNO_WZD_PANEL_END;
                 bRet = true;
             } catch (MiwsException moEx) {
                 moEx.NtOutwithMode();
@@ -164,8 +164,8 @@ namespace App.Strings {
             return bRet;
         }
 
-        private static class module_name_CS {
-            internal const int PNO_ZZWZD_PANEL_MAIN = 9;
+        private static class PanelPageNo {
+            internal const int PNO_WZD_PANEL_END = 9;
         }
     }
 }

@@ -5,7 +5,7 @@ namespace App.Strings
     internal class PageSelectPanel : TelriVikApp.WizardControlBase
     {
 
-        private string dc;
+        private string className;
 
 
         /// <summary>
@@ -13,7 +13,7 @@ namespace App.Strings
         /// </summary>
         public PageSelectPanel()
         {
-            this.dc = StringTable.GetPageSelectPanelClassName();
+            this.className = StringTable.GetPageSelectPanelClassName();
 
             this.propNextPanelPageNo                    = 4;
             this.propPanelPageNo    = 3;
@@ -41,10 +41,10 @@ namespace App.Strings
         protected override bool CreatePanelPage()
         {
             bool             flgRt = false;
-            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + StringTable.GetCreatePanelPageName());
+            TelriVikCom.MiwsExcept.MiwsException wsExcept = new TelriVikCom.MiwsExcept.MiwsException(this.className + StringTable.GetCreatePanelPageName());
             try
             {
-                inerr.NtLogOut(1, StringTable.GetEnterText());
+                wsExcept.NtLogOut(1, StringTable.GetEnterText());
 
                 //WizardNaviの各ステップのキャスト処理を呼ぶ。
                 this.propCtrlPanelPage = new TelriVik.Profile.WzdPanelPageSelectCondition();
@@ -52,19 +52,19 @@ namespace App.Strings
                 flgRt = true;
 
             }
-            catch (TelriVikCom.MiwsExcept.MiwsException iwe)
+            catch (TelriVikCom.MiwsExcept.MiwsException mwe)
             {
-                iwe.NtOutwithMode();
+                mwe.NtOutwithMode();
             }
-            catch (System.Exception ie)
+            catch (System.Exception ex)
             {
-                inerr.SetParameter(ie.Message);
+                wsExcept.SetParameter(ex.Message);
 
-                inerr.NtErrOutWithDialog();
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
-                inerr.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return flgRt;
@@ -79,13 +79,13 @@ namespace App.Strings
         {
             bool             flgRt = false;
             string           msg;
-            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + StringTable.GetLocalizePanelName());
+            TelriVikCom.MiwsExcept.MiwsException wsExcept = new TelriVikCom.MiwsExcept.MiwsException(this.className + StringTable.GetLocalizePanelName());
 
             TelriVik.Profile.WzdPanelPageSelectCondition stepObj;
 
             try
             {
-                inerr.NtLogOut(1, StringTable.GetEnterText());
+                wsExcept.NtLogOut(1, StringTable.GetEnterText());
 
                 stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.propCtrlPanelPage;
 
@@ -101,19 +101,19 @@ namespace App.Strings
                 flgRt = true;
 
             }
-            catch (TelriVikCom.MiwsExcept.MiwsException iwe)
+            catch (TelriVikCom.MiwsExcept.MiwsException mwe)
             {
-                iwe.NtOutwithMode();
+                mwe.NtOutwithMode();
             }
-            catch (System.Exception ie)
+            catch (System.Exception ex)
             {
-                inerr.SetParameter(ie.Message);
+                wsExcept.SetParameter(ex.Message);
 
-                inerr.NtErrOutWithDialog();
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
-                inerr.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return flgRt;
@@ -129,13 +129,13 @@ namespace App.Strings
         {
             bool flgRt = false;
 
-            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + StringTable.GetPreProcessingName());
+            TelriVikCom.MiwsExcept.MiwsException wsExcept = new TelriVikCom.MiwsExcept.MiwsException(this.className + StringTable.GetPreProcessingName());
 
             TelriVik.Profile.WzdPanelPageSelectCondition stepObj;
 
             try
             {
-                inerr.NtLogOut(1, StringTable.GetEnterText());
+                wsExcept.NtLogOut(1, StringTable.GetEnterText());
 
                 stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.propCtrlPanelPage;
                 stepObj.RefreshTreeView();
@@ -143,19 +143,19 @@ namespace App.Strings
                 flgRt = true;
 
             }
-            catch (TelriVikCom.MiwsExcept.MiwsException iwe)
+            catch (TelriVikCom.MiwsExcept.MiwsException mwe)
             {
-                iwe.NtOutwithMode();
+                mwe.NtOutwithMode();
             }
-            catch (System.Exception ie)
+            catch (System.Exception ex)
             {
-                inerr.SetParameter(ie.Message);
+                wsExcept.SetParameter(ex.Message);
 
-                inerr.NtErrOutWithDialog();
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
-                inerr.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return flgRt;
@@ -171,13 +171,13 @@ namespace App.Strings
         {
             bool flgRt = false;
 
-            TelriVikCom.MiwsExcept.MiwsException inerr = new TelriVikCom.MiwsExcept.MiwsException(this.dc + StringTable.GetPostProcessingName());
+            TelriVikCom.MiwsExcept.MiwsException wsExcept = new TelriVikCom.MiwsExcept.MiwsException(this.className + StringTable.GetPostProcessingName());
 
             TelriVik.Profile.WzdPanelPageSelectCondition stepObj;
 
             try
             {
-                inerr.NtLogOut(1, StringTable.GetEnterText());
+                wsExcept.NtLogOut(1, StringTable.GetEnterText());
 
                 stepObj = (TelriVik.Profile.WzdPanelPageSelectCondition)this.propCtrlPanelPage;
 
@@ -188,26 +188,26 @@ namespace App.Strings
                 //指定条件が1つも選択されていなければエラー
                 if (TelriVik.Profile.ActionInfoProfile.Instance.GetSelectInkConditionCount() == 0)
                 {
-                    inerr.SetParameter(TelriVikCom.MiwsExcept.MiwsException.OUT_MODE_WARNDIALG, TelriVikCom.Localize.PropLocalize.propMessage.getString(StringTable.GetNoInkSetKey()), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
-                    throw inerr;
+                    wsExcept.SetParameter(TelriVikCom.MiwsExcept.MiwsException.OUT_MODE_WARNDIALG, TelriVikCom.Localize.PropLocalize.propMessage.getString(StringTable.GetNoInkSetKey()), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxDefaultButton.Button1);
+                    throw wsExcept;
                 }
 
                 flgRt = true;
 
             }
-            catch (TelriVikCom.MiwsExcept.MiwsException iwe)
+            catch (TelriVikCom.MiwsExcept.MiwsException mwe)
             {
-                iwe.NtOutwithMode();
+                mwe.NtOutwithMode();
             }
-            catch (System.Exception ie)
+            catch (System.Exception ex)
             {
-                inerr.SetParameter(ie.Message);
+                wsExcept.SetParameter(ex.Message);
 
-                inerr.NtErrOutWithDialog();
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
-                inerr.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return flgRt;

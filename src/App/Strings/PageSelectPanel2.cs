@@ -69,17 +69,17 @@ namespace App.Strings {
         protected override bool LocalizePanel() {
             bool result = false;
 
-            WzdPanelPageSelectProfile	pro				= null;
+            WzdPanelPageSelectProfile	panel				= null;
             MiwsException ex = new MiwsException(className + StringTable.GetLocalizePanelName());
             try {
                 // 外殻に設定されたパネルからキャスト変換する。
-                pro = (WzdPanelPageSelectProfile)(this.propCtrlPanelPage);
+                panel = (WzdPanelPageSelectProfile)(this.propCtrlPanelPage);
 				
 				// 画面表示
-                pro.localizeLbPageMsg1(PropLocalize.propLiteral.getString(StringTable.GetSelectProfMsgKey()));
-                pro.localizeCbxInstalled(PropLocalize.propLiteral.getString(StringTable.GetCbxInstalledKey()));
-                pro.localizeProfileResult(PropLocalize.propLiteral.getString(StringTable.GetProfileResultKey()));
-                pro.localizeProfileUnit(PropLocalize.propLiteral.getString(StringTable.GetProfileUnitKey()));
+                panel.localizeLbPageMsg1(PropLocalize.propLiteral.getString(StringTable.GetSelectProfMsgKey()));
+                panel.localizeCbxInstalled(PropLocalize.propLiteral.getString(StringTable.GetCbxInstalledKey()));
+                panel.localizeProfileResult(PropLocalize.propLiteral.getString(StringTable.GetProfileResultKey()));
+                panel.localizeProfileUnit(PropLocalize.propLiteral.getString(StringTable.GetProfileUnitKey()));
                 result = true;
             } catch ( MiwsException iwsEx) {
                 iwsEx.NtOutwithMode();
@@ -98,20 +98,20 @@ namespace App.Strings {
         /// <returns></returns>
         public override bool preProcessing() {
             bool result = false;
-            WzdPanelPageSelectProfile	pro = null;
+            WzdPanelPageSelectProfile	panel = null;
             MiwsException ex = new MiwsException(className + StringTable.GetPreProcessingName());
 
             try {
                 ex.NtLogOut(1, StringTable.GetEnterText());
 
                 // 外殻に設定されたパネルからキャスト変換する。
-    	        pro = (WzdPanelPageSelectProfile)(this.propCtrlPanelPage);
+    	        panel = (WzdPanelPageSelectProfile)(this.propCtrlPanelPage);
             	//リストビュー初期化
-            	pro.CleanupGridViewData();
+            	panel.CleanupGridViewData();
             	
-            	pro.AddOnOffField();
+            	panel.AddOnOffField();
             	
-            	pro.SetupGridViewData();
+            	panel.SetupGridViewData();
             	
 	            result = true;
             } catch (MiwsException iwsEx) {
@@ -132,17 +132,17 @@ namespace App.Strings {
             bool result = false;
             int  returnNum = 0;
 
-            WzdPanelPageSelectProfile	pro = null;
+            WzdPanelPageSelectProfile	panel = null;
             MiwsException ex = new MiwsException(className + StringTable.GetPostProcessingName());
 
             try {
                 ex.NtLogOut(1, StringTable.GetEnterText());
 
                 // 外殻に設定されたパネルからキャスト変換する。
-                pro = (WzdPanelPageSelectProfile)(this.propCtrlPanelPage);
+                panel = (WzdPanelPageSelectProfile)(this.propCtrlPanelPage);
 				
             	// 非表示フィールドからプロパティにセット
-                returnNum = pro.SetSelectData();
+                returnNum = panel.SetSelectData();
                 if (returnNum == 0) {
                 	ex.SetParameter(MiwsException.OUT_MODE_WARNDIALG,PropLocalize.propMessage.getString(StringTable.GetNoProfileKey()),  MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                 	throw ex;

@@ -14,16 +14,16 @@ namespace App.Strings
 {
     class ProfileDownloadController : WizardControlBase
     {
-        string ee;
-        BackgroundWorker bgw;
-        BackgroundWorker progressBar;
+        string className;
+        BackgroundWorker downloadWorker;
+        BackgroundWorker subWorker;
         bool download;
         WebMethodInstance webMethodInstance;
         int progressValue;
-        bool prevChk;
+        bool searchStarted;
         public ProfileDownloadController()
         {
-            ee = StringTable.GetProfileDownloadControllerClassName();
+            className = StringTable.GetProfileDownloadControllerClassName();
             download = true;
             propNextPanelPageNo = 7;
             propPanelPageNo = 5;
@@ -43,70 +43,70 @@ namespace App.Strings
         protected override bool CreatePanelPage()
         {
             bool ret = false;
-            MiwsException eex = new MiwsException((ee + StringTable.GetCreatePanelPageName()));
+            MiwsException wsExcept = new MiwsException((className + StringTable.GetCreatePanelPageName()));
             try
             {
-                eex.NtLogOut(1, StringTable.GetEnterText());
+                wsExcept.NtLogOut(1, StringTable.GetEnterText());
                 propCtrlPanelPage = new WzdPanelPageProgress();
                 ret = true;
             }
-            catch (MiwsException eement)
+            catch (MiwsException mwe)
             {
-                eement.NtOutwithMode();
+                mwe.NtOutwithMode();
             }
             catch (Exception exception)
             {
-                eex.SetParameter(exception.Message);
-                eex.NtErrOutWithDialog();
+                wsExcept.SetParameter(exception.Message);
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
-                eex.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
             return ret;
         }
         protected override bool LocalizePanel()
         {
             bool ret = false;
-            MiwsException eex = new MiwsException((ee + StringTable.GetLocalizePanelName()));
-            WzdPanelPageProgress propCtrlPanelPageEX = null;
+            MiwsException wsExcept = new MiwsException((className + StringTable.GetLocalizePanelName()));
+            WzdPanelPageProgress panel = null;
             try
             {
-                eex.NtLogOut(1, StringTable.GetEnterText());
-                this.bgw = new System.ComponentModel.BackgroundWorker();
-                this.bgw.WorkerReportsProgress = true;
-                this.bgw.DoWork += new System.ComponentModel.DoWorkEventHandler((this.DownloadProc));
-                this.bgw.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler((this.on_bgw_RunWorkerCompleted));
-                this.bgw.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler((this.on_bgw_ProgressChanged));
+                wsExcept.NtLogOut(1, StringTable.GetEnterText());
+                this.downloadWorker = new System.ComponentModel.BackgroundWorker();
+                this.downloadWorker.WorkerReportsProgress = true;
+                this.downloadWorker.DoWork += new System.ComponentModel.DoWorkEventHandler((this.DownloadWorker_DoWork));
+                this.downloadWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler((this.DownloadWorker_RunWorkerCompleted));
+                this.downloadWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler((this.DownloadWorker_ProgressChanged));
 
-                this.progressBar = new System.ComponentModel.BackgroundWorker();
-                this.progressBar.WorkerReportsProgress = true;
-                this.progressBar.DoWork += new System.ComponentModel.DoWorkEventHandler((this.OnProgressBar_DoWork));
-                this.progressBar.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler((this.OnProgressBar_RunWorkerCompleted));
-                this.progressBar.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler((this.OnProgressBar_ProgressChanged));
-                this.progressBar.WorkerSupportsCancellation = true;
+                this.subWorker = new System.ComponentModel.BackgroundWorker();
+                this.subWorker.WorkerReportsProgress = true;
+                this.subWorker.DoWork += new System.ComponentModel.DoWorkEventHandler((this.SubWorker_DoWork));
+                this.subWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler((this.SubWorker_RunWorkerCompleted));
+                this.subWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler((this.SubWorker_ProgressChanged));
+                this.subWorker.WorkerSupportsCancellation = true;
 
-                propCtrlPanelPageEX = (WzdPanelPageProgress)propCtrlPanelPage;
-                propCtrlPanelPageEX.localizeLbAction((PropLocalize.propLiteral.getString(StringTable.GetSearchActionKey())));
-                propCtrlPanelPageEX.localizebtnCancel((PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey())));
-                propCtrlPanelPageEX.localizeLbDetail("");
-                propCtrlPanelPageEX.cancelbtnVisible(true);
-                propCtrlPanelPageEX.cancelbtnEnabled(false);
-                propCtrlPanelPageEX.setWzdCtrlInstance(this);
+                panel = (WzdPanelPageProgress)propCtrlPanelPage;
+                panel.localizeLbAction((PropLocalize.propLiteral.getString(StringTable.GetSearchActionKey())));
+                panel.localizebtnCancel((PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey())));
+                panel.localizeLbDetail("");
+                panel.cancelbtnVisible(true);
+                panel.cancelbtnEnabled(false);
+                panel.setWzdCtrlInstance(this);
                 ret = true;
             }
-            catch (MiwsException eement)
+            catch (MiwsException mwe)
             {
-                eement.NtOutwithMode();
+                mwe.NtOutwithMode();
             }
             catch (Exception exception)
             {
-                eex.SetParameter(exception.Message);
-                eex.NtErrOutWithDialog();
+                wsExcept.SetParameter(exception.Message);
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
-                eex.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
             return ret;
         }
@@ -118,10 +118,10 @@ namespace App.Strings
             string localeID = null;
             string productNo = null;
             string ripVersion = null;
-            MiwsException eex = new MiwsException((this.ee + StringTable.GetPreProcessingName()));
+            MiwsException wsExcept = new MiwsException((this.className + StringTable.GetPreProcessingName()));
             try
             {
-                eex.NtLogOut(1, StringTable.GetEnterText());
+                wsExcept.NtLogOut(1, StringTable.GetEnterText());
                 // 初期化
                 ActionInfoProfile.Instance.ClearDownloadData();
                 ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_ERROR;
@@ -135,8 +135,8 @@ namespace App.Strings
                 CodeCtrl.EncryParam2NW(PropResource.propCopyCat.propRipVersion, AbComConst.INI_RIPVERSION, ref ripVersion);
                 if (serialKey == null || pcID == null || localeID == null || productNo == null || ripVersion == null)
                 {
-                    eex.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetProductInfoReadFailedMessage());
-                    throw eex;
+                    wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetProductInfoReadFailedMessage());
+                    throw wsExcept;
                 }
 
                 this.webMethodInstance.propSerialKey = serialKey;
@@ -149,238 +149,238 @@ namespace App.Strings
                 this.webMethodInstance.propErrorMessage = "";
 
                 // バックグラウンドスレッドの開始指示
-                bgw.RunWorkerAsync();
+                downloadWorker.RunWorkerAsync();
                 ret = true;
             }
-            catch (TelriVikCom.MiwsExcept.MiwsException eemx)
+            catch (TelriVikCom.MiwsExcept.MiwsException mwe)
             {
-                eemx.NtOutwithMode();
+                mwe.NtOutwithMode();
                 ret = false;
             }
             catch (Exception ex)
             {
-                eex.SetParameter(ex.Message);
-                eex.NtErrOutWithDialog();
+                wsExcept.SetParameter(ex.Message);
+                wsExcept.NtErrOutWithDialog();
                 ret = false;
             }
             finally
             {
-                eex.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
             return ret;
         }
         public override bool postProcessing()
         {
             bool ret;
-            MiwsException eex = new MiwsException((this.ee + StringTable.GetPostProcessingName()));
+            MiwsException wsExcept = new MiwsException((this.className + StringTable.GetPostProcessingName()));
             try
             {
-                eex.NtLogOut(1, StringTable.GetEnterText());
+                wsExcept.NtLogOut(1, StringTable.GetEnterText());
                 // 検索結果が有る場合のみプロファイル選択へ、それ以外は終了ページへ
                 propNextPanelPageNo = (ActionInfoProfile.Instance.DownloadInforStatus == ActionInfoProfile.DW_DATA_STATUS_EXIST) ? 7 : 9;
                 ret = true;
             }
-            catch (MiwsException eemx)
+            catch (MiwsException mwe)
             {
-                eemx.NtOutwithMode();
+                mwe.NtOutwithMode();
                 ret = false;
             }
             catch (Exception exception)
             {
-                eex.SetParameter(exception.Message);
-                eex.NtErrOutWithDialog();
+                wsExcept.SetParameter(exception.Message);
+                wsExcept.NtErrOutWithDialog();
                 ret = false;
             }
             finally
             {
-                eex.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
                 download = false;
             }
             return ret;
         }
 
         /// <summary>
-        /// データをダウンロードを行う（bgw.RunWorkerAsyncのイベント内処理）
+        /// データをダウンロードを行う（downloadWorker.RunWorkerAsyncのイベント内処理）
         /// </summary>
-        /// <param name="a">イベント発生元</param>
+        /// <param name="sender">イベント発生元</param>
         /// <param name="e">イベント発生情報</param>
         /// <remarks>
         /// 第３スレッドのイベント内処理
         /// </remarks>
-        private void DownloadProc(Object a, System.ComponentModel.DoWorkEventArgs e)
+        private void DownloadWorker_DoWork(Object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            MiwsException eex = new MiwsException((ee + StringTable.GetDownloadWorkerDoWorkName()));
+            MiwsException wsExcept = new MiwsException((className + StringTable.GetDownloadWorkerDoWorkName()));
             try
             {
-                eex.NtLogOut(1, StringTable.GetEnterText());
+                wsExcept.NtLogOut(1, StringTable.GetEnterText());
                 if (!WinNetworkCtrl.WinNetworkCtrl.IsNetworkAvailable())
                 {
-                    eex.SetParameter(MiwsException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString(StringTable.GetNoNetworkKey()));
-                    throw eex;
+                    wsExcept.SetParameter(MiwsException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString(StringTable.GetNoNetworkKey()));
+                    throw wsExcept;
                 }
                 // 初期化
                 this.download = true;
                 this.progressValue = 0;
-                this.prevChk = false;
+                this.searchStarted = false;
                 // 実処理
-                this.progressBar.RunWorkerAsync();
+                this.subWorker.RunWorkerAsync();
                 while (this.download == true)
                 {
-                    this.bgw.ReportProgress(this.progressValue);
+                    this.downloadWorker.ReportProgress(this.progressValue);
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(100);
                 }
 
-                this.progressBar.Dispose();
+                this.subWorker.Dispose();
             }
-            catch (MiwsException eemx)
+            catch (MiwsException mwe)
             {
-                eemx.NtOutwithMode();
+                mwe.NtOutwithMode();
             }
             catch (Exception ex)
             {
-                eex.SetParameter(ex.Message);
-                eex.NtErrOutWithDialog();
+                wsExcept.SetParameter(ex.Message);
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
-                eex.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
         }
 
         /// <summary>
-        /// データダウンロードのプログレスバー更新を行う（bgw.RunWorkerAsyncのイベント内処理）
+        /// データダウンロードのプログレスバー更新を行う（downloadWorker.RunWorkerAsyncのイベント内処理）
         /// </summary>
-        /// <param name="a">イベント発生元</param>
+        /// <param name="sender">イベント発生元</param>
         /// <param name="e">イベント発生情報</param>
         /// <remarks>
         /// 第３スレッドのイベント内処理
         /// </remarks>
-        private void on_bgw_ProgressChanged(Object a, ProgressChangedEventArgs e)
+        private void DownloadWorker_ProgressChanged(Object sender, ProgressChangedEventArgs e)
         {
-            MiwsException eex = new MiwsException((ee + StringTable.GetDownloadWorkerProgressChangedName()));
+            MiwsException wsExcept = new MiwsException((className + StringTable.GetDownloadWorkerProgressChangedName()));
             try
             {
-                if (this.prevChk == true)
+                if (this.searchStarted == true)
                 {
                     WzdPanelPageProgressSetCancelFlg(true);
-                    this.prevChk = false;
+                    this.searchStarted = false;
                 }
                 // 進捗バーの更新
                 WzdPanelPageProgressSetProgressValue(e.ProgressPercentage);
             }
-            catch (MiwsException eemx)
+            catch (MiwsException mwe)
             {
-                eemx.NtOutwithMode();
+                mwe.NtOutwithMode();
             }
             catch (Exception ex)
             {
-                eex.SetParameter(ex.Message);
-                eex.NtErrOutWithDialog();
+                wsExcept.SetParameter(ex.Message);
+                wsExcept.NtErrOutWithDialog();
             }
         }
 
         /// <summary>
-        /// データダウンロードを行う（bgw.RunWorkerAsyncのイベント完了後処理）
+        /// データダウンロードを行う（downloadWorker.RunWorkerAsyncのイベント完了後処理）
         /// </summary>
-        /// <param name="a">イベント発生元</param>
+        /// <param name="sender">イベント発生元</param>
         /// <param name="e">イベント発生情報</param>
         /// <remarks>
         /// 第３スレッドのイベント完了後処理
         /// </remarks>
-        private void on_bgw_RunWorkerCompleted(Object a, RunWorkerCompletedEventArgs e)
+        private void DownloadWorker_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e)
         {
-            MiwsException eex = new MiwsException((ee + StringTable.GetDownloadWorkerRunWorkerCompletedName()));
+            MiwsException wsExcept = new MiwsException((className + StringTable.GetDownloadWorkerRunWorkerCompletedName()));
             try
             {
-                eex.NtLogOut(1, StringTable.GetEnterText());
+                wsExcept.NtLogOut(1, StringTable.GetEnterText());
                 // 作業完了後、メインスレッドへ制御を返す。
                 TelriVikApp.InstanceMainForm.WzdMainFormInterrupt.doNextEvent();
             }
-            catch (MiwsException eemx)
+            catch (MiwsException mwe)
             {
-                eemx.NtOutwithMode();
+                mwe.NtOutwithMode();
             }
             catch (Exception ex)
             {
-                eex.SetParameter(ex.Message);
-                eex.NtErrOutWithDialog();
+                wsExcept.SetParameter(ex.Message);
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
-                eex.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
         }
 
-        private void OnProgressBar_DoWork(Object a, System.ComponentModel.DoWorkEventArgs e)
+        private void SubWorker_DoWork(Object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            MiwsException eex = new MiwsException((ee + StringTable.GetSubWorkerDoWorkName()));
+            MiwsException wsExcept = new MiwsException((className + StringTable.GetSubWorkerDoWorkName()));
             try
             {
-                eex.NtLogOut(1, StringTable.GetEnterText());
+                wsExcept.NtLogOut(1, StringTable.GetEnterText());
                 // 初期化
                 this.progressValue = 0;
-                this.prevChk = true;
+                this.searchStarted = true;
                 webMethodInstance.initProgressValue();
 
                 if (webMethodInstance.chkCancelKey() == false)
                 {
-                    eex.SetParameter(MiwsException.OUT_MODE_ERROUT,StringTable.GetCancelKeyNotConfirmedMessage());
-                    throw eex;
+                    wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT,StringTable.GetCancelKeyNotConfirmedMessage());
+                    throw wsExcept;
                 }
                 this.progressValue = this.webMethodInstance.getProgressValue();
-                if (webMethodInstance.getProfile(progressBar, ref this.progressValue) == false)
+                if (webMethodInstance.getProfile(subWorker, ref this.progressValue) == false)
                 {
-                    eex.SetParameter(MiwsException.OUT_MODE_ERROUT,StringTable.GetProfileInfoFailedMessage());
-                    throw eex;
+                    wsExcept.SetParameter(MiwsException.OUT_MODE_ERROUT,StringTable.GetProfileInfoFailedMessage());
+                    throw wsExcept;
                 }
 
             }
-            catch (MiwsException eemx)
+            catch (MiwsException mwe)
             {
                 if (ActionInfoProfile.Instance.DownloadInforStatus == ActionInfoProfile.DW_DATA_STATUS_CANCEL)
                 {
                     e.Cancel = true;
                 }
-                eemx.NtOutwithMode();
+                mwe.NtOutwithMode();
             }
             catch (Exception ex)
             {
-                eex.SetParameter(ex.Message);
-                eex.NtErrOutWithDialog();
+                wsExcept.SetParameter(ex.Message);
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
-                eex.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
         }
 
-        private void OnProgressBar_ProgressChanged(Object a, System.ComponentModel.ProgressChangedEventArgs e)
+        private void SubWorker_ProgressChanged(Object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            MiwsException eex = new MiwsException((ee + StringTable.GetSubWorkerProgressChangedName()));
+            MiwsException wsExcept = new MiwsException((className + StringTable.GetSubWorkerProgressChangedName()));
         }
 
-        private void OnProgressBar_RunWorkerCompleted(Object a, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        private void SubWorker_RunWorkerCompleted(Object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            MiwsException eex = new MiwsException((ee + StringTable.GetSubWorkerRunWorkerCompletedName()));
+            MiwsException wsExcept = new MiwsException((className + StringTable.GetSubWorkerRunWorkerCompletedName()));
             try
             {
-                eex.NtLogOut(1, StringTable.GetEnterText());
+                wsExcept.NtLogOut(1, StringTable.GetEnterText());
                 this.progressValue = 100;
                 System.Threading.Thread.Sleep(1000);
             }
-            catch (MiwsException eemx)
+            catch (MiwsException mwe)
             {
-                eemx.NtOutwithMode();
+                mwe.NtOutwithMode();
             }
             catch (Exception ex)
             {
-                eex.SetParameter(ex.Message);
-                eex.NtErrOutWithDialog();
+                wsExcept.SetParameter(ex.Message);
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
-                eex.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
                 download = false;
             }
         }
@@ -391,9 +391,9 @@ namespace App.Strings
         /// <param name="value">プログレスバーの更新値（0～100）</param>
         private void WzdPanelPageProgressSetProgressValue(int value)
         {
-            WzdPanelPageProgress tmpPropCtrlPanelPage = null;
+            WzdPanelPageProgress panel = null;
             // 進捗バーの更新
-            tmpPropCtrlPanelPage = (WzdPanelPageProgress)propCtrlPanelPage;
+            panel = (WzdPanelPageProgress)propCtrlPanelPage;
 
             // バー移動幅の設定
             if (value > 100)
@@ -402,7 +402,7 @@ namespace App.Strings
             }
 
             // プログレスバーの設定
-            tmpPropCtrlPanelPage.setProgressValue(value);
+            panel.setProgressValue(value);
         }
 
         /// <summary>
@@ -410,38 +410,38 @@ namespace App.Strings
         /// </summary>
         private void WzdPanelPageProgressSetCancelFlg(bool flg)
         {
-            WzdPanelPageProgress tmpPropCtrlPanelPage = null;
+            WzdPanelPageProgress panel = null;
 
-            tmpPropCtrlPanelPage = (WzdPanelPageProgress)propCtrlPanelPage;
+            panel = (WzdPanelPageProgress)propCtrlPanelPage;
 
-            tmpPropCtrlPanelPage.cancelbtnEnabled(flg);
-            tmpPropCtrlPanelPage.SetdefaultActive();
+            panel.cancelbtnEnabled(flg);
+            panel.SetdefaultActive();
         }
 
         public override void GenerateEvent(int eventID, object sender, EventArgs e)
         {
-            MiwsException eex = new MiwsException((ee + StringTable.GetGenerateEventName()));
+            MiwsException wsExcept = new MiwsException((className + StringTable.GetGenerateEventName()));
             try
             {
-                eex.NtLogOut(1, StringTable.GetEnterText());
+                wsExcept.NtLogOut(1, StringTable.GetEnterText());
                 if (eventID == WzdPanelPageProgress.EVENTID_CANCEL_CLICK)
                 {
                     this.WzdPanelPageProgressSetCancelFlg(false);
-                    this.progressBar.CancelAsync();
+                    this.subWorker.CancelAsync();
                 }
             }
-            catch (MiwsException eemx)
+            catch (MiwsException mwe)
             {
-                eemx.NtOutwithMode();
+                mwe.NtOutwithMode();
             }
             catch (Exception exception)
             {
-                eex.SetParameter(exception.Message);
-                eex.NtErrOutWithDialog();
+                wsExcept.SetParameter(exception.Message);
+                wsExcept.NtErrOutWithDialog();
             }
             finally
             {
-                eex.NtLogOut(1, StringTable.GetLeaveText());
+                wsExcept.NtLogOut(1, StringTable.GetLeaveText());
             }
 
             return;

@@ -71,7 +71,7 @@ namespace App.Strings
                     throw exception;
                 }
                 this.downloadStarted = true;
-                this.downloadCount = ActionInfoProfile.Instance.SelectDownloadInfoRowCout;
+                this.downloadCount = ActionInfoProfile.Instance.SelectDownloadInfoRowCount;
                 this.downloadIndex = 1;
                 while (this.downloadIndex <= this.downloadCount)
                 {
@@ -127,7 +127,7 @@ namespace App.Strings
                     }
                     this.downloadIndex++;
                 }
-                if (ActionInfoProfile.Instance.CompleteCount != ActionInfoProfile.Instance.SelectDownloadInfoRowCout)
+                if (ActionInfoProfile.Instance.CompleteCount != ActionInfoProfile.Instance.SelectDownloadInfoRowCount)
                 {
                     ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_NOGET;
                 }
@@ -211,34 +211,34 @@ namespace App.Strings
             }
         }
 
-        private bool StartDownload(string gurl, string ggood_name)
+        private bool StartDownload(string url, string localPath)
         {
             bool flag = false;
-            string text1 = null;
-            string text2 = null;
+            string user = null;
+            string password = null;
             MiwsException exception = new MiwsException(this.className + StringTable.GetStartDownloadName());
             try
             {
                 exception.NtLogOut(1, StringTable.GetEnterText());
-                Uri uri = new Uri(gurl);
-                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_USER1 + AbComConst.BASE_AUTH_USER2, out text1);
-                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_PASSWD1 + AbComConst.BASE_AUTH_PASSWD2, out text2);
+                Uri uri = new Uri(url);
+                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_USER1 + AbComConst.BASE_AUTH_USER2, out user);
+                CodeCtrl.CodeString(false, AbComConst.CODE_FLG3_PARAM, AbComConst.BASE_AUTH_PASSWD1 + AbComConst.BASE_AUTH_PASSWD2, out password);
                 if (this.webClient == null)
                 {
                     this.webClient = new WebClient();
                     this.webClient.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.WebClient_DownloadProgressChanged);
                     this.webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(this.WebClient_DownloadFileCompleted);
-                    this.webClient.Credentials = new NetworkCredential(text1, text2);
+                    this.webClient.Credentials = new NetworkCredential(user, password);
                     XmlParamProxy paramProxyInstance = InitData.Instance.ParamProxyInstance;
                     if (paramProxyInstance.propUse)
                     {
-                        WebProxy proxy2 = (WebProxy)paramProxyInstance.GetProxyInfo();
-                        if (proxy2 == null)
+                        WebProxy proxy = (WebProxy)paramProxyInstance.GetProxyInfo();
+                        if (proxy == null)
                         {
                             exception.SetParameter(MiwsException.OUT_MODE_ERROUT, StringTable.GetProxySettingsFailedMessage());
                             throw exception;
                         }
-                        this.webClient.Proxy = proxy2;
+                        this.webClient.Proxy = proxy;
                     }
                 }
                 if (!WinNetworkCtrl.IsNetworkAvailable())
@@ -246,7 +246,7 @@ namespace App.Strings
                     exception.SetParameter(MiwsException.OUT_MODE_WARNDIALG, PropLocalize.propMessage.getString(StringTable.GetNoNetworkKey()));
                     throw exception;
                 }
-                this.webClient.DownloadFileAsync(uri, ggood_name);
+                this.webClient.DownloadFileAsync(uri, localPath);
                 flag = true;
             }
             catch (MiwsException exception2)
@@ -268,23 +268,23 @@ namespace App.Strings
         private bool VerifyDownloadedFile(string localPath, long downLength)
         {
             bool flag = false;
-            string text1 = null;
+            string message = null;
             MiwsException exception = new MiwsException(this.className + StringTable.GetVerifyDownloadedFileName());
             try
             {
                 exception.NtLogOut(1, StringTable.GetEnterText());
                 if (!File.Exists(localPath))
                 {
-                    text1 = string.Format(StringTable.GetDownloadedFileNotFoundFormat(), localPath);
-                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
+                    message = string.Format(StringTable.GetDownloadedFileNotFoundFormat(), localPath);
+                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, message);
                     throw exception;
                 }
                 FileInfo info = new FileInfo(localPath);
                 if (info.Length != downLength)
                 {
                     File.Delete(localPath);
-                    text1 = string.Format(StringTable.GetWrongFileSizeFormat(), localPath);
-                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
+                    message = string.Format(StringTable.GetWrongFileSizeFormat(), localPath);
+                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, message);
                     throw exception;
                 }
                 flag = true;
@@ -350,34 +350,34 @@ namespace App.Strings
 
         private void ExtractWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            string text1 = null;
-            string text2 = null;
-            bool flag = false;
-            string text3 = null;
-            string text4 = null;
+            string message = null;
+            string installListPath = null;
+            bool append = false;
+            string installLine = null;
+            string extractedName = null;
             StreamWriter writer = null;
             MiwsException exception = new MiwsException(this.className + StringTable.GetSubWorkerDoWorkName());
             try
             {
                 exception.NtLogOut(1, StringTable.GetEnterText());
-                if (!RLArchive.UnCompress_rlarp(this.localFilePath, this.tempFolder, ref text4))
+                if (!RLArchive.UnCompress_rlarp(this.localFilePath, this.tempFolder, ref extractedName))
                 {
-                    text1 = string.Format(StringTable.GetExtractFailedFormat(), this.localFilePath, this.tempFolder);
-                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
+                    message = string.Format(StringTable.GetExtractFailedFormat(), this.localFilePath, this.tempFolder);
+                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, message);
                     throw exception;
                 }
-                text2 = this.profileFolder + StringTable.GetDirectorySeparator() + AbComConst.PROFILE_INSTALL_LIST;
-                if (File.Exists(text2))
+                installListPath = this.profileFolder + StringTable.GetDirectorySeparator() + AbComConst.PROFILE_INSTALL_LIST;
+                if (File.Exists(installListPath))
                 {
-                    flag = true;
+                    append = true;
                 }
                 else
                 {
-                    flag = false;
+                    append = false;
                 }
-                writer = new StreamWriter(text2, flag, Encoding.ASCII);
-                text3 = string.Format(StringTable.GetInstallListLineFormat(), AbComConst.TEMP_FOLDER.Substring(1, 3), text4);
-                writer.WriteLine(text3);
+                writer = new StreamWriter(installListPath, append, Encoding.ASCII);
+                installLine = string.Format(StringTable.GetInstallListLineFormat(), AbComConst.TEMP_FOLDER.Substring(1, 3), extractedName);
+                writer.WriteLine(installLine);
                 writer.Close();
                 File.Delete(this.localFilePath);
                 ActionInfoProfile.Instance.CompleteCount++;
@@ -447,7 +447,7 @@ namespace App.Strings
         private bool PrepareParameters()
         {
             bool flag = false;
-            string text1 = null;
+            string message = null;
             MiwsException exception = new MiwsException(this.className + StringTable.GetPrepareParametersName());
             try
             {
@@ -455,8 +455,8 @@ namespace App.Strings
                 StringBuilder builder = new StringBuilder(AbComConst.REG_MAX_KEY_SIZE);
                 if (NtComDllCtrl.GetSzEntry(AbComConst.REG_LOCAL_MACHINE, InitData.Instance.RegWeb, AbComConst.REG_KEY_INSTALLDIR, builder) != AbComConst.NT_SUCCESS)
                 {
-                    text1 = StringTable.GetRegistryReadFailedMessage() + AbComConst.REG_KEY_INSTALLDIR + StringTable.GetSlash() + AbComConst.REG_KEY_INSTALLDIR + StringTable.GetClosingParenthesis();
-                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, text1);
+                    message = StringTable.GetRegistryReadFailedMessage() + AbComConst.REG_KEY_INSTALLDIR + StringTable.GetSlash() + AbComConst.REG_KEY_INSTALLDIR + StringTable.GetClosingParenthesis();
+                    exception.SetParameter(MiwsException.OUT_MODE_ERROUT, message);
                     throw exception;
                 }
                 this.tempFolder = builder + AbComConst.DOWNLOAD_FOLDER_PROFILE + AbComConst.TEMP_FOLDER;
@@ -486,9 +486,9 @@ namespace App.Strings
 
         protected void SetCancelEnabled(bool flg)
         {
-            WzdPanelPageProgress @this = (WzdPanelPageProgress)this.propCtrlPanelPage;
-            @this.cancelbtnEnabled(flg);
-            @this.SetdefaultActive();
+            WzdPanelPageProgress panel = (WzdPanelPageProgress)this.propCtrlPanelPage;
+            panel.cancelbtnEnabled(flg);
+            panel.SetdefaultActive();
         }
 
         protected override bool CreatePanelPage()
@@ -521,7 +521,7 @@ namespace App.Strings
         protected override bool LocalizePanel()
         {
             bool flag = false;
-            WzdPanelPageProgress progress = null;
+            WzdPanelPageProgress panel = null;
             MiwsException exception = new MiwsException(this.className + StringTable.GetLocalizePanelName());
             try
             {
@@ -537,13 +537,13 @@ namespace App.Strings
                 this.extractWorker.DoWork += new DoWorkEventHandler(this.ExtractWorker_DoWork);
                 this.extractWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.ExtractWorker_RunWorkerCompleted);
                 this.extractWorker.ProgressChanged += new ProgressChangedEventHandler(this.ExtractWorker_ProgressChanged);
-                progress = (WzdPanelPageProgress)this.propCtrlPanelPage;
-                progress.localizeLbAction(PropLocalize.propLiteral.getString(StringTable.GetDownloadActionKey()));
-                progress.localizebtnCancel(PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey()));
-                progress.localizeLbDetail("");
-                progress.cancelbtnVisible(true);
-                progress.cancelbtnEnabled(false);
-                progress.setWzdCtrlInstance(this);
+                panel = (WzdPanelPageProgress)this.propCtrlPanelPage;
+                panel.localizeLbAction(PropLocalize.propLiteral.getString(StringTable.GetDownloadActionKey()));
+                panel.localizebtnCancel(PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey()));
+                panel.localizeLbDetail("");
+                panel.cancelbtnVisible(true);
+                panel.cancelbtnEnabled(false);
+                panel.setWzdCtrlInstance(this);
                 flag = true;
             }
             catch (MiwsException exception2)
