@@ -13,7 +13,7 @@ using Xunit;
 
 namespace AppWebcProfile.Tests
 {
-    /// <summary>J6-J9: search on the miws stand-in, profile choice, download, end page.</summary>
+    /// <summary>Search on the miws stand-in, profile choice, download, end page.</summary>
     public class SearchDownloadTests
     {
         /// <summary>Ticks ink sets on page 3 and runs the search as page 5 does, behind the licence check.</summary>
@@ -39,7 +39,7 @@ namespace AppWebcProfile.Tests
         }
 
         [Fact]
-        public void J6_SearchPage_LicenceRefusedEndsNotAuthorised()
+        public void SearchPage_LicenceRefusedEndsNotAuthorised()
         {
             TestHost.Init();
             using (new MiwsServer())
@@ -58,7 +58,7 @@ namespace AppWebcProfile.Tests
         }
 
         [Fact]
-        public void J6_GetProfile_MatchesCatalogue_NoneFound_Maintenance()
+        public void GetProfile_MatchesCatalogue_NoneFound_Maintenance()
         {
             TestHost.Init();
             WzdMainForm form;
@@ -87,7 +87,7 @@ namespace AppWebcProfile.Tests
         }
 
         [Fact]
-        public void J7_J8_ChooseProfiles_Download_Unpack_InstallList()
+        public void ChooseProfiles_Download_Unpack_InstallList()
         {
             string folder = TestHost.Init();
             WzdMainForm form;
@@ -126,7 +126,7 @@ namespace AppWebcProfile.Tests
         }
 
         [Fact]
-        public void J8_SizeMismatch_NotGot()
+        public void SizeMismatch_NotGot()
         {
             TestHost.Init();
             WzdMainForm form;
@@ -149,7 +149,7 @@ namespace AppWebcProfile.Tests
         }
 
         [Fact]
-        public void J8_CancelDuringDownload_EndsCancelled()
+        public void CancelDuringDownload_EndsCancelled()
         {
             TestHost.Init();
             WzdMainForm form;
@@ -170,7 +170,7 @@ namespace AppWebcProfile.Tests
         }
 
         [Fact]
-        public void J9_EndPageMessageForEachOutcome()
+        public void EndPageMessageForEachOutcome()
         {
             TestHost.Init();
             WzdMainForm form;

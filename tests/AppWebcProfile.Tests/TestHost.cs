@@ -31,6 +31,8 @@ namespace AppWebcProfile.Tests
             CopyDir(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "hostdata"), folder);
             HostData.Folder = folder;
             InitData.Instance.ParamProxyInstance = new XmlParamProxy();
+            ActionInfoProfile.Instance.useDateCondition = false;    // no search options left from another test
+            ActionInfoProfile.Instance.useAreaCondition = false;
             Boxes.Clear();
             MiwsException.ShowBox = (text, caption, buttons, icon, def) => { Boxes.Add(text); return DialogResult.OK; };
             if (initialise)

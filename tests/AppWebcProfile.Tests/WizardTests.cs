@@ -12,11 +12,11 @@ using Xunit;
 
 namespace AppWebcProfile.Tests
 {
-    /// <summary>J1-J5, J10: start, licence check, proxy page, conditions, options, wizard frame.</summary>
+    /// <summary>Start, licence check, proxy page, conditions, options, wizard frame.</summary>
     public class WizardTests
     {
         [Fact]
-        public void J1_InitialisationFillsConditionData_MissingProfileDbWarns()
+        public void InitialisationFillsConditionData_MissingProfileDbWarns()
         {
             TestHost.Init();
             ProfileConditionData data = ActionInfoProfile.Instance.pdbConData;
@@ -34,7 +34,7 @@ namespace AppWebcProfile.Tests
         }
 
         [Fact]
-        public void J2_NextOnStartPage_LicenceRefused_EndsOnNotAuthorised()
+        public void NextOnStartPage_LicenceRefused_EndsOnNotAuthorised()
         {
             TestHost.Init();
             WzdMainForm form;
@@ -50,7 +50,7 @@ namespace AppWebcProfile.Tests
         }
 
         [Fact]
-        public void J3_ProxyLinkOpensPage1_NextSavesSettingsUsedForRequests()
+        public void ProxyLinkOpensPage1_NextSavesSettingsUsedForRequests()
         {
             string folder = TestHost.Init();
             File.Delete(Path.Combine(folder, "proxy.xml"));     // a host with no proxy settings yet
@@ -76,7 +76,7 @@ namespace AppWebcProfile.Tests
         }
 
         [Fact]
-        public void J4_ConditionTree_FilterAndTickedInkSets()
+        public void ConditionTree_FilterAndTickedInkSets()
         {
             TestHost.Init();
             WzdMainForm form;
@@ -103,7 +103,7 @@ namespace AppWebcProfile.Tests
         }
 
         [Fact]
-        public void J5_OptionsPage_HandsDateFilterToSearch()
+        public void OptionsPage_HandsDateFilterToSearch()
         {
             TestHost.Init();
             WzdMainForm form;
@@ -145,7 +145,7 @@ namespace AppWebcProfile.Tests
         }
 
         [Fact]
-        public void J10_BackReturnsThroughRestoration_CloseRefusedOnProcessingPage()
+        public void BackReturnsThroughRestoration_CloseRefusedOnProcessingPage()
         {
             TestHost.Init();
             WzdMainForm form;
