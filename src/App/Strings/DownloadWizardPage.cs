@@ -18,8 +18,8 @@ namespace App.Strings {
         /// </summary>
         public DownloadWizardPage() {
             this.moduleName = StringTable.GetDownloadWizardPageClassName();
-            this.propNextPanelPageNo = 9;
-            this.propPanelPageNo = 9;
+            this.propNextPanelPageNo = PanelPageNo.PNO_WZD_PANEL_END;
+            this.propPanelPageNo = PanelPageNo.PNO_WZD_PANEL_END;
             this.propProcessingPage = false;
             this.propLastPage = true;
             this.propNextButtonVisible = true;
