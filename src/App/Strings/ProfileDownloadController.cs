@@ -43,7 +43,7 @@ namespace App.Strings
         protected override bool CreatePanelPage()
         {
             bool ret = false;
-            MiwsException wsExcept = new MiwsException((className + StringTable.GetCreatePanelPageName()));
+            MiwsException wsExcept = new MiwsException(className + StringTable.GetCreatePanelPageName());
             try
             {
                 wsExcept.NtLogOut(1, StringTable.GetEnterText());
@@ -68,27 +68,27 @@ namespace App.Strings
         protected override bool LocalizePanel()
         {
             bool ret = false;
-            MiwsException wsExcept = new MiwsException((className + StringTable.GetLocalizePanelName()));
+            MiwsException wsExcept = new MiwsException(className + StringTable.GetLocalizePanelName());
             WzdPanelPageProgress panel = null;
             try
             {
                 wsExcept.NtLogOut(1, StringTable.GetEnterText());
                 this.downloadWorker = new System.ComponentModel.BackgroundWorker();
                 this.downloadWorker.WorkerReportsProgress = true;
-                this.downloadWorker.DoWork += new System.ComponentModel.DoWorkEventHandler((this.DownloadWorker_DoWork));
-                this.downloadWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler((this.DownloadWorker_RunWorkerCompleted));
-                this.downloadWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler((this.DownloadWorker_ProgressChanged));
+                this.downloadWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.DownloadWorker_DoWork);
+                this.downloadWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.DownloadWorker_RunWorkerCompleted);
+                this.downloadWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.DownloadWorker_ProgressChanged);
 
                 this.subWorker = new System.ComponentModel.BackgroundWorker();
                 this.subWorker.WorkerReportsProgress = true;
-                this.subWorker.DoWork += new System.ComponentModel.DoWorkEventHandler((this.SubWorker_DoWork));
-                this.subWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler((this.SubWorker_RunWorkerCompleted));
-                this.subWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler((this.SubWorker_ProgressChanged));
+                this.subWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.SubWorker_DoWork);
+                this.subWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.SubWorker_RunWorkerCompleted);
+                this.subWorker.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.SubWorker_ProgressChanged);
                 this.subWorker.WorkerSupportsCancellation = true;
 
                 panel = (WzdPanelPageProgress)propCtrlPanelPage;
-                panel.localizeLbAction((PropLocalize.propLiteral.getString(StringTable.GetSearchActionKey())));
-                panel.localizebtnCancel((PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey())));
+                panel.localizeLbAction(PropLocalize.propLiteral.getString(StringTable.GetSearchActionKey()));
+                panel.localizebtnCancel(PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey()));
                 panel.localizeLbDetail("");
                 panel.cancelbtnVisible(true);
                 panel.cancelbtnEnabled(false);
@@ -118,7 +118,7 @@ namespace App.Strings
             string localeID = null;
             string productNo = null;
             string ripVersion = null;
-            MiwsException wsExcept = new MiwsException((this.className + StringTable.GetPreProcessingName()));
+            MiwsException wsExcept = new MiwsException(this.className + StringTable.GetPreProcessingName());
             try
             {
                 wsExcept.NtLogOut(1, StringTable.GetEnterText());
@@ -172,7 +172,7 @@ namespace App.Strings
         public override bool postProcessing()
         {
             bool ret;
-            MiwsException wsExcept = new MiwsException((this.className + StringTable.GetPostProcessingName()));
+            MiwsException wsExcept = new MiwsException(this.className + StringTable.GetPostProcessingName());
             try
             {
                 wsExcept.NtLogOut(1, StringTable.GetEnterText());
@@ -209,7 +209,7 @@ namespace App.Strings
         /// </remarks>
         private void DownloadWorker_DoWork(Object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            MiwsException wsExcept = new MiwsException((className + StringTable.GetDownloadWorkerDoWorkName()));
+            MiwsException wsExcept = new MiwsException(className + StringTable.GetDownloadWorkerDoWorkName());
             try
             {
                 wsExcept.NtLogOut(1, StringTable.GetEnterText());
@@ -258,7 +258,7 @@ namespace App.Strings
         /// </remarks>
         private void DownloadWorker_ProgressChanged(Object sender, ProgressChangedEventArgs e)
         {
-            MiwsException wsExcept = new MiwsException((className + StringTable.GetDownloadWorkerProgressChangedName()));
+            MiwsException wsExcept = new MiwsException(className + StringTable.GetDownloadWorkerProgressChangedName());
             try
             {
                 if (this.searchStarted == true)
@@ -290,7 +290,7 @@ namespace App.Strings
         /// </remarks>
         private void DownloadWorker_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e)
         {
-            MiwsException wsExcept = new MiwsException((className + StringTable.GetDownloadWorkerRunWorkerCompletedName()));
+            MiwsException wsExcept = new MiwsException(className + StringTable.GetDownloadWorkerRunWorkerCompletedName());
             try
             {
                 wsExcept.NtLogOut(1, StringTable.GetEnterText());
@@ -314,7 +314,7 @@ namespace App.Strings
 
         private void SubWorker_DoWork(Object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            MiwsException wsExcept = new MiwsException((className + StringTable.GetSubWorkerDoWorkName()));
+            MiwsException wsExcept = new MiwsException(className + StringTable.GetSubWorkerDoWorkName());
             try
             {
                 wsExcept.NtLogOut(1, StringTable.GetEnterText());
@@ -357,12 +357,12 @@ namespace App.Strings
 
         private void SubWorker_ProgressChanged(Object sender, System.ComponentModel.ProgressChangedEventArgs e)
         {
-            MiwsException wsExcept = new MiwsException((className + StringTable.GetSubWorkerProgressChangedName()));
+            MiwsException wsExcept = new MiwsException(className + StringTable.GetSubWorkerProgressChangedName());
         }
 
         private void SubWorker_RunWorkerCompleted(Object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            MiwsException wsExcept = new MiwsException((className + StringTable.GetSubWorkerRunWorkerCompletedName()));
+            MiwsException wsExcept = new MiwsException(className + StringTable.GetSubWorkerRunWorkerCompletedName());
             try
             {
                 wsExcept.NtLogOut(1, StringTable.GetEnterText());
@@ -420,7 +420,7 @@ namespace App.Strings
 
         public override void GenerateEvent(int eventID, object sender, EventArgs e)
         {
-            MiwsException wsExcept = new MiwsException((className + StringTable.GetGenerateEventName()));
+            MiwsException wsExcept = new MiwsException(className + StringTable.GetGenerateEventName());
             try
             {
                 wsExcept.NtLogOut(1, StringTable.GetEnterText());
