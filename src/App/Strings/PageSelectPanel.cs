@@ -15,23 +15,23 @@ namespace App.Strings
         {
             this.className = StringTable.GetPageSelectPanelClassName();
 
-            this.propNextPanelPageNo                    = 4;
-            this.propPanelPageNo    = 3;
+            this.propNextPanelPageNo = 4;
+            this.propPanelPageNo = 3;
 
-            this.propProcessingPage              = false;
-            this.propLastPage              = false;
-            this.propNextButtonVisible            = true;
-            this.propBackButtonVisible              = true;
-            this.propCancelButtonVisible             = true;
-            this.propNextButtonEnable                = true;
-            this.propBackButtonEnable             = true;
-            this.propCancelButtonEnable            = true;
+            this.propProcessingPage = false;
+            this.propLastPage = false;
+            this.propNextButtonVisible = true;
+            this.propBackButtonVisible = true;
+            this.propCancelButtonVisible = true;
+            this.propNextButtonEnable = true;
+            this.propBackButtonEnable = true;
+            this.propCancelButtonEnable = true;
 
-            this.propNextButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetBtnNextKey());
-            this.propBackButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetBtnBackKey());
-            this.propCancelButtonText     = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey());
+            this.propNextButtonText = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetBtnNextKey());
+            this.propBackButtonText = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetBtnBackKey());
+            this.propCancelButtonText = TelriVikCom.Localize.PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey());
 
-            this.propCloseEnable               = true;
+            this.propCloseEnable = true;
         }
 
 

@@ -18,24 +18,24 @@ namespace App.Strings {
             className =StringTable.GetPageSelectPanel2ClassName();
 
 	        //遷移ページ定義
-            this.propNextPanelPageNo		= 8;	//入力確認ページ
-            this.propPanelPageNo		= 7;
+            this.propNextPanelPageNo = 8;	//入力確認ページ
+            this.propPanelPageNo = 7;
 
-            this.propProcessingPage				= false;
-            this.propLastPage			= false;
-            this.propNextButtonVisible			= true;
-            this.propBackButtonVisible				= true;
-            this.propCancelButtonVisible			= true;
-            this.propNextButtonEnable		= true;
-            this.propBackButtonEnable					= true;
-            this.propCancelButtonEnable				= true;
+            this.propProcessingPage = false;
+            this.propLastPage = false;
+            this.propNextButtonVisible = true;
+            this.propBackButtonVisible = true;
+            this.propCancelButtonVisible = true;
+            this.propNextButtonEnable = true;
+            this.propBackButtonEnable = true;
+            this.propCancelButtonEnable = true;
         
         	// メッセージ設定
-            this.propNextButtonText							= PropLocalize.propLiteral.getString(StringTable.GetBtnNextKey());
-            this.propBackButtonText						= PropLocalize.propLiteral.getString(StringTable.GetBtnBackKey());
-            this.propCancelButtonText							= PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey());
+            this.propNextButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnNextKey());
+            this.propBackButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnBackKey());
+            this.propCancelButtonText = PropLocalize.propLiteral.getString(StringTable.GetBtnCancelKey());
 
-            this.propCloseEnable			= true;
+            this.propCloseEnable = true;
         }
 
         #region プロセス定義
