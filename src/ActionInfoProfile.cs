@@ -256,7 +256,7 @@ namespace TelriVik.Profile
                 if (idx < this.SelectDownloadInfoRowCount)
                 {
                     str = this.downloadFiles[this.selectedDownloadIndexes[idx]].prpInfoUrl;
-                    dataSize = Convert.ToUInt32(this.downloadFiles[this.selectedDownloadIndexes[idx]].prpFileSize);
+                    dataSize = Convert.ToInt64(this.downloadFiles[this.selectedDownloadIndexes[idx]].prpFileSize);
                 }
                 else
                 {

@@ -144,6 +144,9 @@ namespace AppWebcProfile.Tests
                 Assert.True(wizard.ShowPage(8));
                 TestHost.PumpUntil(() => wizard.propCurrentPageNo == 9);
                 Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_NOGET, ActionInfoProfile.Instance.DownloadInforStatus);
+                wrong.prpFileSize = "4294967296";                   // 4 GiB and more is read whole
+                ActionInfoProfile.Instance.GetSelectDownloadInfo(0, out size);
+                Assert.Equal(4294967296L, size);
             }
             form.Dispose();
         }
