@@ -7,6 +7,7 @@ using TelriVik.Profile;
 using TelriVikApp;
 using TelriVikCom.Code;
 using TelriVikCom.ComConst;
+using TelriVikCom.ConsoleLog;
 using TelriVikCom.Properties.Resource;
 using TelriVikCom.Localize;
 using Xunit;
@@ -169,6 +170,25 @@ namespace AppWebcProfile.Tests
                 TestHost.PumpUntil(() => wizard.propCurrentPageNo == 9);
                 Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_CANCEL, ActionInfoProfile.Instance.DownloadInforStatus);
             }
+            // cancelled while a file is still coming in: the part that came is not checked as a download
+            new ConsoleSetting().SetLogFile(AbComConst.NT_LOG_ST_PRFL);
+            string log = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "log", AbComConst.NT_LOG_ST_PRFL + ".log");
+            long logStart = File.Exists(log) ? new FileInfo(log).Length : 0;
+            using (StalledServer stalled = new StalledServer())
+            {
+                DownloadFileData part = new DownloadFileData();
+                part.prpInfoUrl = stalled.Url;
+                part.prpFileSize = "100000";
+                ActionInfoProfile.Instance.AddDownloadData(part);
+                ActionInfoProfile.Instance.SetSelectDownloadInfo(0);
+                Assert.True(wizard.ShowPage(8));
+                Button cancel = TestHost.Find<Button>(TestHost.Panel(), "btnCancel");
+                TestHost.PumpUntil(() => cancel.Enabled);
+                cancel.PerformClick();
+                TestHost.PumpUntil(() => wizard.propCurrentPageNo == 9);
+                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_CANCEL, ActionInfoProfile.Instance.DownloadInforStatus);
+            }
+            Assert.DoesNotContain(StringTable.GetIncompleteDownloadMessage(), File.ReadAllText(log).Substring((int)logStart));
             form.Dispose();
         }
 

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using App.Strings;
@@ -124,6 +125,32 @@ namespace AppWebcProfile.Tests
         {
             if (!process.HasExited) process.Kill();
             process.Dispose();
+        }
+    }
+
+    /// <summary>An HTTP server on this machine that starts sending a file and never finishes it.</summary>
+    internal sealed class StalledServer : IDisposable
+    {
+        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        private TcpClient client;
+        public readonly string Url;
+
+        public StalledServer()
+        {
+            listener.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/stalled.rlarp";
+            listener.BeginAcceptTcpClient(ar =>
+            {
+                client = listener.EndAcceptTcpClient(ar);
+                byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 100000\r\n\r\n" + new string('x', 1000));
+                client.GetStream().Write(head, 0, head.Length);
+            }, null);
+        }
+
+        public void Dispose()
+        {
+            if (client != null) client.Close();
+            listener.Stop();
         }
     }
 }

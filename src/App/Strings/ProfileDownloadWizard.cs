@@ -101,6 +101,10 @@ namespace App.Strings
                         Application.DoEvents();
                         Thread.Sleep(100);
                     }
+                    if (this.downloadWorker.CancellationPending)
+                    {
+                        continue;
+                    }
                     if (!this.VerifyDownloadedFile(this.localFilePath, fileLength))
                     {
                         ActionInfoProfile.Instance.DownloadInforStatus = ActionInfoProfile.DW_DATA_STATUS_NOGET;
