@@ -142,6 +142,7 @@ namespace TelriVik.Profile
             ellerenDataGridView.SetupDataGridView(this, columnHeaders.Length, columnHeaders);
             ellerenDataGridView.Columns[ActionInfoProfile.DATA_COLUMN_COUNT - 1].Visible = false;
             this.Controls.Add(ellerenDataGridView);
+            ((System.ComponentModel.ISupportInitialize)this.ellerenDataGridView).EndInit();
 
             this.ResumeLayout(false);
         }
