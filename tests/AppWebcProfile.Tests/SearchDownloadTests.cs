@@ -152,6 +152,17 @@ namespace AppWebcProfile.Tests
             form.Dispose();
         }
 
+        /// <summary>Runs page 8, clicks its Cancel as soon as it is enabled, and sees the run end cancelled on page 9.</summary>
+        static void CancelDownload(AbWzdMainFormCtrl wizard)
+        {
+            Assert.True(wizard.ShowPage(8));
+            Button cancel = TestHost.Find<Button>(TestHost.Panel(), "btnCancel");
+            TestHost.PumpUntil(() => cancel.Enabled);
+            cancel.PerformClick();
+            TestHost.PumpUntil(() => wizard.propCurrentPageNo == 9);
+            Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_CANCEL, ActionInfoProfile.Instance.DownloadInforStatus);
+        }
+
         [Fact]
         public void CancelDuringDownload_EndsCancelled()
         {
@@ -163,12 +174,7 @@ namespace AppWebcProfile.Tests
                 Assert.True(Search(wizard, "SS21 Solvent", "ES3 Eco-solvent"));
                 ActionInfoProfile.Instance.SetSelectDownloadInfo(1);
                 ActionInfoProfile.Instance.SetSelectDownloadInfo(2);
-                Assert.True(wizard.ShowPage(8));
-                Button cancel = TestHost.Find<Button>(TestHost.Panel(), "btnCancel");
-                TestHost.PumpUntil(() => cancel.Enabled);
-                cancel.PerformClick();
-                TestHost.PumpUntil(() => wizard.propCurrentPageNo == 9);
-                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_CANCEL, ActionInfoProfile.Instance.DownloadInforStatus);
+                CancelDownload(wizard);
             }
             // cancelled while a file is still coming in: the part that came is not checked as a download
             new ConsoleSetting().SetLogFile(AbComConst.NT_LOG_ST_PRFL);
@@ -181,12 +187,7 @@ namespace AppWebcProfile.Tests
                 part.prpFileSize = "100000";
                 ActionInfoProfile.Instance.AddDownloadData(part);
                 ActionInfoProfile.Instance.SetSelectDownloadInfo(0);
-                Assert.True(wizard.ShowPage(8));
-                Button cancel = TestHost.Find<Button>(TestHost.Panel(), "btnCancel");
-                TestHost.PumpUntil(() => cancel.Enabled);
-                cancel.PerformClick();
-                TestHost.PumpUntil(() => wizard.propCurrentPageNo == 9);
-                Assert.Equal(ActionInfoProfile.DW_DATA_STATUS_CANCEL, ActionInfoProfile.Instance.DownloadInforStatus);
+                CancelDownload(wizard);
             }
             Assert.DoesNotContain(StringTable.GetIncompleteDownloadMessage(), File.ReadAllText(log).Substring((int)logStart));
             form.Dispose();
